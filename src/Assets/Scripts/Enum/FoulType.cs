@@ -1,0 +1,8 @@
+public enum FoulType
+{
+    BACKCOURT,
+    CHARGING,
+    STEAL,
+    BLOCK,
+    OUTSIDE
+}

@@ -1,0 +1,11 @@
+public enum GameMode
+{
+	SHORTSEASON,
+	LONGSEASON,
+	EASTCUP,
+	WESTCUP,
+	FINALS,
+    WORLDCUP,
+	QUICKPLAY,
+    LEVELMODE
+}

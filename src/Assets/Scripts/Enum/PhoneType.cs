@@ -1,0 +1,6 @@
+public enum PhoneType
+{
+	LOW,
+	MIDDLE,
+	HIGH
+}

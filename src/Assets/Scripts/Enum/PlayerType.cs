@@ -1,0 +1,8 @@
+public enum PlayerType
+{
+	POINTGUARD,
+	SHOOTINGGUARD,
+	SMALLFORWARD,
+	POWERFORWARD,
+	CENTER
+}

@@ -1,0 +1,7 @@
+public enum ShopType
+{
+	TEAM,
+	COINS,
+	GEMS,
+	PHYSICAL
+}

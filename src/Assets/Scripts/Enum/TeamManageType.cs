@@ -1,0 +1,9 @@
+public enum TeamManageType
+{
+	TEAM,
+	COACH,
+	ACTION,
+	CLOTHE,
+	BALL,
+	UPGRADE
+}

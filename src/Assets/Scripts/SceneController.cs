@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class SceneController
+{
+		public static int nextLevel = 1;
+		public static int preLevel = -1;
+
+		public SceneController ()
+		{
+		}
+		
+		public static void loadNextScene (int scene)
+		{
+				Platform.closeFeatureView ();
+				GameData.save ();
+		
+				if (Application.loadedLevel != scene) {
+						preLevel = Application.loadedLevel;
+						nextLevel = scene;
+						Application.LoadLevel (0);
+				}
+		}
+
+		public static void backToPreScene ()
+		{
+				GameData.save ();
+				if (preLevel < 0)
+						return;
+				if (Application.loadedLevel != preLevel) {
+						nextLevel = preLevel;
+						Application.LoadLevel (0);
+				}
+		}
+}

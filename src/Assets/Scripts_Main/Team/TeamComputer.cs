@@ -1,0 +1,204 @@
+using UnityEngine;
+
+public class TeamComputer : Team 
+{
+	public override void OnJumpBall ()
+	{
+		base.OnJumpBall ();
+		for (int i=0; i<Team.PlayerCount; i++) {
+			getPlayer(i).OnJumpBall();						
+		}		
+		playerC.LookAt(MathHelper.setY(Instance<CameraController>.instance.getCameraPos(),0));
+		Invoke("invokeJumpBall",0.45f);
+		
+		playerC.AI.time_Stop=time_think_at_offense;
+	
+	}
+	void invokeJumpBall()
+	{
+		playerC.AI.do_jumpball();
+	}
+	
+	public override void OnBaseLine (Vector3 targetPos)
+	{
+		base.OnBaseLine (targetPos);
+
+		
+		Player playerTumble =null;		
+		for(int i=0;i<5;i++)
+		{
+			if(getPlayer(i).AI.isInState(PlayerAIState_Tumble.getInstance()))
+			{
+				playerTumble=getPlayer(i);
+				break;
+			}				
+		}		
+		
+		Player p3=getPlayer(PlayerType.CENTER);
+		Player p1 = getPlayer(PlayerType.POINTGUARD);
+
+		if(playerTumble!=null)
+		{
+			if(p3==playerTumble)
+				p3=getPlayer(PlayerType.POWERFORWARD);
+			else if(p1 == playerTumble)
+				p1=getPlayer(PlayerType.SHOOTINGGUARD);
+		}
+		
+		p3.AI.do_baseline(targetPos);
+		p1.acceptbasslineball_targetPos=getAccetpBaseLineBallPos(targetPos);
+		p1.AI.do_acceptbaselineball();
+
+		for (int i=0; i<Team.PlayerCount; i++) {
+			if (getPlayer(i) != p3 && getPlayer(i) != p1)
+	        {
+	            if (getPlayer(i).AI.isInState(PlayerAIState_Tumble.getInstance()))
+	                continue;
+				getPlayer(i).AI.do_offense_findpos();
+			}
+		}
+		doSingleCrossover(p1);
+	}
+	
+	public override void OnParaBaseLine ()
+	{
+		base.OnParaBaseLine ();
+		for (int i=0; i<Team.PlayerCount; i++) {			
+			getPlayer(i).AI.time_Stop=0;
+			getPlayer(i).AI.do_defense_defense ();
+		}
+	}
+	
+	public override void OnBallIn ()
+	{
+		base.OnBallIn ();
+		
+		for (int i=0; i<Team.PlayerCount; i++) {
+			if(Instance<Ball>.instance.isDunk)
+			{
+				if(getPlayer(i).isInState(PlayerStateBehavior_Shoot.getInstance()))
+					continue;
+				else
+					getPlayer(i).AI.do_defense_defense();
+			}
+			else
+				getPlayer(i).AI.do_defense_defense();
+		}
+	}
+	
+	public override void OnParaBallIn ()
+	{
+		base.OnParaBallIn ();
+		
+		for (int i=0; i<Team.PlayerCount; i++) {			
+			getPlayer(i).AI.do_idle ();
+		}
+	}
+	
+	public override void OnShoot (Player player)
+	{
+		base.OnShoot (player);
+		
+		if(Instance<Court>.instance.isInState(CourtStateFreeThrow.getInstance()))
+		{
+			Vector3 t_pos = offenseDirection==OffenseDirection.LEFT?Global.posBallIn_Left_Ground:Global.posBallIn_Right_Ground;
+			Player tp=getPlayer_ClosestToTarget(t_pos);
+			tp.AI.do_offense_grabrebound();
+		}
+		
+		Vector3 team_pos = offenseDirection == OffenseDirection.RIGHT ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground;
+		Player p = getPlayer_ClosestToTarget(team_pos);
+		if (!p.isInState(PlayerStateBehavior_Shoot.getInstance()))
+		    p.AI.do_defense_defense();
+	}
+	
+	public override void OnParaShoot ()
+	{
+		base.OnParaShoot ();		
+		bool isBlocked=false;
+		PlayerType tPlayerType = PlayerType.CENTER;
+		//防守的时候助攻封盖
+		for (int i=0; i<Team.PlayerCount; i++) {
+			if (getPlayer(i).IsCanBlock()) {
+				getPlayer(i).AI.do_defense_block ();
+				isBlocked=true;
+				tPlayerType = getPlayer(i).playerType;
+				break;
+			}			
+		}
+		
+		
+		//第一协防员 和 助理协防员抢篮板
+		Vector3 team_pos = offenseDirection==OffenseDirection.LEFT?Global.posBallIn_Right_Ground:Global.posBallIn_Left_Ground;
+		if (!isBlocked) {
+			Player p3 = getPlayer_ClosestToTarget (team_pos);
+			p3.AI.do_defense_grabrebound ();
+			Player p4 = getPlayer_ClosestTeammate (p3);
+			p4.AI.do_defense_grabrebound ();
+		} else {
+			Player p3 = getPlayer_ClosestToTarget (team_pos);
+			if(p3.playerType != tPlayerType)
+				p3.AI.do_defense_grabrebound();
+			Player p4 = getPlayer_ClosestTeammate (p3);
+			p4.AI.do_defense_grabrebound ();
+		}
+	}	
+	
+	public override void OnGetBall (Player player)
+	{
+		base.OnGetBall (player);
+		player.AI.do_offense_dribble();
+		doSingleCrossover(player);
+	}
+	
+	public override void OnParaGetBall ()
+	{
+		base.OnParaGetBall ();
+		for (int i=0; i<Team.PlayerCount; i++) {			
+			getPlayer (i).AI.time_Stop = 0;
+			getPlayer (i).AI.do_defense_defense ();
+		}
+	}
+
+	public override void setIsOffense (bool _isOffense)
+	{
+		base.setIsOffense (_isOffense);
+		if (!_isOffense) {
+			for(int i=0;i<Team.PlayerCount;i++)
+			{
+				getPlayer(i).isSingleCrossOver=false;			
+			}
+		}else
+		{
+			for(int i=0;i<Team.PlayerCount;i++)
+			{
+				getPlayer(i).AI.setCrossoverCount();
+				getPlayer(i).AI.time_Stop=0f;		
+			}
+			
+		}
+	}
+	
+	void doSingleCrossover(Player player)
+	{
+		if(MathHelper.isInPercent(percent_single_crossover))
+		{
+			player.isSingleCrossOver=true;
+			for (int i=0; i<Team.PlayerCount; i++) {	
+				if(getPlayer(i)!=player)
+					getPlayer(i).isSingleCrossOver=false;						
+			}
+			
+		}else
+		{
+			for (int i=0; i<Team.PlayerCount; i++) {	
+				getPlayer(i).isSingleCrossOver=false;						
+			}
+		}
+	}
+	
+	public TeamComputer()
+	{
+		
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AbstractCourtState :State<Court> {
+	
+	
+	public AbstractCourtState ():base(){
+	}
+}
