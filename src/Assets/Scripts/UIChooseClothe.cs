@@ -222,16 +222,16 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
 
                     if (UIChooseMode.gameMode == GameMode.QUICKPLAY)
                     {
-                        SceneController.loadNextScene(SceneName.SENCE_UICHOOSETEAM);
+                        SceneController.loadNextScene(Global.sceneChooseTeam);
                     }
                     else if (UIChooseMode.gameMode == GameMode.LEVELMODE)
                     {
                         UIChooseLevel.willShowWidgetType = WidgetType_Level.QUEST;
-                        SceneController.loadNextScene(SceneName.SENCE_UICHOOSELEVEL);
+                        SceneController.loadNextScene(Global.sceneChooseLevel);
                     }
                     else
                     {
-                        SceneController.loadNextScene(SceneName.SENCE_UICHOOSEGROUP);
+                        SceneController.loadNextScene(Global.sceneChooseMode);
                     }
                     
                     break;
@@ -239,7 +239,7 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
 
                     if (!Instance<UICoinGroup>.instance.cost(1, CoinType.HEART))
                     {
-                        MyNextShortage("ENERGY SHORTAGE");
+                        Instance<UICoinGroup>.instance.MyChangeShow("ENERGY SHORTAGE");
                     }
                     else
                     {
@@ -278,7 +278,7 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
     void startGame()
     {
 
-        SceneController.loadNextScene(SceneName.SENCE_GAME);
+        SceneController.loadNextScene(Global.sceneGame);
     }
     bool IsHaveClothe(int index)
     {

@@ -78,7 +78,7 @@ public class Platform : MonoBehaviour {
              GameData.AdvancePackageCount += getPackageCount();
              GameData.IsAddLimitedSuccess = true;
 
-             if (Application.loadedLevel == (int)Global.SCENE.MAIN)
+             if (Application.loadedLevel == Global.sceneMainmenu)
              {
                  Instance<UIMain>.instance.OnIAPSuccess();
              }
@@ -186,7 +186,7 @@ public class Platform : MonoBehaviour {
 
     public void onFullScreenSmallClosed()
     {
-        if (Application.loadedLevel == (int)Global.SCENE.MAIN)
+        if (Application.loadedLevel == Global.sceneMainmenu)
         {
             Instance<UIMain>.instance.onFullScreenClosed();
         }
@@ -239,7 +239,7 @@ public class Platform : MonoBehaviour {
                    GameData.AdvancePackageCount += getPackageCount();
                    GameData.IsAddLimitedSuccess = true;
 
-                   if (Application.loadedLevel == (int)Global.SCENE.MAIN)
+                   if (Application.loadedLevel == Global.sceneMainmenu)
                    {
                        Instance<UIMain>.instance.OnIAPSuccess();
                    }
@@ -254,7 +254,7 @@ public class Platform : MonoBehaviour {
                     setAdFree();
                 }
 
-                if (Application.loadedLevel==(int)Global.SCENE.SHOP)
+                if (Application.loadedLevel==Global.sceneShop)
                 {
                     Instance<UIShop>.instance.OnIAPSuccess(i);
                 }
@@ -268,7 +268,7 @@ public class Platform : MonoBehaviour {
                     setAdFree();
                 }
 
-                if (Application.loadedLevel == (int)Global.SCENE.SHOP)
+                if (Application.loadedLevel == Global.sceneShop)
                 {
                     Instance<UIShop>.instance.OnIAPSuccess(i + 6);
                 }

@@ -110,7 +110,7 @@ public class TutorialController : MonoBehaviour {
                 stealCount = 0;
                 Instance<UIGame>.instance.showTutorialHandDragJoystick();
                 Instance<UIGame>.instance.showTutorialLabel("Move your player in front of that guy");
-                if (MyScreen.phoneType != MyScreen.ScreenSize.WVGA)
+                if (MyScreen.phoneType != PhoneType.LOW)
                 {
                     Instance<Court>.instance.ojTutorialCircleTip =
                         GameObject.Instantiate(Resources.Load("Effect/PlaneTutorialCircle", typeof(GameObject)) ) as GameObject;

@@ -453,14 +453,14 @@ public class UICoinGroup : Instance<UICoinGroup>
 		}
 		else
 		{
-			if(Application.loadedLevel == (int)GameConstant.EGameLevel.GAME_SHOP)
+			if(Application.loadedLevel == Global.sceneShop)
 			{
 				UIShop.instance.show_gem();
 			}
 			else
 			{
 				UIShop.willShowShopType = ShopType.GEMS;
-				SceneController.loadNextScene((int)GameConstant.EGameLevel.GAME_SHOP);		
+				SceneController.loadNextScene(Global.sceneShop);		
 			}
 		}
 		

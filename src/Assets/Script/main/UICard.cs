@@ -6,7 +6,7 @@ public class UICard : MonoBehaviour {
 	public  int  indexInTeamData;						//这个牌在TEAM_DATA中的序号，用于确认是什么球队以及图片显示
 	public  bool isUseUpdateThings = false;
 	public  bool isHideLevelAndRate = false;
-	public  CardType cardType = CardType.OFFENSE;	//可变化ctrlTeam
+	public  CardType cardType = CardType.OFFENSIVE;	//可变化ctrlTeam
 
 	public UIButton btnUpgrate;
 	public UISprite spriteCount;
@@ -83,7 +83,7 @@ public class UICard : MonoBehaviour {
 		cardType = (CardType)(LoadData.teamDatas [indexInTeamData].data_type - 1);	//-1 将数据从ｄｂ读出的 1，2，3　转换为　0，1，2 对应类型
 		
 		// 卡牌背景
-		if( cardType == CardType.OFFENSE ) {
+		if( cardType == CardType.OFFENSIVE ) {
 			spriteBg.spriteName = "sprite_card_offesneBg";
 		} else if (cardType == CardType.CONTROL) {
 			spriteBg.spriteName = "sprite_card_controlBg";

@@ -5,7 +5,7 @@ using System;
 ///<sumary>
 ///能够快速实现一些方法的类
 ///</sumary>
-public class MathHelper
+public static class MathHelper
 {
 
 	////////////////////////////////向量相关
@@ -31,7 +31,7 @@ public class MathHelper
 	/// <param name="vec3"></param>
 	/// <param name="x"></param>
 	/// <returns></returns>
-	public static Vector3 setX( Vector3 vec3, float x )
+	public static Vector3 setX( this Vector3 vec3, float x )
 	{
 		return new Vector3( x, vec3.y, vec3.z );
 	}
@@ -42,7 +42,7 @@ public class MathHelper
 	/// <param name="vec3"></param>
 	/// <param name="x"></param>
 	/// <returns></returns>
-	public static Vector3 setY( Vector3 vec3, float y )
+	public static Vector3 setY( this Vector3 vec3, float y )
 	{
 		return new Vector3( vec3.x, y, vec3.z );
 	}
@@ -53,7 +53,7 @@ public class MathHelper
 	/// <param name="vec3"></param>
 	/// <param name="x"></param>
 	/// <returns></returns>
-	public static Vector3 setZ( Vector3 vec3, float z )
+	public static Vector3 setZ( this Vector3 vec3, float z )
 	{
 		return new Vector3( vec3.x, vec3.y, z );
 	}
@@ -64,13 +64,13 @@ public class MathHelper
 	}
 
 
-	public static Vector3 setOffestY( Vector3 vec3, float y )
+	public static Vector3 setOffestY( this Vector3 vec3, float y )
 	{
 		return new Vector3( vec3.x, vec3.y + y, vec3.z );
 	}
 
 
-	public static Vector3 setOffestZ( Vector3 vec3, float z )
+	public static Vector3 setOffestZ( this Vector3 vec3, float z )
 	{
 		return new Vector3( vec3.x, vec3.y, vec3.z + z );
 	}

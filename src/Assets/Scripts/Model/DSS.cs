@@ -100,7 +100,7 @@ public class DSS
 			return false;			
 		}
 		
-		if(player.IsBeingDefense() || (!MyJoystick.isDragging && player.teamType == TeamType.TEAM_USER && (GameData.IsFinishTutorial || TutorialController.preTutorialType == TutorialType.Game_RealGame)))
+		if(player.IsBeingDefense() || (!MyJoystick.isDragging && player.teamType == TeamType.USER && (GameData.IsFinishTutorial || TutorialController.preTutorialType == TutorialType.Game_RealGame)))
 		{
 			return false;
 		}
@@ -155,7 +155,7 @@ public class DSS
 			return false;			
 		}
 		
-		if(player.IsBeingDefense() || (!MyJoystick.isDragging && player.teamType == TeamType.TEAM_USER))
+		if(player.IsBeingDefense() || (!MyJoystick.isDragging && player.teamType == TeamType.USER))
 		{
 			return false;
 		}
@@ -389,7 +389,7 @@ public class DSS
 		int randomNum = 0;
 		if(isGrabSteal)
 		{
-			if(MyScreen.phoneType == PhoneType.iPhone6)
+			if(MyScreen.phoneType == PhoneType.LOW)
 			{
 				return false;
 			}

@@ -567,7 +567,7 @@ public class UIChooseLevel : Instance<UIChooseLevel> {
 					UIChooseTeam.indexInTeamData_Com = LoadData.levelTeams[currentSelectLevel];
 					UIChooseTeam.comLevel = Global.levelMode_TeamLevel[currentSelectLevel];
 					UIChooseTeam.indexInTeamData_User = cards_ChooseTeam [index [0]].indexInTeamData;
-					SceneController.loadNextScene(LevelType.service.chooseTeam);
+					SceneController.loadNextScene(Global.sceneChooseClothe);
 				}
 			}
 			break;
@@ -576,7 +576,7 @@ public class UIChooseLevel : Instance<UIChooseLevel> {
 			{
 				if(currentWidget == widgetChooseLevel)
 				{
-					SceneController.loadNextScene(LevelType.service.chooseMode);
+					SceneController.loadNextScene(Global.sceneMainmenu);
 				}
 				else if(currentWidget == widgetLevelQuest)
 				{

@@ -991,7 +991,7 @@ public class UIGame : Instance<UIGame>
         {
 
         }
-        else if (UIChooseMode.gameMode == GameMode.KNOCKOUTTOURNAMENTS)
+        else if (UIChooseMode.gameMode == GameMode.SHORTSEASON)
         {
             handleGameOver_PlayOffs(ref GameData.PlayOffsResult_KnockJ, GameData.PlayOffsTeam_KnockJ, GameData.PlayOffsLevel_KnockJ, GameData.UserIndexInPlayOffs_KnockJ, 1);
         }

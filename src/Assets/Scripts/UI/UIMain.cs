@@ -715,7 +715,7 @@ public class UIMain : Instance<UIMain>
 			}
 			else
 			{
-				MyShortage("CASH SHORTAGE");
+				Instance<UICoinGroup>.instance.MyChangeShow("CASH SHORTAGE");
 			}
 			break;
 		case ButtonID.BTN_UIMAINMENU_PACKAGE_BUY_NORMAL:
@@ -746,7 +746,7 @@ public class UIMain : Instance<UIMain>
 			}
 			else
 			{
-				MyShortage("COIN SHORTAGE");
+				Instance<UICoinGroup>.instance.MyChangeShow("COIN SHORTAGE");
 			}
 			if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
 			{

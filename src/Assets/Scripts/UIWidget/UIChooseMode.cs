@@ -1133,20 +1133,20 @@ public class UIChooseMode :  Instance<UIChooseMode>
 
     public void handleClick(ButtonID id)
 	{
-		if(id >= ButtonID.BTN_UICHOOSEMODE_SHORT_INFOBG && id <= ButtonID.BTN_UICHOOSEMODE_WORLD_INFOBG)
+		if(id >= ButtonID.BTN_UICHOOSEMODE_INFO1 && id <= ButtonID.BTN_UICHOOSEMODE_INFO6)
 		{
-			if(!GameData.IsUnLockMode[(int)id-(int)ButtonID.BTN_UICHOOSEMODE_SHORT_INFOBG])
+			if(!GameData.IsUnLockMode[(int)id-(int)ButtonID.BTN_UICHOOSEMODE_INFO1])
 			{
 				return;
 			}
-			if(spriteInfoBg[(int)id-(int)ButtonID.BTN_UICHOOSEMODE_SHORT_INFOBG].gameObject.active)
+			if(spriteInfoBg[(int)id-(int)ButtonID.BTN_UICHOOSEMODE_INFO1].gameObject.active)
 			{
-                spriteInfoBg[(int)id - (int)ButtonID.BTN_UICHOOSEMODE_SHORT_INFOBG].gameObject.SetActiveRecursively(false);
+                spriteInfoBg[(int)id - (int)ButtonID.BTN_UICHOOSEMODE_INFO1].gameObject.SetActiveRecursively(false);
 			}else
 			{
-                spriteInfoBg[(int)id - (int)ButtonID.BTN_UICHOOSEMODE_SHORT_INFOBG].gameObject.SetActiveRecursively(true);
+                spriteInfoBg[(int)id - (int)ButtonID.BTN_UICHOOSEMODE_INFO1].gameObject.SetActiveRecursively(true);
 			}
-			gameMode = (GameMode)((int)id - (int)ButtonID.BTN_UICHOOSEMODE_SHORT_INFOBG);
+			gameMode = (GameMode)((int)id - (int)ButtonID.BTN_UICHOOSEMODE_INFO1);
 			changeSelectedMode();
 			return;
 		}else if(id >= ButtonID.BTN_UICHOOSEMODE_SHORT && id <= ButtonID.BTN_UICHOOSEMODE_WORLD)
@@ -1161,7 +1161,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 			if(currentWidget == widgetChooseMode)
 			{
 				Platform.closeFeatureView();
-				SceneController.loadNextScene(Scene.Scene_mainMenu);
+				SceneController.loadNextScene(Global.sceneMainmenu);
 			}else if(currentWidget == widgetChooseTeam)
 			{
 				show_choosemode();
@@ -1393,7 +1393,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 				
 			}else if(currentWidget == widgetSeason)
 			{
-				SceneController.loadNextScene(Scene.Scene_fifa);
+				SceneController.loadNextScene(Global.sceneChooseClothe);
 			}else if(currentWidget == widgetPlayOffs)
 			{
 				if(gameMode == GameMode.EASTCUP)
@@ -1468,13 +1468,13 @@ public class UIChooseMode :  Instance<UIChooseMode>
 					UIChooseTeam.indexInTeamData_User = GameData.PlayOffsTeam_West[GameData.UserIndexInPlayOffs_West];
 				}
 
-				SceneController.loadNextScene(Scene.Scene_fifa);
+				SceneController.loadNextScene(Global.sceneChooseClothe);
 			}else if(currentWidget == widgetFinals)
 			{
 				UIChooseTeam.indexInTeamData_User = GameData.FinalsTeam[0];
 				UIChooseTeam.indexInTeamData_Com = GameData.FinalsTeam[1];
 				UIChooseTeam.comLevel = GameData.FinalsTeam_Level[1];
-				SceneController.loadNextScene(Scene.Scene_fifa);
+				SceneController.loadNextScene(Global.sceneChooseClothe);
             } else if (currentWidget == widgetWorldCup)
             {
                 int compGroupIndex = 0;
@@ -1514,7 +1514,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
                 UIChooseTeam.indexInTeamData_Com = GameData.WorldCupTeam[compGroupIndex];
                 UIChooseTeam.comLevel = GameData.WorldCupLevel[compGroupIndex];
                 UIChooseTeam.indexInTeamData_User = GameData.WorldCupTeam[GameData.UserIndexInWorldCup];
-                SceneController.loadNextScene(Scene.Scene_fifa);
+                SceneController.loadNextScene(Global.sceneChooseClothe);
             }else if(currentWidget == widgetChooseMode)
 			{
 				OnClickCost();
@@ -1641,7 +1641,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 			}else {
 				Platform.closeFeatureView();
 				UIShop.willShowShopType = ShopType.GEMS;
-				SceneController.loadNextScene(Scene.Scene_shop);
+				SceneController.loadNextScene(Global.sceneShop);
 			}
 		}else
 		{

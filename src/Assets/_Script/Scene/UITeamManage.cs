@@ -457,7 +457,7 @@ public class UITeamManage : Instance<UITeamManage>
          * Type
          */
         CardType type = (CardType)(LoadData.teamDatas[currentSelectTeamIndex].data_type - 1);
-        if (type == CardType.OFFENSE)
+        if (type == CardType.OFFENSIVE)
         {
             spriteTypeTage.spriteName = "sprite_teammanage_tagOffense";
             labelType.text = "OFFENSIVE";
@@ -545,7 +545,7 @@ public class UITeamManage : Instance<UITeamManage>
 
         cardUpGrade_Success.transform.localScale = Vector3.one * 1.2f;
 
-        if (MyScreen.phoneType != MyScreen.PHONE_TYPE_320_480)
+        if (MyScreen.phoneType != PhoneType.LOW)
         {
             if (ojEffect_UpgradeSuccess == null)
             {
@@ -1448,7 +1448,7 @@ public class UITeamManage : Instance<UITeamManage>
         widgetUnlock.gameObject.SetActiveRecursively(true);
 
 
-        if (MyScreen.phoneType != MyScreen.PHONE_TYPE_320_480)
+        if (MyScreen.phoneType != PhoneType.LOW)
         {
             if (ojEffect_Unlock == null)
             {
@@ -1512,7 +1512,7 @@ public class UITeamManage : Instance<UITeamManage>
         }
 
 
-        if ((int)id >= (int)ButtonID.BTN_COACH_PROPERTY_TRAIN_IN0 && (int)id <= (int)ButtonID.BTN_COACH_PROPERTY_TRAIN_IN4)
+        if ((int)id >= (int)ButtonID.BTN_UITEAMMANAGE_TRAINING1 && (int)id <= (int)ButtonID.BTN_UITEAMMANAGE_TRAINING10)
         {
             if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
             {
@@ -1521,7 +1521,7 @@ public class UITeamManage : Instance<UITeamManage>
                 setAcceptID(-1);
             }
 
-            int j = (int)id - (int)ButtonID.BTN_COACH_PROPERTY_TRAIN_IN0;
+            int j = (int)id - (int)ButtonID.BTN_UITEAMMANAGE_TRAINING1;
             if (coach_IsMax(j / 2))
             {
                 return;
@@ -1538,11 +1538,11 @@ public class UITeamManage : Instance<UITeamManage>
             {
                 if (j % 2 == 0)
                 {
-                    MyTeamShortage("COIN SHORTAGE");
+                    Instance<UICoinGroup>.instance.MyChangeShow("COIN SHORTAGE");
                 }
                 else
                 {
-                    MyTeamShortage("CASH SHORTAGE");
+                    Instance<UICoinGroup>.instance.MyChangeShow("CASH SHORTAGE");
                 }
                 return;
             }
@@ -1602,15 +1602,15 @@ public class UITeamManage : Instance<UITeamManage>
 
             Platform.flurryEventCoachUpgrade(j % 2);
         }
-        else if ((int)id >= (int)ButtonID.BTN_TEAMMANAGE_ABILITY_TYPE3 && (int)id <= (int)ButtonID.BTN_TEAMMANAGE_ABILITY_TYPE7)
+        else if ((int)id >= (int)ButtonID.BTN_UITEAMMANAGE_UPGRADE_PLAYER1 && (int)id <= (int)ButtonID.BTN_UITEAMMANAGE_UPGRADE_PLAYER5)
         {
             for (int i = 0; i < 8; i++)
             {
-                labelValues_coach[i].text = "+" + GameData.CoachAdd[(int)id - (int)ButtonID.BTN_TEAMMANAGE_ABILITY_TYPE3, i];
+                labelValues_coach[i].text = "+" + GameData.CoachAdd[(int)id - (int)ButtonID.BTN_UITEAMMANAGE_UPGRADE_PLAYER1, i];
             }
             for (int i = 0; i < 5; i++)
             {
-                if (i == (int)id - (int)ButtonID.BTN_TEAMMANAGE_ABILITY_TYPE3)
+                if (i == (int)id - (int)ButtonID.BTN_UITEAMMANAGE_UPGRADE_PLAYER1)
                 {
                     spriteNums[i].color = Color.white;
                     spriteNums[i].transform.localScale = Vector3.one * 0.8f;
@@ -1627,7 +1627,7 @@ public class UITeamManage : Instance<UITeamManage>
 
             for (int i = 0; i < prefabHair.Length; i++)
             {
-                if (i == td.data_player_hair[(int)id - (int)ButtonID.BTN_TEAMMANAGE_ABILITY_TYPE3] - 1)
+                if (i == td.data_player_hair[(int)id - (int)ButtonID.BTN_UITEAMMANAGE_UPGRADE_PLAYER1] - 1)
                 {
                     ojHair[i].SetActiveRecursively(true);
                 }
@@ -1639,10 +1639,10 @@ public class UITeamManage : Instance<UITeamManage>
             }
 
 
-            player_User.setNum(td.data_player_number[(int)id - (int)ButtonID.BTN_TEAMMANAGE_ABILITY_TYPE3], LoadData.numberTextureIndex[LoadData.teamDatas[currentSelectTeamIndex].data_player_number[(int)id - (int)ButtonID.BTN_TEAMMANAGE_ABILITY_TYPE3]]);
+            player_User.setNum(td.data_player_number[(int)id - (int)ButtonID.BTN_UITEAMMANAGE_UPGRADE_PLAYER1], LoadData.numberTextureIndex[LoadData.teamDatas[currentSelectTeamIndex].data_player_number[(int)id - (int)ButtonID.BTN_UITEAMMANAGE_UPGRADE_PLAYER1]]);
 
         }
-        else if ((int)id >= (int)ButtonID.BTN_TEAMMANAGE_ACTION_TYPE5 && (int)id <= (int)ButtonID.BTN_TEAMMANAGE_ACTION_TYPE17)
+        else if ((int)id >= (int)ButtonID.BTN_UITEAMMANAGE_BUY_BALL1 && (int)id <= (int)ButtonID.BTN_UITEAMMANAGE_BUY_BALL13)
         {
             spriteHand.gameObject.SetActiveRecursively(false);
             spriteHand.transform.parent = cards[0].transform;
@@ -1652,7 +1652,7 @@ public class UITeamManage : Instance<UITeamManage>
             /*
              * unlock
              * */
-            index = (int)id - (int)ButtonID.BTN_TEAMMANAGE_ACTION_TYPE5;
+            index = (int)id - (int)ButtonID.BTN_UITEAMMANAGE_BUY_BALL1;
             if (currentType == TeamManageType.ACTION)
             {
                 if (index >= 4 && !GameData.IsUnlockAction[index])
@@ -1671,11 +1671,11 @@ public class UITeamManage : Instance<UITeamManage>
                     {
                         if (index > 6)
                         {
-                            MyTeamShortage("CASH SHORTAGE");
+                            Instance<UICoinGroup>.instance.MyChangeShow("CASH SHORTAGE");
                         }
                         else
                         {
-                            MyTeamShortage("COIN SHORTAGE");
+                            Instance<UICoinGroup>.instance.MyChangeShow("COIN SHORTAGE");
                         }
                         return;
                     }
@@ -1713,11 +1713,11 @@ public class UITeamManage : Instance<UITeamManage>
                     {
                         if (index > 9)
                         {
-                            MyTeamShortage("CASH SHORTAGE");
+                            Instance<UICoinGroup>.instance.MyChangeShow("CASH SHORTAGE");
                         }
                         else
                         {
-                            MyTeamShortage("COIN SHORTAGE");
+                            Instance<UICoinGroup>.instance.MyChangeShow("COIN SHORTAGE");
                         }
                         return;
                     }
@@ -1768,11 +1768,11 @@ public class UITeamManage : Instance<UITeamManage>
                     {
                         if (index > 5)
                         {
-                            MyTeamShortage("CASH SHORTAGE");
+                            Instance<UICoinGroup>.instance.MyChangeShow("CASH SHORTAGE");
                         }
                         else
                         {
-                            MyTeamShortage("COIN SHORTAGE");
+                            Instance<UICoinGroup>.instance.MyChangeShow("COIN SHORTAGE");
                         }
                         return;
                     }
@@ -1886,11 +1886,11 @@ public class UITeamManage : Instance<UITeamManage>
                         {
                             if (GameData.TeamLevel[currentSelectTeamIndex] >= 8)
                             {
-                                MyTeamShortage("CASH SHORTAGE");
+                                Instance<UICoinGroup>.instance.MyChangeShow("CASH SHORTAGE");
                             }
                             else
                             {
-                                MyTeamShortage("COIN SHORTAGE");
+                                Instance<UICoinGroup>.instance.MyChangeShow("COIN SHORTAGE");
                             }
                             return;
                         }
@@ -2076,7 +2076,7 @@ public class UITeamManage : Instance<UITeamManage>
 					
                     if (!GameData.IsFinishTutorial)
                     {
-                        setAcceptID((int)ButtonID.BTN_COACH_PROPERTY_TRAIN_IN0);
+                        setAcceptID((int)ButtonID.BTN_UITEAMMANAGE_TRAINING1);
                         spriteHand.transform.parent = labelCost_Coach[0].transform.parent;
                         spriteHand.gameObject.SetActiveRecursively(true);
                         spriteHand.transform.localPosition = new Vector3(30, -20, 0);

@@ -94,11 +94,11 @@ public class PlayerStateBehavior_Block : AbstractPlayerStateBehavior
 				// 记数
 			if(owner.teamType == TeamType.USER)
 			{
-				Instance<Court>.instance.count_PauseData_User[(int)StatisticsDataPos.Block]++;
+				Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.BLOCKS]++;
 			}
 			else
 			{
-				Instance<Court>.instance.count_PauseData_Com[(int)StatisticsDataPos.Block]++;
+				Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.BLOCKS]++;
 			}
 		}
 	}

@@ -72,7 +72,7 @@ public class PlayerStateBehavior_Steal : AbstractPlayerStateBehavior
 				
 				tempPlayer.AI.do_tumble();
 				// 数据面板
-				Instance<Court>.instance.count_PauseData_User[(int)StatisticsDataPos.SteadBall]++;
+				Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.STEALS]++;
 				if(UnityEngine.Random.Range(0, 2)==0)
 				{
 					Instance<AudioController>.instance.play(AudioType.Sound_audience_man);
@@ -88,7 +88,7 @@ public class PlayerStateBehavior_Steal : AbstractPlayerStateBehavior
 				
 				tempPlayer.do_tumble();
 				// 数据面板
-				Instance<Court>.instance.count_PauseData_Com[(int)StatisticsDataPos.SteadBall]++;
+				Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.STEALS]++;
 			}
 		}
 		else

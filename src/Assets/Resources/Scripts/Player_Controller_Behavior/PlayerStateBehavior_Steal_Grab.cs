@@ -23,11 +23,11 @@ public class PlayerStateBehavior_Steal_Grab : AbstractPlayerStateBehavior
 		
 		if(owner.teamType == TeamType.USER)
 		{
-			Instance<Court>.instance.count_PauseData_User[(int)StatisticsDataPos.SteadBall]++;
+			Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.STEALS]++;
 		}
 		else
 		{
-			Instance<Court>.instance.count_PauseData_Com[(int)StatisticsDataPos.SteadBall]++;
+			Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.STEALS]++;
 		}
 	}
 	

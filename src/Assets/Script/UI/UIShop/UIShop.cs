@@ -440,15 +440,15 @@ public partial class UIShop : Instance<UIShop>
 
     public void handleClick(ButtonID id)
     {
-        if (id >= ButtonID.BTN_SHOP_IAP0 && id <= ButtonID.BTN_SHOP_IAP5)
+        if (id >= ButtonID.BTN_UISHOP_BUY1 && id <= ButtonID.BTN_UISHOP_BUY6)
         {
             if (currentShopType == ShopType.COINS)  //call billing
             {
-                Platform.callBilling((int)id - (int)ButtonID.BTN_SHOP_IAP0 + 0);
+                Platform.callBilling((int)id - (int)ButtonID.BTN_UISHOP_BUY1 + 0);
             }
             else if (currentShopType == ShopType.GEMS)  //call billing
             {
-                Platform.callBilling((int)id - (int)ButtonID.BTN_SHOP_IAP0 + 6);
+                Platform.callBilling((int)id - (int)ButtonID.BTN_UISHOP_BUY1 + 6);
             }
             else if (currentShopType == ShopType.PHYSICAL)  //physical
             {
@@ -461,34 +461,34 @@ public partial class UIShop : Instance<UIShop>
                     return;
                 }
 
-                if (Instance<UICoinGroup>.instance.cost(Global.shopcost_physical[(int)id - (int)ButtonID.BTN_SHOP_IAP0], CoinType.GEM))
+                if (Instance<UICoinGroup>.instance.cost(Global.shopcost_physical[(int)id - (int)ButtonID.BTN_UISHOP_BUY1], CoinType.GEM))
                 {
                     GameData.TimeOfBuyPhysical = System.DateTime.Now.Day * 24 * 3600 + System.DateTime.Now.Hour * 3600 + System.DateTime.Now.Minute * 60 + System.DateTime.Now.Second;
-                    GameData.indexOfBuyPhysical = (int)id - (int)ButtonID.BTN_SHOP_IAP0 + 1;
+                    GameData.indexOfBuyPhysical = (int)id - (int)ButtonID.BTN_UISHOP_BUY1 + 1;
                     if (GameData.HeartCount != 10)
                     {
-                        Instance<UICoinGroup>.instance.rewardAnimation(CoinType.HEART, textureCoinType[(int)id - (int)ButtonID.BTN_SHOP_IAP0].transform.localPosition, 5 * ((int)id - (int)ButtonID.BTN_SHOP_IAP0 + 1), textureCoinType[(int)id - (int)ButtonID.BTN_SHOP_IAP0].transform.parent);
+                        Instance<UICoinGroup>.instance.rewardAnimation(CoinType.HEART, textureCoinType[(int)id - (int)ButtonID.BTN_UISHOP_BUY1].transform.localPosition, 5 * ((int)id - (int)ButtonID.BTN_UISHOP_BUY1 + 1), textureCoinType[(int)id - (int)ButtonID.BTN_UISHOP_BUY1].transform.parent);
                     }
                     else
                     {
-                        Instance<UICoinGroup>.instance.rewardAnimation(CoinType.HEART, textureCoinType[(int)id - (int)ButtonID.BTN_SHOP_IAP0].transform.localPosition, 5, textureCoinType[(int)id - (int)ButtonID.BTN_SHOP_IAP0].transform.parent);
+                        Instance<UICoinGroup>.instance.rewardAnimation(CoinType.HEART, textureCoinType[(int)id - (int)ButtonID.BTN_UISHOP_BUY1].transform.localPosition, 5, textureCoinType[(int)id - (int)ButtonID.BTN_UISHOP_BUY1].transform.parent);
                     }
                     GameData.HeartCount = 10;
                     Instance<UICoinGroup>.instance.refresh();
 
-                    Platform.flurryEventBuyPhysical((int)id - (int)ButtonID.BTN_SHOP_IAP0);
+                    Platform.flurryEventBuyPhysical((int)id - (int)ButtonID.BTN_UISHOP_BUY1);
                 }
                 else
                 {
-                    MyShowss("CASH SHORTAGE");
+                    Instance<UICoinGroup>.instance.MyChangeShow("CASH SHORTAGE");
                 }
             }
             return;
         }
 
-        if (id >= ButtonID.BTN_UISHOP_CARD1 && id <= ButtonID.BTN_UISHOP_CARD10)
+        if (id >= ButtonID.BTN_UISHOP_BUYCARD1 && id <= ButtonID.BTN_UISHOP_BUYCARD10)
         {
-            currentIndexInTenCard = (int)id - (int)ButtonID.BTN_UISHOP_CARD1;
+            currentIndexInTenCard = (int)id - (int)ButtonID.BTN_UISHOP_BUYCARD1;
             cardBuy.indexInTeamData = cards[currentIndexInTenCard].indexInTeamData;
             dialog.show();
             cardBuy.refreshInfomation();
@@ -632,11 +632,11 @@ public partial class UIShop : Instance<UIShop>
                 {
                     if (currentIndexInTenCard >= 8)
                     {
-                        MyShowss("CASH SHORTAGE");
+                        Instance<UICoinGroup>.instance.MyChangeShow("CASH SHORTAGE");
                     }
                     else
                     {
-                        MyShowss("COIN SHORTAGE");
+                        Instance<UICoinGroup>.instance.MyChangeShow("COIN SHORTAGE");
                     }
                     dialog.close();
                 }
@@ -697,11 +697,11 @@ public partial class UIShop : Instance<UIShop>
                 {
                     if (currentIndexInTenCard >= 8)
                     {
-                        MyShowss("CASH SHORTAGE");
+                        Instance<UICoinGroup>.instance.MyChangeShow("CASH SHORTAGE");
                     }
                     else
                     {
-                        MyShowss("COIN SHORTAGE");
+                        Instance<UICoinGroup>.instance.MyChangeShow("COIN SHORTAGE");
                     }
                     dialog.close();
                 }

@@ -162,7 +162,7 @@ public class GameHelper
 		}
 	}
 
-	public static bool MoveTo(Player player, Vector3 targetPos, float speed, bool isLookAtTargetPos)
+	public static bool MoveTo(Player player, Vector3 targetPos, float speed, bool isLookAtTargetPos = true)
 	{
 		if (isReachTargetPos(player, targetPos))
 			return true;
@@ -1626,15 +1626,15 @@ public class GameHelper
 		int count_type2 = 10;
 
 		//攻防差
-		if((type1 == CardType.CONTROL && type2 == CardType.OFFENSE)
-			|| (type1 == CardType.OFFENSE && type2 == CardType.BALANCE)
+		if((type1 == CardType.CONTROL && type2 == CardType.OFFENSIVE)
+			|| (type1 == CardType.OFFENSIVE && type2 == CardType.BALANCE)
 			|| (type1 == CardType.BALANCE && type2 == CardType.CONTROL))
 		{
 			count_type1 = 10;
 			count_type2 = 0;
 		}
-		else if((type2 == CardType.CONTROL && type1 == CardType.OFFENSE)
-			|| (type2 == CardType.OFFENSE && type1 == CardType.BALANCE)
+		else if((type2 == CardType.CONTROL && type1 == CardType.OFFENSIVE)
+			|| (type2 == CardType.OFFENSIVE && type1 == CardType.BALANCE)
 			|| (type2 == CardType.BALANCE && type1 == CardType.CONTROL))
 		{
 			count_type1 = 0;

@@ -20,11 +20,11 @@ public class PlayerStateBehavior_FreeThrow : AbstractPlayerStateBehavior
 
 		if (owner.teamType == TeamType.USER)
 		{
-			Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.FOUL_FREETHROW]++;
+			Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.SHOOTATTEMPTS]++;
 		}
 		else
 		{
-			Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.FOUL_FREETHROW]++;
+			Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.SHOOTATTEMPTS]++;
 		}
 		owner.playAnimation(AnimationName.player_shoot_early, 1f, 0.5f);
 		owner.getBallInHand();

@@ -182,11 +182,11 @@ public class PlayerAIState_Defense_GrabRebound : State<PlayerAI>
                 Instance<Court>.instance.OnGrabedRebound(owner.player);
                 if (owner.player.teamType == TeamType.USER)
                 {
-                    Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.INTERCEPT]++;
+                    Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.REBOUNDS]++;
                 }
                 else
                 {
-                    Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.INTERCEPT]++;
+                    Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.REBOUNDS]++;
                 }
             }
 		}

@@ -1,0 +1,59 @@
+using System;
+using UnityEngine;
+
+namespace Example
+{
+	// What the game's scene files held: for each scene the objects and components its scripts reach, the buttons,
+	// and the few inspector values a job needs. Fields a scene leaves empty get blank placeholders from the engine.
+	public static partial class Scenes
+	{
+		public static void Register()
+		{
+			ArrayLengths.Register();
+			PlayerLoop.RegisterScene(Global.sceneLoading, "Loading", Loading);
+			PlayerLoop.RegisterScene(Global.sceneMainmenu, "UIMain", MainMenu);
+		}
+
+		static GameObject Node(string name, Transform parent)
+		{
+			GameObject go = new GameObject(name);
+			if (parent != null) go.transform.parent = parent;
+			return go;
+		}
+
+		static T Add<T>(string name, Transform parent) where T : Component
+		{
+			return Node(name, parent).AddComponent<T>();
+		}
+
+		// A button as NGUI's scenes hold it: a UIButton with the ClickListener that carries its id.
+		static ClickListener Button(ButtonID id, Transform parent)
+		{
+			GameObject go = Node(id.ToString(), parent);
+			go.AddComponent<UIButton>();
+			ClickListener listener = go.AddComponent<ClickListener>();
+			listener.id = id;
+			return listener;
+		}
+
+		static void Buttons(Transform parent, params ButtonID[] ids)
+		{
+			foreach (ButtonID id in ids) Button(id, parent);
+		}
+
+		// The NGUI root: its camera is UICamera.mainCamera.
+		static Transform UIRoot(string name)
+		{
+			GameObject root = Node(name, null);
+			Camera camera = Add<Camera>("Camera", root.transform);
+			camera.gameObject.AddComponent<UICamera>();
+			return root.transform;
+		}
+
+		static void Loading()
+		{
+			Transform root = UIRoot("UILoading");
+			root.gameObject.AddComponent<global::Loading>();
+		}
+	}
+}

@@ -1,0 +1,103 @@
+// Stand-in for NGUI's tweens (TweenPosition, TweenScale, TweenAlpha, TweenColor, TweenWidth, TweenHeight): each applies the UITweener factor to one value.
+using UnityEngine;
+
+public class TweenPosition : UITweener
+{
+	public Vector3 from;
+	public Vector3 to;
+
+	public Vector3 value { get { return transform.localPosition; } set { transform.localPosition = value; } }
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = TweenMath.Lerp(from, to, factor); }
+}
+
+public class TweenScale : UITweener
+{
+	public Vector3 from = new Vector3(1f, 1f, 1f);
+	public Vector3 to = new Vector3(1f, 1f, 1f);
+
+	public Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = TweenMath.Lerp(from, to, factor); }
+}
+
+// Alpha of the UIRect (widget or panel) on the object, else of the first one below it.
+public class TweenAlpha : UITweener
+{
+	public float from = 1f;
+	public float to = 1f;
+
+	UIRect rect
+	{
+		get
+		{
+			UIRect r = GetComponent<UIRect>();
+			return r != null ? r : GetComponentInChildren<UIRect>();
+		}
+	}
+
+	public float value
+	{
+		get { UIRect r = rect; return r != null ? r.alpha : 1f; }
+		set { UIRect r = rect; if (r != null) r.alpha = value; }
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
+}
+
+public class TweenColor : UITweener
+{
+	public Color from = Color.white;
+	public Color to = Color.white;
+
+	public Color value
+	{
+		get { UIWidget w = GetComponent<UIWidget>(); return w != null ? w.color : Color.white; }
+		set { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.color = value; }
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = Color.Lerp(from, to, factor); }
+}
+
+public class TweenWidth : UITweener
+{
+	public int from = 100;
+	public int to = 100;
+
+	public int value
+	{
+		get { UIWidget w = GetComponent<UIWidget>(); return w != null ? w.width : 0; }
+		set { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.width = value; }
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = TweenMath.RoundLerp(from, to, factor); }
+}
+
+public class TweenHeight : UITweener
+{
+	public int from = 100;
+	public int to = 100;
+
+	public int value
+	{
+		get { UIWidget w = GetComponent<UIWidget>(); return w != null ? w.height : 0; }
+		set { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.height = value; }
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished) { value = TweenMath.RoundLerp(from, to, factor); }
+}
+
+// from * (1 - f) + to * f, as NGUI writes it (unclamped, so bounces overshoot).
+static class TweenMath
+{
+	public static Vector3 Lerp(Vector3 a, Vector3 b, float f)
+	{
+		float g = 1f - f;
+		return new Vector3(a.x * g + b.x * f, a.y * g + b.y * f, a.z * g + b.z * f);
+	}
+
+	public static int RoundLerp(int a, int b, float f)
+	{
+		return (int)System.Math.Round(a * (1f - f) + b * f);
+	}
+}
