@@ -9,12 +9,23 @@ namespace Example
 			Node("Platform", null).AddComponent<Platform>();
 			Node("AudioController", null).AddComponent<AudioController>();
 			Transform root = UIRoot("UI Root");
-			UIDialog dialog = Add<UIDialog>("UIDialog", root);
+			UIDialog dialog = Dialog(root);
 			UIMain main = Add<UIMain>("UIMain", root);
 			main.dialog = dialog;
 			main.tutorial = Add<TutorialController>("Tutorial", root);
 			UICoinGroup coins = Add<UICoinGroup>("UICoinGroup", root);
 			coins.dialog = dialog;
+		}
+
+		// The message box: its OK button answers as YES does.
+		static UIDialog Dialog(Transform parent)
+		{
+			UIDialog dialog = Add<UIDialog>("UIDialog", parent);
+			dialog.btnYes = Button(ButtonID.BTN_DIALOG_YES, dialog.transform).GetComponent<UIButton>();
+			dialog.btnNo = Button(ButtonID.BTN_DIALOG_NO, dialog.transform).GetComponent<UIButton>();
+			dialog.btnOk = Button(ButtonID.BTN_DIALOG_YES, dialog.transform).GetComponent<UIButton>();
+			dialog.btnOk.name = "BtnOk";
+			return dialog;
 		}
 	}
 }

@@ -152,6 +152,11 @@ namespace UnityEngine
 
 		static void LoadScene(int level)
 		{
+			if (!scenes.ContainsKey(level))
+			{
+				Debug.LogError("Level " + level + " couldn't be loaded because it has not been added to the build settings.");
+				return;
+			}
 			foreach (GameObject root in roots.ToArray())
 			{
 				if (!root.keepOnLoad) DestroyNow(root);
