@@ -10,6 +10,8 @@ namespace Example
 			Set("UIMain.card_Open2", 10);
 			Set("UIMain.textureOpenPackageCoin_Advance", 10);
 			Set("UIMain.labelOpenPackageCoin", 10);
+
+			Set("UIGame.textureTitles", 3);
 		}
 
 		static void Set(string field, int length)

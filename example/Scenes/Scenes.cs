@@ -12,6 +12,16 @@ namespace Example
 			ArrayLengths.Register();
 			PlayerLoop.RegisterScene(Global.sceneLoading, "Loading", Loading);
 			PlayerLoop.RegisterScene(Global.sceneMainmenu, "UIMain", MainMenu);
+			PlayerLoop.RegisterScene(Global.sceneGame, "Game", Match);
+			for (int height = 1; height <= 3; height++)
+			{
+				int h = height;
+				PlayerLoop.RegisterPrefab("Prefabs/Player" + h, go => PlayerPrefab(go, h));
+			}
+			PlayerLoop.RegisterPrefab("Prefabs/Coin", CoinPrefab);
+			PlayerLoop.RegisterPrefab("Prefabs/Gem", CoinPrefab);
+			PlayerLoop.linkedAtRunTime.Add(typeof(Player));
+			PlayerLoop.linkedAtRunTime.Add(typeof(Team));
 		}
 
 		static GameObject Node(string name, Transform parent)

@@ -1,5 +1,6 @@
-// Stand-in for Unity's animation, audio and rendering components. Animation really plays its clips over time and sends
-// their events by name; there is no renderer, so cameras, materials and textures only keep what the scripts set.
+// Stand-in for Unity's animation, audio and rendering components. Animation really plays its clips over time, moves the
+// bones their curves animate and sends their events by name; there is no renderer, so cameras, materials and textures
+// only keep what the scripts set.
 using System;
 using System.Collections.Generic;
 
@@ -13,13 +14,69 @@ namespace UnityEngine
 		public string functionName;
 	}
 
+	public struct Keyframe
+	{
+		public float time;
+		public float value;
+		public float inTangent;
+		public float outTangent;
+
+		public Keyframe(float time, float value) : this(time, value, 0, 0) { }
+
+		public Keyframe(float time, float value, float inTangent, float outTangent)
+		{
+			this.time = time;
+			this.value = value;
+			this.inTangent = inTangent;
+			this.outTangent = outTangent;
+		}
+	}
+
+	public class AnimationCurve
+	{
+		public Keyframe[] keys;
+
+		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+
+		// Hermite between the keys with their tangents, as Unity evaluates a curve; the end values hold outside them.
+		public float Evaluate(float time)
+		{
+			if (keys.Length == 0) return 0;
+			if (time <= keys[0].time) return keys[0].value;
+			for (int i = 1; i < keys.Length; i++)
+			{
+				Keyframe a = keys[i - 1], b = keys[i];
+				if (time > b.time) continue;
+				float dt = b.time - a.time, s = (time - a.time) / dt, s2 = s * s, s3 = s2 * s;
+				return (2 * s3 - 3 * s2 + 1) * a.value + (s3 - 2 * s2 + s) * dt * a.outTangent + (3 * s2 - 2 * s3) * b.value + (s3 - s2) * dt * b.inTangent;
+			}
+			return keys[keys.Length - 1].value;
+		}
+	}
+
 	public class AnimationClip : Object
 	{
 		public float length;
 		public WrapMode wrapMode;
 		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+		internal readonly List<BoneCurve> curves = new List<BoneCurve>();
 
 		public void AddEvent(AnimationEvent evt) { events.Add(evt); }
+
+		// A bone's local position over the clip: relativePath from the animated object ("" for itself), property
+		// "localPosition.x", ".y" or ".z" of a Transform, the only curves the game's clips need.
+		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
+		{
+			if (type != typeof(Transform) || !propertyName.StartsWith("localPosition.")) throw new ArgumentException("only a Transform's localPosition is animated here: " + propertyName);
+			curves.Add(new BoneCurve { path = relativePath, axis = propertyName[14], curve = curve });
+		}
+	}
+
+	class BoneCurve
+	{
+		internal string path;
+		internal char axis;
+		internal AnimationCurve curve;
 	}
 
 	public class AnimationState
@@ -36,7 +93,8 @@ namespace UnityEngine
 		public float length { get { return clip.length; } }
 		public float normalizedTime { get { return time / clip.length; } set { time = value * clip.length; } }
 
-		// Moves the clip on and sends the events passed on the way to the object; a Once clip stops and rewinds at its end.
+		// Moves the clip on, sends the events passed on the way to the object and poses the bones its curves animate; a Once
+		// clip stops and rewinds at its end, after posing its last frame.
 		internal void Step(float delta, GameObject target)
 		{
 			float from = time;
@@ -48,11 +106,25 @@ namespace UnityEngine
 				int passes = loop ? (int)(Mathf.Floor((hi - e.time) / clip.length) - Mathf.Floor((lo - e.time) / clip.length)) : e.time > lo && e.time <= hi ? 1 : 0;
 				for (int i = 0; i < passes && enabled; i++) target.SendMessage(e.functionName, null, SendMessageOptions.RequireReceiver);
 			}
+			if (enabled) Pose(target, loop ? Mathf.Repeat(time, clip.length) : Mathf.Clamp(time, 0, clip.length));
 			bool ended = speed >= 0 ? time >= clip.length : time <= 0;
 			if (ended && (wrapMode == WrapMode.Once || wrapMode == WrapMode.Default))
 			{
 				enabled = false;
 				time = 0;
+			}
+		}
+
+		void Pose(GameObject target, float at)
+		{
+			foreach (BoneCurve c in clip.curves)
+			{
+				Transform bone = c.path.Length == 0 ? target.transform : target.transform.Find(c.path);
+				if (bone == null) continue;
+				Vector3 p = bone.localPosition;
+				float v = c.curve.Evaluate(at);
+				if (c.axis == 'x') p.x = v; else if (c.axis == 'y') p.y = v; else p.z = v;
+				bone.localPosition = p;
 			}
 		}
 	}
@@ -139,7 +211,13 @@ namespace UnityEngine
 			foreach (Animation a in all.ToArray())
 			{
 				if (!a.enabled || a.destroyed || !a.gameObject.activeInHierarchy) continue;
-				foreach (AnimationState s in new List<AnimationState>(a.states.Values))
+				// The states playing when the frame's animation update begins: one an event starts moves from the next frame.
+				List<AnimationState> playing = new List<AnimationState>();
+				foreach (AnimationState s in a.states.Values)
+				{
+					if (s.enabled) playing.Add(s);
+				}
+				foreach (AnimationState s in playing)
 				{
 					if (s.enabled) s.Step(delta, a.gameObject);
 				}

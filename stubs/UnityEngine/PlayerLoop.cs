@@ -34,6 +34,9 @@ namespace UnityEngine
 		public static string saveFolder;
 		public static TextWriter output = Console.Out;
 		public static readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
+		// Component types that fields hold only once the code links them at run time (a scene leaves them None): no
+		// blank placeholder is made for a field of such a type, as one would come alive as a broken actor.
+		public static readonly List<Type> linkedAtRunTime = new List<Type>();
 		public static bool quitRequested;
 		public static RuntimePlatform platform = RuntimePlatform.WindowsEditor;
 

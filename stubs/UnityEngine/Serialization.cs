@@ -36,7 +36,12 @@ namespace UnityEngine
 				Type type = f.FieldType;
 				if (typeof(Object).IsAssignableFrom(type))
 				{
-					if ((Object)f.GetValue(owner) == null) f.SetValue(owner, Make(type, f.Name, owner, depth));
+					if ((Object)f.GetValue(owner) == null && !PlayerLoop.linkedAtRunTime.Exists(t => t.IsAssignableFrom(type))) f.SetValue(owner, Make(type, f.Name, owner, depth));
+				}
+				else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+				{
+					// Unity loads a kept list empty, never null.
+					if (f.GetValue(owner) == null) f.SetValue(owner, Activator.CreateInstance(type));
 				}
 				else if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
 				{

@@ -35,7 +35,7 @@ public class TutorialController : MonoBehaviour {
                 Platform.flurryTutorial(1);
                 break;
             case TutorialType.Game_JumpBall:
-                if (preTutorialType != TutorialType.NULL)
+                if (preTutorialType != TutorialType.Main_Welcome)
                 {
                     return;
                 }
