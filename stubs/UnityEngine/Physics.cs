@@ -58,33 +58,40 @@ namespace UnityEngine
 			}
 		}
 
-		// The point of the shape nearest to p.
-		internal abstract Vector3 Closest(Vector3 p);
+		// The point of the shape nearest to p, the shape centred at c and scaled by s.
+		internal abstract Vector3 Closest(Vector3 p, Vector3 c, float s);
 
-		internal bool Contains(Vector3 p) { return (Closest(p) - p).sqrMagnitude < 1e-8f; }
+		// The farthest a point of the shape lies from its centre, scaled by s.
+		internal abstract float Reach(float s);
+
+		internal Vector3 Closest(Vector3 p) { return Closest(p, worldCenter, Scale); }
 	}
 
 	public class SphereCollider : Collider
 	{
 		public float radius = 0.5f;
 
-		internal override Vector3 Closest(Vector3 p)
+		internal override Vector3 Closest(Vector3 p, Vector3 c, float s)
 		{
-			Vector3 c = worldCenter, d = p - c;
-			float r = radius * Scale;
+			Vector3 d = p - c;
+			float r = radius * s;
 			return d.sqrMagnitude <= r * r ? p : c + d.normalized * r;
 		}
+
+		internal override float Reach(float s) { return radius * s; }
 	}
 
 	public class BoxCollider : Collider
 	{
 		public Vector3 size = Vector3.one;
 
-		internal override Vector3 Closest(Vector3 p)
+		internal override Vector3 Closest(Vector3 p, Vector3 c, float s)
 		{
-			Vector3 c = worldCenter, e = size * (0.5f * Scale);
+			Vector3 e = size * (0.5f * s);
 			return new Vector3(Mathf.Clamp(p.x, c.x - e.x, c.x + e.x), Mathf.Clamp(p.y, c.y - e.y, c.y + e.y), Mathf.Clamp(p.z, c.z - e.z, c.z + e.z));
 		}
+
+		internal override float Reach(float s) { return size.magnitude * 0.5f * s; }
 	}
 
 	// Upright, as the players stand.
@@ -93,13 +100,14 @@ namespace UnityEngine
 		public float radius = 0.5f;
 		public float height = 2f;
 
-		internal override Vector3 Closest(Vector3 p)
+		internal override Vector3 Closest(Vector3 p, Vector3 c, float s)
 		{
-			Vector3 c = worldCenter;
-			float r = radius * Scale, half = Mathf.Max(0, height * Scale / 2 - r);
+			float r = radius * s, half = Mathf.Max(0, height * s / 2 - r);
 			Vector3 axis = new Vector3(c.x, Mathf.Clamp(p.y, c.y - half, c.y + half), c.z), d = p - axis;
 			return d.sqrMagnitude <= r * r ? p : axis + d.normalized * r;
 		}
+
+		internal override float Reach(float s) { return Mathf.Max(radius, height / 2) * s; }
 	}
 
 	public static class Physics
@@ -190,23 +198,37 @@ namespace UnityEngine
 			return Raycast(origin, direction, out hit, distance);
 		}
 
-		// Marches along the ray; colliders the ray starts inside are not hit, as in Unity.
+		// Marches along the ray past the colliders within its reach; colliders the ray starts inside are not hit, as in Unity.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = new RaycastHit();
 			direction = direction.normalized;
-			List<Collider> candidates = colliders.FindAll(c => Live(c) && !c.Contains(origin));
-			for (float t = 0; t <= distance; t += 0.05f)
+			List<Collider> candidates = new List<Collider>();
+			List<Vector3> centres = new List<Vector3>();
+			List<float> scales = new List<float>();
+			foreach (Collider c in colliders)
+			{
+				if (!Live(c)) continue;
+				Vector3 centre = c.worldCenter;
+				float scale = c.Scale;
+				if ((centre - origin).magnitude > distance + c.Reach(scale) || Inside(c, origin, centre, scale)) continue;
+				candidates.Add(c);
+				centres.Add(centre);
+				scales.Add(scale);
+			}
+			for (float t = 0; t <= distance && candidates.Count > 0; t += 0.05f)
 			{
 				Vector3 p = origin + direction * t;
-				foreach (Collider c in candidates)
+				for (int i = 0; i < candidates.Count; i++)
 				{
-					if (!c.Contains(p)) continue;
-					hitInfo = new RaycastHit { hit = c, distance = t };
+					if (!Inside(candidates[i], p, centres[i], scales[i])) continue;
+					hitInfo = new RaycastHit { hit = candidates[i], distance = t };
 					return true;
 				}
 			}
 			return false;
 		}
+
+		static bool Inside(Collider c, Vector3 p, Vector3 centre, float scale) { return (c.Closest(p, centre, scale) - p).sqrMagnitude < 1e-8f; }
 	}
 }
