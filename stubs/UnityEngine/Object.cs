@@ -278,6 +278,7 @@ namespace UnityEngine
 			get { return parentTransform; }
 			set
 			{
+				if (value == parentTransform) return;
 				Vector3 p = position;
 				Quaternion r = rotation;
 				if (parentTransform != null) parentTransform.children.Remove(this);

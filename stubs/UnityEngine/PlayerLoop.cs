@@ -71,14 +71,14 @@ namespace UnityEngine
 				Time.inFixedStep = false;
 			}
 			ForEachRunning(b => { if (started.Add(b)) CallMagic(b, "Start"); });
-			ForEachRunning(b => CallMagic(b, "Update"));
+			ForEachRunning(b => { if (started.Contains(b)) CallMagic(b, "Update"); });
 			foreach (MonoBehaviour b in behaviours.ToArray())
 			{
 				if (!b.destroyed) RunInvokes(b);
 			}
 			ResumeCoroutines(false);
 			Animation.StepAll(Time.deltaTime);
-			ForEachRunning(b => CallMagic(b, "LateUpdate"));
+			ForEachRunning(b => { if (started.Contains(b)) CallMagic(b, "LateUpdate"); });
 			ResumeCoroutines(true);
 			EndOfFrame();
 			Input.EndFrame();
