@@ -1,4 +1,5 @@
 // Stand-in for NGUI's UIButtonColor, UIButton and UIToggle: colour, sprite and checkbox state of buttons.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIButtonColor : MonoBehaviour
@@ -54,8 +55,13 @@ public class UIButtonColor : MonoBehaviour
 
 public class UIButton : UIButtonColor
 {
+	// What the inspector wired to the button's click, run as NGUI does.
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+
 	string mNormalSprite;
 	bool mSpriteRead;
+
+	protected virtual void OnClick() { if (enabled) EventDelegate.Execute(onClick); }
 
 	// The sprite shown when idle; setting it sets the target UISprite's spriteName.
 	public string normalSprite

@@ -44,7 +44,7 @@ public partial class UIShop : Instance<UIShop>
     public ADButton ADbutton;
     public UISprite spriteDot;
 
-    private int[] addcount;
+    private int[] addcount = new int[5];
     public UICoinGroup MyShoww;
     public GameObject coinBtnss;
     public GameObject cashBtnss;
