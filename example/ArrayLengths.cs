@@ -2,7 +2,8 @@ using UnityEngine;
 
 namespace Example
 {
-	// How many placeholders each inspector array gets when a scene leaves it empty: the length the code indexes.
+	// How many placeholders each inspector array gets when a scene leaves it empty: the length the code indexes. And the
+	// object fields left empty (None) for the code to set, where a placeholder would run a script of its own.
 	static class ArrayLengths
 	{
 		public static void Register()
@@ -10,11 +11,19 @@ namespace Example
 			Set("UIMain.card_Open2", 10);
 			Set("UIMain.textureOpenPackageCoin_Advance", 10);
 			Set("UIMain.labelOpenPackageCoin", 10);
+
+			Empty("Player.team");
+			Empty("Player.paraPlayer");
 		}
 
 		static void Set(string field, int length)
 		{
 			PlayerLoop.arrayLengths[field] = length;
+		}
+
+		static void Empty(string field)
+		{
+			PlayerLoop.emptyFields.Add(field);
 		}
 	}
 }

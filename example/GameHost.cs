@@ -65,7 +65,12 @@ namespace Example
 			default: output.WriteLine("unknown command: " + line); break;
 			}
 			Settle();
-			if (Application.loadedLevel != scene) output.WriteLine("scene " + Application.loadedLevel + " " + PlayerLoop.sceneName);
+			if (Application.loadedLevel != scene)
+			{
+				// A scene is seen, so has run its first frame (Start), before it is touched.
+				Frames(1);
+				output.WriteLine("scene " + Application.loadedLevel + " " + PlayerLoop.sceneName);
+			}
 			if (PlayerLoop.quitRequested && !ended)
 			{
 				ended = true;

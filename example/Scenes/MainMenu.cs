@@ -13,6 +13,7 @@ namespace Example
 			UIMain main = Add<UIMain>("UIMain", root);
 			main.dialog = dialog;
 			main.tutorial = Add<TutorialController>("Tutorial", root);
+			Buttons(main.transform, ButtonID.BTN_UIMAINMENU_QUICKPLAY, ButtonID.BTN_UIMAINMENU_CHAMPIONSHIP, ButtonID.BTN_UIMAINMENU_LEVEL);
 			UICoinGroup coins = Add<UICoinGroup>("UICoinGroup", root);
 			coins.dialog = dialog;
 		}

@@ -12,6 +12,8 @@ namespace Example
 			ArrayLengths.Register();
 			PlayerLoop.RegisterScene(Global.sceneLoading, "Loading", Loading);
 			PlayerLoop.RegisterScene(Global.sceneMainmenu, "UIMain", MainMenu);
+			PlayerLoop.RegisterScene(Global.sceneChooseTeam, "UIChooseTeam", ChooseTeam);
+			PlayerLoop.RegisterScene(Global.sceneChooseClothe, "UIChooseClothe", ChooseClothe);
 		}
 
 		static GameObject Node(string name, Transform parent)
@@ -48,6 +50,41 @@ namespace Example
 			Camera camera = Add<Camera>("Camera", root.transform);
 			camera.gameObject.AddComponent<UICamera>();
 			return root.transform;
+		}
+
+		// A prefab the scene's fields point at: an asset outside the scene, built once.
+		static GameObject Prefab(string name, Action<GameObject> build)
+		{
+			PlayerLoop.RegisterPrefab(name, build);
+			return (GameObject)Resources.Load(name, typeof(GameObject));
+		}
+
+		// The tweens the code plays on a widget (moving, scaling, colouring, fading it), idle until played.
+		static void Tweens(GameObject go)
+		{
+			go.AddComponent<TweenPosition>().enabled = false;
+			go.AddComponent<TweenScale>().enabled = false;
+			go.AddComponent<TweenColor>().enabled = false;
+			go.AddComponent<TweenAlpha>().enabled = false;
+		}
+
+		// What each menu scene holds beside its own controller: the sounds, the NGUI root, and the bar of coins, gems
+		// and energy with its message box and the icons its animations fly.
+		static Transform MenuRoot(string name)
+		{
+			Add<AudioController>("AudioController", null);
+			Transform root = UIRoot(name);
+			UICoinGroup coins = Add<UICoinGroup>("UICoinGroup", root);
+			coins.dialog = Dialog(root);
+			GameObject icon = Prefab("FlyingIcon", go =>
+			{
+				go.AddComponent<UISprite>();
+				Tweens(go);
+			});
+			coins.prefabCoin = icon;
+			coins.prefabGem = icon;
+			coins.prefabHeart = icon;
+			return root;
 		}
 
 		static void Loading()

@@ -36,7 +36,8 @@ namespace UnityEngine
 				Type type = f.FieldType;
 				if (typeof(Object).IsAssignableFrom(type))
 				{
-					if ((Object)f.GetValue(owner) == null) f.SetValue(owner, Make(type, f.Name, owner, depth));
+					bool empty = PlayerLoop.emptyFields.Contains(owner.GetType().Name + "." + f.Name);
+					if ((Object)f.GetValue(owner) == null && !empty) f.SetValue(owner, Make(type, f.Name, owner, depth));
 				}
 				else if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
 				{
