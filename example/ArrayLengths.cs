@@ -12,6 +12,9 @@ namespace Example
 			Set("UIMain.textureOpenPackageCoin_Advance", 10);
 			Set("UIMain.labelOpenPackageCoin", 10);
 
+			Set("UIChooseMode.textureTitles", 6);
+			Set("UIChooseLevel.textureBgs", 4);
+
 			Empty("Player.team");
 			Empty("Player.paraPlayer");
 		}

@@ -57,7 +57,8 @@ namespace Example
 			case "send/4": Send(word[1], word[2], word[3]); break;
 			case "drag/3": Drag(new Vector2(Number(word[1]), Number(word[2]))); break;
 			case "undrag/1": Undrag(); break;
-			case "swipe/2": Swipe(word[1]); break;
+			case "swipe/2": Swipe(word[1], 200); break;
+			case "swipe/3": Swipe(word[1], Number(word[2])); break;
 			case "key/2": Key(word[1]); break;
 			case "wait/2": Frames(Mathf.RoundToInt(Number(word[1]) / PlayerLoop.frameTime)); output.WriteLine("waited " + word[1] + " s"); break;
 			case "screen/1": PrintScreen(); break;
@@ -149,7 +150,20 @@ namespace Example
 			if (argument == "true" || argument == "false") value = argument == "true";
 			else if (argument != null && argument.Contains(",")) value = new Vector2(Number(argument.Split(',')[0]), Number(argument.Split(',')[1]));
 			else if (argument != null) value = argument;
-			Touch(GameObject.Find(objectName), message, value);
+			Touch(Named(objectName), message, value);
+		}
+
+		// The active object of that name; "NAME#N" the N-th of them (from 1), as the items copied from one prefab.
+		static GameObject Named(string name)
+		{
+			int at = name.LastIndexOf('#');
+			int n;
+			if (at < 0 || !int.TryParse(name.Substring(at + 1), out n)) return GameObject.Find(name);
+			foreach (Transform t in All<Transform>())
+			{
+				if (t.name == name.Substring(0, at) && --n == 0) return t.gameObject;
+			}
+			return null;
 		}
 
 		// The joystick held at that offset from its centre.
@@ -181,8 +195,9 @@ namespace Example
 			Frames(1);
 		}
 
-		// On the match's joystick: the up-down-up move (or down-up-down); elsewhere a finger across the paging area.
-		void Swipe(string direction)
+		// On the match's joystick: the up-down-up move (or down-up-down); elsewhere a finger across the paging area,
+		// starting at that x (the left half of the screen pages the user's team, the right half the computer's).
+		void Swipe(string direction, float x)
 		{
 			Vector2 way = direction == "up" ? new Vector2(0, 1) : direction == "down" ? new Vector2(0, -1) : direction == "left" ? new Vector2(-1, 0) : direction == "right" ? new Vector2(1, 0) : Vector2.zero;
 			if (way.sqrMagnitude == 0)
@@ -208,7 +223,7 @@ namespace Example
 				output.WriteLine("nothing to swipe here");
 				return;
 			}
-			Vector2 from = new Vector2(200, 240);
+			Vector2 from = new Vector2(x, 240);
 			Input.SetTouch(true, from);
 			UICamera.Notify(pager.gameObject, "OnDragStart", null);
 			for (int i = 1; i <= 5; i++)

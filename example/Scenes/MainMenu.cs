@@ -22,6 +22,8 @@ namespace Example
 		static UIDialog Dialog(Transform parent)
 		{
 			UIDialog dialog = Add<UIDialog>("UIDialog", parent);
+			dialog.gameObject.AddComponent<UIWidget>();
+			dialog.gameObject.AddComponent<DialogDismissListener>();
 			dialog.btnYes = Button(ButtonID.BTN_DIALOG_YES, dialog.transform).GetComponent<UIButton>();
 			dialog.btnNo = Button(ButtonID.BTN_DIALOG_NO, dialog.transform).GetComponent<UIButton>();
 			dialog.btnOk = Button(ButtonID.BTN_DIALOG_YES, dialog.transform).GetComponent<UIButton>();

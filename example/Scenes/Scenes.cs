@@ -14,6 +14,8 @@ namespace Example
 			PlayerLoop.RegisterScene(Global.sceneMainmenu, "UIMain", MainMenu);
 			PlayerLoop.RegisterScene(Global.sceneChooseTeam, "UIChooseTeam", ChooseTeam);
 			PlayerLoop.RegisterScene(Global.sceneChooseClothe, "UIChooseClothe", ChooseClothe);
+			PlayerLoop.RegisterScene(Global.sceneChooseMode, "UIChooseMode", ChooseMode);
+			PlayerLoop.RegisterScene(Global.sceneChooseLevel, "UIChooseLevel", ChooseLevel);
 		}
 
 		static GameObject Node(string name, Transform parent)
@@ -43,6 +45,14 @@ namespace Example
 			foreach (ButtonID id in ids) Button(id, parent);
 		}
 
+		// NAME0, NAME1, ... under the parent, as an inspector array of that many objects.
+		static T[] Row<T>(string name, int count, Transform parent) where T : Component
+		{
+			T[] row = new T[count];
+			for (int i = 0; i < count; i++) row[i] = Add<T>(name + i, parent);
+			return row;
+		}
+
 		// The NGUI root: its camera is UICamera.mainCamera.
 		static Transform UIRoot(string name)
 		{
@@ -66,6 +76,34 @@ namespace Example
 			go.AddComponent<TweenScale>().enabled = false;
 			go.AddComponent<TweenColor>().enabled = false;
 			go.AddComponent<TweenAlpha>().enabled = false;
+		}
+
+		// A team card as its prefab holds it: the card's sprite with the tweens that page it, the pulsing upgrade mark,
+		// the info label, and the cost label inside the upgrade button's label.
+		static UICard Card(string name, Transform parent)
+		{
+			UICard card = Add<UICard>(name, parent);
+			card.gameObject.AddComponent<UISprite>();
+			Tweens(card.gameObject);
+			card.spriteUpgradeTag = Add<UISprite>("spriteUpgradeTag", card.transform);
+			Tweens(card.spriteUpgradeTag.gameObject);
+			card.ojLabelInfo = Add<UILabel>("ojLabelInfo", card.transform).gameObject;
+			card.ojBtnUpgradeThing = Add<UILabel>("ojBtnUpgradeThing", card.transform).gameObject;
+			card.labelCost = Add<UILabel>("labelCost", card.ojBtnUpgradeThing.transform);
+			return card;
+		}
+
+		// The four cards the league and level scenes page to choose the user's team (paged by drag too), the
+		// conference they are from, and the buttons that turn it.
+		static UICard[] TeamCards(Transform widget, out UILabel location)
+		{
+			UICard[] cards = new UICard[4];
+			for (int i = 0; i < cards.Length; i++) cards[i] = Card("card" + i, widget);
+			location = Add<UILabel>("labelLocation", widget);
+			location.text = Global.str_location[0];
+			Buttons(widget, ButtonID.BTN_UICHOOSEMODE_SELECTTEAM_LEFF, ButtonID.BTN_UICHOOSEMODE_SELECTTEAM_RIGHT);
+			Add<ChangeTeamDragListener>("ChangeTeamDragListener", widget);
+			return cards;
 		}
 
 		// What each menu scene holds beside its own controller: the sounds, the NGUI root, and the bar of coins, gems

@@ -430,7 +430,7 @@ public class GameData{
 					if(i % 4 == 0){
 						PlayerPrefs.SetInt("PlayOffsResult_KnockS"+i, 2);
 						PlayOffsResult_KnockS[i] = 2;
-					}else if(i % 4 == 1){
+					}else if(i % 4 == 3){
 						PlayerPrefs.SetInt("PlayOffsResult_KnockS"+i, 1);
 						PlayOffsResult_KnockS[i] = 1;
 					}else{

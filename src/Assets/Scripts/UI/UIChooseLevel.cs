@@ -32,7 +32,7 @@ public class UIChooseLevel : Instance<UIChooseLevel> {
 
 	//choose team
 	public	UICard[]	cards_ChooseTeam;
-	private int[]		index;
+	private int[]		index = new int[4];
 
 	public	UILabel 	labelLocation;
 

@@ -619,7 +619,7 @@ public class UIMain : Instance<UIMain>
 			SceneController.loadNextScene(2);
 			break;
 		case ButtonID.BTN_UIMAINMENU_CHAMPIONSHIP:
-			if (UIChooseMode.gameMode == GameMode.QUICKPLAY)
+			if (UIChooseMode.gameMode == GameMode.QUICKPLAY || UIChooseMode.gameMode == GameMode.LEVELMODE)
 			{
 				UIChooseMode.gameMode = GameMode.SHORTSEASON;
 			}

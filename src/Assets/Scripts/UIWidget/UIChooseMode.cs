@@ -61,7 +61,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 	private static Vector3[] scale_texture = {new Vector3(1.5f,1.5f,1.5f),new Vector3(1.1f,1.1f,1.1f),new Vector3(0.7f,0.7f,0.7f),new Vector3(1.1f,1.1f,1.1f)};
 	private static Color[] color_texture = {new Color(1f,1f,1f,1f),new Color(0.5f,0.5f,0.5f,0.5f),new Color(0f,0f,0f,0f),new Color(0.5f,0.5f,0.5f,0.5f)};
 	private static float changeLogoSpeed = 0.4f;
-	private int[] index;
+	private int[] index = new int[4];
 	public UILabel labelLocation;
 	#endregion
 	#region playoffs field
@@ -724,13 +724,11 @@ public class UIChooseMode :  Instance<UIChooseMode>
 		{
 			if(GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] == 3)
 			{
-				GameData.Achieve_WinLeagueCup[0]++;
 				return true;
 			}
 		}else{
 			if(GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] == 3)
 			{
-				GameData.Achieve_WinLeagueCup[1]++;
 				return true;
 			}
 		}
@@ -917,13 +915,11 @@ public class UIChooseMode :  Instance<UIChooseMode>
 		{
 			if(GameData.PlayOffsResult_East[GameData.UserIndexInPlayOffs_East] == 6)
 			{
-				GameData.Achieve_WinLeagueCup[2]++;
 				return true;
 			}
 		}else{
 			if(GameData.PlayOffsResult_West[GameData.UserIndexInPlayOffs_West] == 6)
 			{
-				GameData.Achieve_WinLeagueCup[3]++;
 				return true;
 			}
 		}
@@ -994,7 +990,6 @@ public class UIChooseMode :  Instance<UIChooseMode>
 	{
 		if(GameData.FinalsTeam_Result[0] == 4)
 		{
-			GameData.Achieve_WinLeagueCup[4]++;
 			return true;
 		}
 		return false;
@@ -1111,7 +1106,6 @@ public class UIChooseMode :  Instance<UIChooseMode>
     {
         if (GameData.WorldCupResult[GameData.UserIndexInWorldCup] == 9)
         {
-            GameData.Achieve_WinLeagueCup[5]++;
             return true;
         }
         return false;
@@ -1288,7 +1282,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 						{
 							GameData.PlayOffsLevel_East[i] = Random.Range(5,9);
 							int highLevel = GameData.TeamLevel[compIndexE]>=8?8:GameData.TeamLevel[compIndexE];
-							highLevel = GameData.TeamLevel[compIndexE]<5?5:GameData.TeamLevel[compIndexE];
+							highLevel = highLevel<5?5:highLevel;
 							if(GameData.PlayOffsLevel_East[i] <= highLevel)
 							{
 								high_count2 ++;
@@ -1330,7 +1324,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 						{
 							GameData.PlayOffsLevel_West[i] = Random.Range(5,9);
 							int highLevel = GameData.TeamLevel[compIndexW]>=8?8:GameData.TeamLevel[compIndexW];
-							highLevel = GameData.TeamLevel[compIndexW]<5?5:GameData.TeamLevel[compIndexW];
+							highLevel = highLevel<5?5:highLevel;
 							if(GameData.PlayOffsLevel_West[i] <= highLevel)
 							{
 								high_count3 ++;
@@ -1647,6 +1641,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 		{
 			if(isWin)
 			{
+				GameData.Achieve_WinLeagueCup[(int)gameMode]++;
 				if(gameMode != GameMode.WORLDCUP)
                 {
                     if (!GameData.IsUnLockMode[(int)gameMode + 1])
