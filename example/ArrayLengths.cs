@@ -2,7 +2,8 @@ using UnityEngine;
 
 namespace Example
 {
-	// How many placeholders each inspector array gets when a scene leaves it empty: the length the code indexes.
+	// How many placeholders each inspector array gets when a scene leaves it empty: the length the code indexes. And the
+	// object fields left empty (None) for the code to set, where a placeholder would run a script of its own.
 	static class ArrayLengths
 	{
 		public static void Register()
@@ -16,11 +17,22 @@ namespace Example
 			Set("UIShop.texturePhysicals", 3);
 			Set("UIShop.btnsInShop", 4);
 			Set("UIShop.labelsInShop", 4);
+
+			Set("UIChooseMode.textureTitles", 6);
+			Set("UIChooseLevel.textureBgs", 4);
+
+			Empty("Player.team");
+			Empty("Player.paraPlayer");
 		}
 
 		static void Set(string field, int length)
 		{
 			PlayerLoop.arrayLengths[field] = length;
+		}
+
+		static void Empty(string field)
+		{
+			PlayerLoop.emptyFields.Add(field);
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Example
 			UIMain main = Add<UIMain>("UIMain", root);
 			main.dialog = dialog;
 			main.tutorial = Add<TutorialController>("Tutorial", root);
-			Button(ButtonID.BTN_UIMAINMENU_SHOP, main.transform);
+			Buttons(main.transform, ButtonID.BTN_UIMAINMENU_QUICKPLAY, ButtonID.BTN_UIMAINMENU_CHAMPIONSHIP, ButtonID.BTN_UIMAINMENU_LEVEL, ButtonID.BTN_UIMAINMENU_SHOP);
 			UICoinGroup coins = Add<UICoinGroup>("UICoinGroup", root);
 			coins.dialog = dialog;
 		}

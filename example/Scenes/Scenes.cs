@@ -13,6 +13,10 @@ namespace Example
 			PlayerLoop.RegisterScene(Global.sceneLoading, "Loading", Loading);
 			PlayerLoop.RegisterScene(Global.sceneMainmenu, "UIMain", MainMenu);
 			PlayerLoop.RegisterScene(Global.sceneShop, "UIShop", Shop);
+			PlayerLoop.RegisterScene(Global.sceneChooseTeam, "UIChooseTeam", ChooseTeam);
+			PlayerLoop.RegisterScene(Global.sceneChooseClothe, "UIChooseClothe", ChooseClothe);
+			PlayerLoop.RegisterScene(Global.sceneChooseMode, "UIChooseMode", ChooseMode);
+			PlayerLoop.RegisterScene(Global.sceneChooseLevel, "UIChooseLevel", ChooseLevel);
 		}
 
 		static GameObject Node(string name, Transform parent)
@@ -42,6 +46,14 @@ namespace Example
 			foreach (ButtonID id in ids) Button(id, parent);
 		}
 
+		// NAME0, NAME1, ... under the parent, as an inspector array of that many objects.
+		static T[] Row<T>(string name, int count, Transform parent) where T : Component
+		{
+			T[] row = new T[count];
+			for (int i = 0; i < count; i++) row[i] = Add<T>(name + i, parent);
+			return row;
+		}
+
 		// The NGUI root: its camera is UICamera.mainCamera.
 		static Transform UIRoot(string name)
 		{
@@ -64,9 +76,14 @@ namespace Example
 			dialog.btnOk = DialogButton("BtnOk", dialog.transform, coins.ClickDiaolg_No);
 			dialog.bntClose = DialogButton("BtnClose", dialog.transform, coins.ClickDiaolg_No);
 			coins.dialog = dialog;
-			coins.prefabCoin = FlyingIcon("UI/CoinGroupCoin");
-			coins.prefabGem = FlyingIcon("UI/CoinGroupGem");
-			coins.prefabHeart = FlyingIcon("UI/CoinGroupHeart");
+			GameObject icon = Prefab("UI/CoinGroupIcon", go =>
+			{
+				go.AddComponent<UISprite>();
+				Tweens(go);
+			});
+			coins.prefabCoin = icon;
+			coins.prefabGem = icon;
+			coins.prefabHeart = icon;
 			return coins;
 		}
 
@@ -77,30 +94,58 @@ namespace Example
 			return button;
 		}
 
-		// The icon prefab that CoinGroupAnimation flies to the bar: scaled in, moved, faded out.
-		static GameObject FlyingIcon(string path)
+		// A prefab the scene's fields point at: an asset outside the scene, built once.
+		static GameObject Prefab(string name, Action<GameObject> build)
 		{
-			PlayerLoop.RegisterPrefab(path, icon =>
-			{
-				icon.AddComponent<UISprite>();
-				icon.AddComponent<TweenScale>();
-				icon.AddComponent<TweenPosition>();
-				icon.AddComponent<TweenAlpha>();
-			});
-			return (GameObject)Resources.Load(path, typeof(GameObject));
+			PlayerLoop.RegisterPrefab(name, build);
+			return (GameObject)Resources.Load(name, typeof(GameObject));
 		}
 
-		// A team card: the cost label sits under the label that titles it, the info object is a label, and the
-		// upgrade tag pulses (UICard.Start reaches all three).
+		// The tweens the code plays on a widget (moving, scaling, colouring, fading it), idle until played.
+		static void Tweens(GameObject go)
+		{
+			go.AddComponent<TweenPosition>().enabled = false;
+			go.AddComponent<TweenScale>().enabled = false;
+			go.AddComponent<TweenColor>().enabled = false;
+			go.AddComponent<TweenAlpha>().enabled = false;
+		}
+
+		// A team card as its prefab holds it: the card's sprite with the tweens that page it, the pulsing upgrade mark,
+		// the info label, and the cost label inside the upgrade button's label.
 		static UICard Card(string name, Transform parent)
 		{
-			UICard card = Add<UISprite>(name, parent).gameObject.AddComponent<UICard>();
-			card.ojLabelInfo = Add<UILabel>("LabelInfo", card.transform).gameObject;
-			card.ojBtnUpgradeThing = Add<UILabel>("LabelUpgradeCost", card.transform).gameObject;
-			card.labelCost = Add<UILabel>("LabelCost", card.ojBtnUpgradeThing.transform);
-			card.spriteUpgradeTag = Add<UISprite>("SpriteUpgradeTag", card.transform);
-			card.spriteUpgradeTag.gameObject.AddComponent<TweenScale>();
+			UICard card = Add<UICard>(name, parent);
+			card.gameObject.AddComponent<UISprite>();
+			Tweens(card.gameObject);
+			card.spriteUpgradeTag = Add<UISprite>("spriteUpgradeTag", card.transform);
+			Tweens(card.spriteUpgradeTag.gameObject);
+			card.ojLabelInfo = Add<UILabel>("ojLabelInfo", card.transform).gameObject;
+			card.ojBtnUpgradeThing = Add<UILabel>("ojBtnUpgradeThing", card.transform).gameObject;
+			card.labelCost = Add<UILabel>("labelCost", card.ojBtnUpgradeThing.transform);
 			return card;
+		}
+
+		// The four cards the league and level scenes page to choose the user's team (paged by drag too), the
+		// conference they are from, and the buttons that turn it.
+		static UICard[] TeamCards(Transform widget, out UILabel location)
+		{
+			UICard[] cards = new UICard[4];
+			for (int i = 0; i < cards.Length; i++) cards[i] = Card("card" + i, widget);
+			location = Add<UILabel>("labelLocation", widget);
+			location.text = Global.str_location[0];
+			Buttons(widget, ButtonID.BTN_UICHOOSEMODE_SELECTTEAM_LEFF, ButtonID.BTN_UICHOOSEMODE_SELECTTEAM_RIGHT);
+			Add<ChangeTeamDragListener>("ChangeTeamDragListener", widget);
+			return cards;
+		}
+
+		// What each menu scene holds beside its own controller: the sounds, the NGUI root, and the bar of coins, gems
+		// and energy with its message box and the icons its animations fly.
+		static Transform MenuRoot(string name)
+		{
+			Add<AudioController>("AudioController", null);
+			Transform root = UIRoot(name);
+			CoinGroup(root);
+			return root;
 		}
 
 		static void Loading()
