@@ -13,6 +13,7 @@ namespace Example
 			UIMain main = Add<UIMain>("UIMain", root);
 			main.dialog = dialog;
 			main.tutorial = Add<TutorialController>("Tutorial", root);
+			Button(ButtonID.BTN_UIMAINMENU_TEAMMANAGE, main.transform);
 			UICoinGroup coins = Add<UICoinGroup>("UICoinGroup", root);
 			coins.dialog = dialog;
 		}
@@ -21,6 +22,8 @@ namespace Example
 		static UIDialog Dialog(Transform parent)
 		{
 			UIDialog dialog = Add<UIDialog>("UIDialog", parent);
+			dialog.gameObject.AddComponent<UIWidget>();
+			dialog.gameObject.AddComponent<DialogDismissListener>();
 			dialog.btnYes = Button(ButtonID.BTN_DIALOG_YES, dialog.transform).GetComponent<UIButton>();
 			dialog.btnNo = Button(ButtonID.BTN_DIALOG_NO, dialog.transform).GetComponent<UIButton>();
 			dialog.btnOk = Button(ButtonID.BTN_DIALOG_YES, dialog.transform).GetComponent<UIButton>();

@@ -12,6 +12,8 @@ namespace Example
 			ArrayLengths.Register();
 			PlayerLoop.RegisterScene(Global.sceneLoading, "Loading", Loading);
 			PlayerLoop.RegisterScene(Global.sceneMainmenu, "UIMain", MainMenu);
+			PlayerLoop.RegisterScene(Global.sceneTeamManage, "UITeamManage", TeamManage);
+			TeamPrefabs();
 		}
 
 		static GameObject Node(string name, Transform parent)

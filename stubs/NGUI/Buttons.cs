@@ -100,3 +100,15 @@ public class UIToggle : MonoBehaviour
 	// A click flips the checkbox, as NGUI's.
 	protected virtual void OnClick() { if (enabled) value = !value; }
 }
+
+// NGUI's UIButtonMessage: a click sends functionName to the target object, as a scene or prefab wires a button.
+public class UIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	void OnClick()
+	{
+		if (enabled) target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+	}
+}

@@ -28,12 +28,14 @@ namespace UnityEngine
 		static AsyncOperation pendingAsync;
 
 		// The host's settings: the length of a frame, where the data files and the saved prefs are, where the log goes,
-		// and how many placeholders an inspector array gets ("Type.field" → length) when a scene leaves it empty.
+		// how many placeholders an inspector array gets ("Type.field" → length) when a scene leaves it empty, and the
+		// fields ("Type.field") that the scene and prefab files leave empty (None in the inspector): they get none.
 		public static float frameTime = 1f / 30f;
 		public static string resourceFolder = Path.Combine(AppContext.BaseDirectory, "Resources");
 		public static string saveFolder;
 		public static TextWriter output = Console.Out;
 		public static readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
+		public static readonly HashSet<string> emptyFields = new HashSet<string>();
 		public static bool quitRequested;
 		public static RuntimePlatform platform = RuntimePlatform.WindowsEditor;
 

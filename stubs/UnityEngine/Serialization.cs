@@ -34,6 +34,7 @@ namespace UnityEngine
 			foreach (FieldInfo f in Serialized.Fields(owner.GetType()))
 			{
 				Type type = f.FieldType;
+				if (PlayerLoop.emptyFields.Contains(owner.GetType().Name + "." + f.Name)) continue;
 				if (typeof(Object).IsAssignableFrom(type))
 				{
 					if ((Object)f.GetValue(owner) == null) f.SetValue(owner, Make(type, f.Name, owner, depth));

@@ -77,7 +77,8 @@ public class UITeamManage : Instance<UITeamManage>
 
 
 
-    public int currentSelectTeamIndex;
+    public int currentSelectTeamIndex { get { return selectTeamIndex; } set { selectTeamIndex = value; } }
+    private static int selectTeamIndex;
     public static TeamManageType currentType;
 
 
@@ -837,11 +838,11 @@ public class UITeamManage : Instance<UITeamManage>
             if (coach_IsMax(i))
             {
                 labelCost_Coach[2 * i].text = "MAX";
-                labelCost_Coach[2 * i].transform.localPosition = MathHelper.setX(labelCost_Coach[i].transform.localPosition, 0);
+                labelCost_Coach[2 * i].transform.localPosition = MathHelper.setX(labelCost_Coach[2 * i].transform.localPosition, 0);
                 spriteCoin_Coach[2 * i].gameObject.SetActiveRecursively(false);
 
                 labelCost_Coach[2 * i + 1].text = "MAX";
-                labelCost_Coach[2 * i + 1].transform.localPosition = MathHelper.setX(labelCost_Coach[i].transform.localPosition, 0);
+                labelCost_Coach[2 * i + 1].transform.localPosition = MathHelper.setX(labelCost_Coach[2 * i + 1].transform.localPosition, 0);
                 spriteCoin_Coach[2 * i + 1].gameObject.SetActiveRecursively(false);
             }
         }
@@ -1591,11 +1592,11 @@ public class UITeamManage : Instance<UITeamManage>
                 if (coach_IsMax(i))
                 {
                     labelCost_Coach[2 * i].text = "MAX";
-                    labelCost_Coach[2 * i].transform.localPosition = MathHelper.setX(labelCost_Coach[i].transform.localPosition, 0);
+                    labelCost_Coach[2 * i].transform.localPosition = MathHelper.setX(labelCost_Coach[2 * i].transform.localPosition, 0);
                     spriteCoin_Coach[2 * i].gameObject.SetActiveRecursively(false);
 
                     labelCost_Coach[2 * i + 1].text = "MAX";
-                    labelCost_Coach[2 * i + 1].transform.localPosition = MathHelper.setX(labelCost_Coach[i].transform.localPosition, 0);
+                    labelCost_Coach[2 * i + 1].transform.localPosition = MathHelper.setX(labelCost_Coach[2 * i + 1].transform.localPosition, 0);
                     spriteCoin_Coach[2 * i + 1].gameObject.SetActiveRecursively(false);
                 }
             }
@@ -1964,16 +1965,21 @@ public class UITeamManage : Instance<UITeamManage>
                         }
                         else
                         {
-                            isInCombineProgress = false;
-
+                            bool isEnough = false;
                             if (GameData.TeamLevel[currentSelectTeamIndex] >= 8)
                             {
-                                Instance<UICoinGroup>.instance.cost(Global.card_upgrade_cost[GameData.TeamLevel[currentSelectTeamIndex] - 1], CoinType.GEM);
+                                isEnough = Instance<UICoinGroup>.instance.cost(Global.card_upgrade_cost[GameData.TeamLevel[currentSelectTeamIndex] - 1], CoinType.GEM);
                             }
                             else
                             {
-                                Instance<UICoinGroup>.instance.cost(Global.card_upgrade_cost[GameData.TeamLevel[currentSelectTeamIndex] - 1], CoinType.COIN);
+                                isEnough = Instance<UICoinGroup>.instance.cost(Global.card_upgrade_cost[GameData.TeamLevel[currentSelectTeamIndex] - 1], CoinType.COIN);
                             }
+                            if (!isEnough)
+                            {
+                                Instance<UICoinGroup>.instance.MyChangeShow(GameData.TeamLevel[currentSelectTeamIndex] >= 8 ? "CASH SHORTAGE" : "COIN SHORTAGE");
+                                return;
+                            }
+                            isInCombineProgress = false;
 
                             for (int i = 0; i < cards.Count; i++)
                             {

@@ -155,7 +155,7 @@ public class GameHelper
 			GameData.IsUnlockBall[1] = true;
 			GameData.IsUnlockBall[2] = true;
 		}
-		else if(GameHelper.getMaxLevel_AllTeam() >= 5 && GameHelper.getMaxLevel_AllTeam() <= 5)
+		else if(GameHelper.getMaxLevel_AllTeam() >= 5)
 		{
 			GameData.IsUnlockBall[1] = true;
 			GameData.IsUnlockBall[2] = false;
