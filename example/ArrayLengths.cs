@@ -21,8 +21,16 @@ namespace Example
 			Set("UIChooseMode.textureTitles", 6);
 			Set("UIChooseLevel.textureBgs", 4);
 
+			Set("UITeamManage.spriteNums", 5);
+			Set("UITeamManage.spriteCoin_Coach", 10);
+			Set("UITeamManage.spriteBallBtnsLock", 13);
+
 			Empty("Player.team");
 			Empty("Player.paraPlayer");
+			Empty("UITeamManage.player_User");
+			Empty("Ball.pass_player_catch_ball");
+			Empty("Ball.shoot_player");
+			Empty("Ball.player_make_ball_outside");
 		}
 
 		static void Set(string field, int length)

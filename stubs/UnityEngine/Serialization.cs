@@ -34,10 +34,10 @@ namespace UnityEngine
 			foreach (FieldInfo f in Serialized.Fields(owner.GetType()))
 			{
 				Type type = f.FieldType;
+				if (PlayerLoop.emptyFields.Contains(owner.GetType().Name + "." + f.Name)) continue;
 				if (typeof(Object).IsAssignableFrom(type))
 				{
-					bool empty = PlayerLoop.emptyFields.Contains(owner.GetType().Name + "." + f.Name);
-					if ((Object)f.GetValue(owner) == null && !empty) f.SetValue(owner, Make(type, f.Name, owner, depth));
+					if ((Object)f.GetValue(owner) == null) f.SetValue(owner, Make(type, f.Name, owner, depth));
 				}
 				else if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
 				{
