@@ -8,11 +8,9 @@ namespace Example
 		// buy dialog whose NO buys one and YES buys all), the page of six coin, gem or energy offers, and the bar.
 		static void Shop()
 		{
-			Node("AudioController", null).AddComponent<AudioController>();
-			Transform root = UIRoot("UI Root");
-			UICoinGroup coins = CoinGroup(root);
+			Transform root = MenuRoot("UI Root");
 			UIShop shop = Add<UIShop>("UIShop", root);
-			shop.MyShoww = coins;
+			shop.MyShoww = root.GetComponentInChildren<UICoinGroup>();
 			Buttons(shop.transform, ButtonID.BTN_UISHOP_TEAM, ButtonID.BTN_UISHOP_COINS, ButtonID.BTN_UISHOP_GEMS, ButtonID.BTN_UISHOP_PHYSICAL, ButtonID.BTN_UISHOP_BACK);
 
 			shop.widgetTeam = Add<UIWidget>("WidgetTeam", shop.transform);

@@ -9,13 +9,9 @@ namespace Example
 		// page and its success page, the unlock page, and the player that previews kits, moves and balls.
 		static void TeamManage()
 		{
-			Node("AudioController", null).AddComponent<AudioController>();
-			Transform root = UIRoot("UI Root");
-			UIDialog dialog = Dialog(root);
-			UICoinGroup coins = Add<UICoinGroup>("UICoinGroup", root);
-			coins.dialog = dialog;
+			Transform root = MenuRoot("UI Root");
 			UITeamManage manage = Add<UITeamManage>("UITeamManage", root);
-			manage.dialog = dialog;
+			manage.dialog = Dialog(root);
 			// The scene's value: every button is taken (the field's own -1 takes none).
 			manage.acceptID = 0;
 			manage.prefabCard = Resources.Load("UITeamManage/Card", typeof(GameObject)) as GameObject;
