@@ -28,7 +28,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void LeagueOpponentPickersFinishForEastWestAndTheFinals()
+		public async Task LeagueOpponentPickersFinishForEastWestAndTheFinals()
 		{
 			Task<bool> picking = Task.Run(() =>
 			{
@@ -45,8 +45,8 @@ namespace Tests
 				}
 				return true;
 			});
-			Assert.True(picking.Wait(TimeSpan.FromSeconds(10)), "a picker did not finish");
-			Assert.True(picking.Result);
+			Assert.True(await Task.WhenAny(picking, Task.Delay(TimeSpan.FromSeconds(10))) == picking, "a picker did not finish");
+			Assert.True(await picking);
 		}
 	}
 }
