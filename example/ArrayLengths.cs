@@ -7,9 +7,7 @@ namespace Example
 	{
 		public static void Register()
 		{
-			Set("UIMain.card_Open2", 10);
-			Set("UIMain.textureOpenPackageCoin_Advance", 10);
-			Set("UIMain.labelOpenPackageCoin", 10);
+			Set("AchieveItem.spriteStars", 3);
 		}
 
 		static void Set(string field, int length)

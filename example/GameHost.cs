@@ -78,10 +78,13 @@ namespace Example
 			for (int i = 0; i < count && !PlayerLoop.quitRequested; i++) PlayerLoop.Frame();
 		}
 
-		// Runs on through the loading scene, as a player waits for it.
+		// Runs on through the loading scene, as a player waits for it, and the next scene's first frame (its Start):
+		// no finger touches a scene before it is drawn.
 		void Settle()
 		{
+			if (Application.loadedLevel != Global.sceneLoading) return;
 			for (int i = 0; i < 600 && Application.loadedLevel == Global.sceneLoading && !PlayerLoop.quitRequested; i++) PlayerLoop.Frame();
+			if (!PlayerLoop.quitRequested) PlayerLoop.Frame();
 		}
 
 		static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
@@ -237,7 +240,7 @@ namespace Example
 			output.WriteLine("scene " + Application.loadedLevel + " " + PlayerLoop.sceneName);
 			foreach (UILabel label in All<UILabel>())
 			{
-				if (label.enabled && !string.IsNullOrEmpty(label.text)) output.WriteLine(PathOf(label.transform) + ": " + label.text);
+				if (label.enabled && label.alpha > 0f && !string.IsNullOrEmpty(label.text)) output.WriteLine(PathOf(label.transform) + ": " + label.text);
 			}
 			output.WriteLine("coins: " + Platform.getCoinCount());
 			output.WriteLine("gems: " + Platform.getGemCount());

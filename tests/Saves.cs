@@ -14,5 +14,14 @@ namespace Tests
 			File.WriteAllLines(Path.Combine(folder, "activity.txt"), new[] { "coins=" + coins, "enterRealGame=True", "gems=" + gems });
 			return folder;
 		}
+
+		// A player back from the tutorial's real match: "entered the real game" and the match's coins on the Java side;
+		// the game itself has saved nothing (GameData.save waits for the end of the tutorial).
+		public static string AfterRealMatch(int coins)
+		{
+			string folder = GameSession.NewFolder();
+			File.WriteAllLines(Path.Combine(folder, "activity.txt"), new[] { "coins=" + coins, "enterRealGame=True" });
+			return folder;
+		}
 	}
 }

@@ -50,6 +50,29 @@ namespace Example
 			return root.transform;
 		}
 
+		// A prefab the scene's fields point at: an asset outside the scene, built once.
+		static GameObject Prefab(string name, Action<GameObject> build)
+		{
+			PlayerLoop.RegisterPrefab(name, build);
+			return (GameObject)Resources.Load(name, typeof(GameObject));
+		}
+
+		// The tweens the code plays on a widget (moving, scaling, colouring, fading it), idle until played.
+		static void Tweens(GameObject go)
+		{
+			go.AddComponent<TweenPosition>().enabled = false;
+			go.AddComponent<TweenScale>().enabled = false;
+			go.AddComponent<TweenColor>().enabled = false;
+			go.AddComponent<TweenAlpha>().enabled = false;
+		}
+
+		static T Tweened<T>(string name, Transform parent) where T : Component
+		{
+			T c = Add<T>(name, parent);
+			Tweens(c.gameObject);
+			return c;
+		}
+
 		static void Loading()
 		{
 			Transform root = UIRoot("UILoading");

@@ -1,4 +1,5 @@
 // Stand-in for NGUI's UIButtonColor, UIButton and UIToggle: colour, sprite and checkbox state of buttons.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIButtonColor : MonoBehaviour
@@ -56,6 +57,11 @@ public class UIButton : UIButtonColor
 {
 	string mNormalSprite;
 	bool mSpriteRead;
+
+	// The methods a click calls, as set in the inspector (NGUI's On Click list).
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+
+	protected virtual void OnClick() { if (enabled) EventDelegate.Execute(onClick); }
 
 	// The sprite shown when idle; setting it sets the target UISprite's spriteName.
 	public string normalSprite

@@ -34,6 +34,8 @@ namespace UnityEngine
 		public static string saveFolder;
 		public static TextWriter output = Console.Out;
 		public static readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
+		// Fields ("Type.field") that stay null as the scene file held them: the code fills them itself.
+		public static readonly HashSet<string> nullFields = new HashSet<string>();
 		public static bool quitRequested;
 		public static RuntimePlatform platform = RuntimePlatform.WindowsEditor;
 

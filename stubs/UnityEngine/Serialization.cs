@@ -36,7 +36,12 @@ namespace UnityEngine
 				Type type = f.FieldType;
 				if (typeof(Object).IsAssignableFrom(type))
 				{
-					if ((Object)f.GetValue(owner) == null) f.SetValue(owner, Make(type, f.Name, owner, depth));
+					if ((Object)f.GetValue(owner) == null && !PlayerLoop.nullFields.Contains(owner.GetType().Name + "." + f.Name)) f.SetValue(owner, Make(type, f.Name, owner, depth));
+				}
+				else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+				{
+					// Unity never leaves a serialized list null: an empty one.
+					if (f.GetValue(owner) == null) f.SetValue(owner, Activator.CreateInstance(type));
 				}
 				else if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
 				{

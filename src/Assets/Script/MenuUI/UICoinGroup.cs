@@ -16,7 +16,7 @@ public class UICoinGroup : Instance<UICoinGroup>
 	public UISprite spriteGem;
 	public UISprite spriteHeart;
 	
-	private CoinGroupAnimation coinAnimation = null;//文字动画
+	private CoinGroupAnimation coinAnimation = new CoinGroupAnimation();//文字动画
 	
 	
 	Int32 preCoinCount = 0;

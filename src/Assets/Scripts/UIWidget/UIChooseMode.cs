@@ -724,13 +724,11 @@ public class UIChooseMode :  Instance<UIChooseMode>
 		{
 			if(GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] == 3)
 			{
-				GameData.Achieve_WinLeagueCup[0]++;
 				return true;
 			}
 		}else{
 			if(GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] == 3)
 			{
-				GameData.Achieve_WinLeagueCup[1]++;
 				return true;
 			}
 		}
@@ -917,13 +915,11 @@ public class UIChooseMode :  Instance<UIChooseMode>
 		{
 			if(GameData.PlayOffsResult_East[GameData.UserIndexInPlayOffs_East] == 6)
 			{
-				GameData.Achieve_WinLeagueCup[2]++;
 				return true;
 			}
 		}else{
 			if(GameData.PlayOffsResult_West[GameData.UserIndexInPlayOffs_West] == 6)
 			{
-				GameData.Achieve_WinLeagueCup[3]++;
 				return true;
 			}
 		}
@@ -994,7 +990,6 @@ public class UIChooseMode :  Instance<UIChooseMode>
 	{
 		if(GameData.FinalsTeam_Result[0] == 4)
 		{
-			GameData.Achieve_WinLeagueCup[4]++;
 			return true;
 		}
 		return false;
@@ -1111,7 +1106,6 @@ public class UIChooseMode :  Instance<UIChooseMode>
     {
         if (GameData.WorldCupResult[GameData.UserIndexInWorldCup] == 9)
         {
-            GameData.Achieve_WinLeagueCup[5]++;
             return true;
         }
         return false;
@@ -1647,6 +1641,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 		{
 			if(isWin)
 			{
+				GameData.Achieve_WinLeagueCup[(int)gameMode]++;
 				if(gameMode != GameMode.WORLDCUP)
                 {
                     if (!GameData.IsUnLockMode[(int)gameMode + 1])

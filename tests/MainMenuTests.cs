@@ -1,0 +1,147 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Tests
+{
+	// The main menu (scene 1): what its jobs computed, read from the screen and the game's statics.
+	public class MainMenuTests
+	{
+		static int Cards(GameSession game)
+		{
+			return ((int[])game.Static("GameData", "CardsCount")).Sum();
+		}
+
+		[Fact]
+		public void TheStartShowsTheLoadingTipThenTheMenuWithCoinsGemsAndFullEnergy()
+		{
+			GameSession game = new GameSession(Saves.AfterTutorial(300, 7));
+			Assert.Contains("loading: Compared to other players", game.StartOutput);
+			Assert.Contains("scene 1 UIMain", game.StartOutput);
+			Assert.Contains("coins: 300", game.StartOutput);
+			Assert.Contains("gems: 7", game.StartOutput);
+			Assert.Equal(10, game.Static("GameData", "HeartCount"));
+			Assert.DoesNotContain("Exception", game.StartOutput);
+		}
+
+		[Fact]
+		public void ANewPlayerIsWelcomedThenSentToTheTutorialMatch()
+		{
+			GameSession game = new GameSession();
+			Assert.Contains("dialog: WELCOME", game.Run("wait 1.1", "screen"));
+			game.Run("click BTN_UIMAINMENU_SHOP", "click BTN_DIALOG_YES");
+			Assert.Equal(4, game.Static("SceneController", "nextLevel"));
+			Assert.Equal("QUICKPLAY", game.Static("UIChooseMode", "gameMode").ToString());
+		}
+
+		[Fact]
+		public void AfterTheRealMatchTheTutorialBuysAndOpensAPackThenGoesToTheTeams()
+		{
+			GameSession game = new GameSession(Saves.AfterRealMatch(1200));
+			Assert.Contains("dialog: GET YOUR TEAM CARDS", game.Run("wait 0.6", "screen"));
+			game.Run("click BTN_DIALOG_YES", "click BTN_UIMAINMENU_PACKAGE", "click BTN_UIMAINMENU_PACKAGE_BUY_NORMAL", "click BTN_UIMAINMENU_PACKAGE_OPEN_NORMAL");
+			Assert.Contains("no such control here", game.Run("click BTN_UIMAINMENU_PACKAGE_OPEN_SKIP"));
+			for (int i = 0; i < 10; i++) game.Run("click BTN_UIMAINMENU_PACKAGE_OPEN_NEXT");
+			Assert.Contains("coins: 200", game.Run("screen"));
+			Assert.Equal(10, Cards(game));
+			game.Run("click BTN_UIMAINMENU_PACKAGEBACK");
+			Assert.Equal(6, game.Static("SceneController", "nextLevel"));
+		}
+
+		[Fact]
+		public void TheDailyBonusAsksForTheNetworkTheStandInNeverHas()
+		{
+			GameSession game = new GameSession(Saves.AfterTutorial(100));
+			Assert.Contains("dialog: TIPS: You need to connect the network", game.Run("click BTN_UIMAINMENU_BONUS", "screen"));
+			Assert.Contains("no such control here", game.Run("click BTN_DIALOG_YES", "click BTN_UIMAIN_DAILYBONUS_CLAIM"));
+			Assert.Contains("coins: 100", game.Run("screen"));
+			Assert.Equal(false, game.Static("GameData", "IsGetCurrentDayBonus"));
+		}
+
+		[Fact]
+		public void TheTimeBonusPaysWhenItsFiveMinutesAreOutThenStartsAgain()
+		{
+			GameSession game = new GameSession(Saves.AfterTutorial(100));
+			game.Run("click BTN_UIMAINMENU_TIMEBONUS", "wait 300", "click BTN_UIMAINMENU_TIMEBONUS", "click BTN_UIMAINMENU_TIMEBONUS");
+			Assert.Contains("coins: 150", game.Run("screen"));
+			Assert.Equal(1, game.Static("GameData", "indexOfTimeBonus"));
+		}
+
+		[Fact]
+		public void AFinishedAchievementPaysItsGemsOnce()
+		{
+			string folder = Saves.AfterTutorial(0, 2);
+			File.AppendAllLines(Path.Combine(folder, "PlayerPrefs.txt"), new[] { "Achieve_Win=10" });
+			GameSession game = new GameSession(folder);
+			Assert.Contains("WIN/labelProgress: 10/10", game.Run("click BTN_UIMAINMENU_ARCHIEVEMENT", "screen"));
+			string claimed = game.Run("send ClaimWIN OnClick", "send ClaimWIN OnClick", "screen");
+			Assert.Contains("WIN/labelProgress: 10/50", claimed);
+			Assert.Contains("gems: 7", claimed);
+			Assert.Equal(1, ((int[])game.Static("GameData", "AchieveClaimCount"))[0]);
+		}
+
+		[Fact]
+		public void PacksBoughtWithCoinsAndGemsOpenToTenCardsEach()
+		{
+			GameSession game = new GameSession(Saves.AfterTutorial(1000, 20));
+			game.Run("click BTN_UIMAINMENU_PACKAGE", "click BTN_UIMAINMENU_PACKAGE_BUY_NORMAL", "click BTN_UIMAINMENU_PACKAGE_BUY_ADVANCE");
+			string bought = game.Run("screen");
+			Assert.Contains("coins: 0", bought);
+			Assert.Contains("gems: 0", bought);
+			game.Run("click BTN_UIMAINMENU_PACKAGE_OPEN_ADVANCE", "click BTN_UIMAINMENU_PACKAGE_OPEN_SKIP", "click BTN_UIMAINMENU_PACKAGE_OPEN_NEXT");
+			string normal = game.Run("click BTN_UIMAINMENU_PACKAGE_OPEN_NORMAL", "click BTN_UIMAINMENU_PACKAGE_OPEN_SKIP", "screen");
+			Assert.Equal(10, normal.Split('\n').Count(l => l.Contains("ojOpen2/card_Open2") && l.Contains("labelRate: ") && !l.Contains("labelRate: S")));
+			Assert.Equal(21, Cards(game));
+			Assert.Equal(2, game.Static("GameData", "Achieve_OpenPackage"));
+		}
+
+		[Fact]
+		public void APackWithTooFewCoinsOrGemsShowsTheShortageAndCostsNothing()
+		{
+			GameSession game = new GameSession(Saves.AfterTutorial(999, 19));
+			Assert.Contains("dialog: Tips: COIN SHORTAGE", game.Run("click BTN_UIMAINMENU_PACKAGE", "click BTN_UIMAINMENU_PACKAGE_BUY_NORMAL", "screen"));
+			string gems = game.Run("click BTN_DIALOG_YES", "click BTN_UIMAINMENU_PACKAGE_BUY_ADVANCE", "screen");
+			Assert.Contains("dialog: Tips: CASH SHORTAGE", gems);
+			Assert.Contains("coins: 999", gems);
+			Assert.Contains("gems: 19", gems);
+			Assert.Equal(0, game.Static("GameData", "NormalPackageCount"));
+		}
+
+		[Fact]
+		public void TheLimitedOfferShowsItsCountdownGoesToBillingUnpaidAndCloses()
+		{
+			GameSession game = new GameSession(Saves.AfterTutorial());
+			Assert.Contains("UITimeLimitOffer(Clone)/labelTime: 4", game.Run("click BTN_UIMAINMENU_TIMELIMITOFFER", "screen"));
+			Assert.Contains("android: callBilling(12)", game.Run("click BTN_UIMAINMENU_TIMELIMITOFFER_BUY"));
+			Assert.DoesNotContain("UITimeLimitOffer", game.Run("click BTN_UIMAINMENU_TIMELIMITOFFER_BACK", "wait 0.5", "screen"));
+			Assert.Equal(0, game.Static("GameData", "AdvancePackageCount"));
+			Assert.Equal(false, game.Static("GameData", "IsCloseLimitedTimeOffer"));
+		}
+
+		[Fact]
+		public void SettingsSwitchesAreRememberedByTheNextStartAndCreditsAreHidden()
+		{
+			GameSession game = new GameSession(Saves.AfterTutorial());
+			game.Run("click BTN_UIMAINMENU_SETTING", "click BTN_UIMAINMENU_MUSIC", "click BTN_UIMAINMENU_SOUND", "click BTN_UIMAINMENU_NOTIFICATION");
+			Assert.Contains("no such control here", game.Run("click BTN_UIMAINMENU_CREDITS"));
+			game.Run("click BTN_UIMAINMENU_SETTING_BACK", "quit");
+			GameSession again = new GameSession(game.Folder);
+			Assert.Equal(false, again.Static("GameData", "isMusicOn"));
+			Assert.Equal(false, again.Static("GameData", "isSoundOn"));
+			Assert.DoesNotContain("SetNotification", again.StartOutput);
+		}
+
+		[Fact]
+		public void MoreGamesIsRecordedTheAdGivesNothingAndTheBackKeyAsksBeforeQuitting()
+		{
+			GameSession game = new GameSession(Saves.AfterTutorial(100, 5));
+			Assert.Contains("android: MoreGame()", game.Run("click BTN_UIMAINMENU_MOREGAME"));
+			Assert.Contains("no such control here", game.Run("send ADButton OnClick"));
+			Assert.Contains("labelExit", game.Run("key escape", "screen"));
+			Assert.DoesNotContain("labelExit", game.Run("click BTN_UIMAINMENU_EXITNO", "screen"));
+			string quit = game.Run("key escape", "click BTN_UIMAINMENU_EXITYES");
+			Assert.Contains("the game quit", quit);
+			Assert.Contains("gems: 5", game.Run("screen"));
+		}
+	}
+}
