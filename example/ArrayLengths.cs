@@ -8,9 +8,7 @@ namespace Example
 	{
 		public static void Register()
 		{
-			Set("UIMain.card_Open2", 10);
-			Set("UIMain.textureOpenPackageCoin_Advance", 10);
-			Set("UIMain.labelOpenPackageCoin", 10);
+			Set("AchieveItem.spriteStars", 3);
 
 			Set("UIShop.textureCoins", 6);
 			Set("UIShop.textureGems", 6);
@@ -25,6 +23,7 @@ namespace Example
 			Set("UITeamManage.spriteCoin_Coach", 10);
 			Set("UITeamManage.spriteBallBtnsLock", 13);
 
+			Empty("UIMain.widgetLimitedTimeOffer");
 			Empty("Player.team");
 			Empty("Player.paraPlayer");
 			Empty("UITeamManage.player_User");

@@ -116,11 +116,9 @@ namespace Example
 		// the info label, and the cost label inside the upgrade button's label.
 		static UICard Card(string name, Transform parent)
 		{
-			UICard card = Add<UICard>(name, parent);
+			UICard card = Tweened<UICard>(name, parent);
 			card.gameObject.AddComponent<UISprite>();
-			Tweens(card.gameObject);
-			card.spriteUpgradeTag = Add<UISprite>("spriteUpgradeTag", card.transform);
-			Tweens(card.spriteUpgradeTag.gameObject);
+			card.spriteUpgradeTag = Tweened<UISprite>("spriteUpgradeTag", card.transform);
 			card.ojLabelInfo = Add<UILabel>("ojLabelInfo", card.transform).gameObject;
 			card.ojBtnUpgradeThing = Add<UILabel>("ojBtnUpgradeThing", card.transform).gameObject;
 			card.labelCost = Add<UILabel>("labelCost", card.ojBtnUpgradeThing.transform);
@@ -144,10 +142,19 @@ namespace Example
 		// and energy with its message box and the icons its animations fly.
 		static Transform MenuRoot(string name)
 		{
-			Add<AudioController>("AudioController", null);
+			AudioController audio = Add<AudioController>("AudioController", null);
+			audio.music_main = Add<AudioSource>("music_main", audio.transform);
+			audio.music_main.loop = true;
 			Transform root = UIRoot(name);
 			CoinGroup(root);
 			return root;
+		}
+
+		static T Tweened<T>(string name, Transform parent) where T : Component
+		{
+			T c = Add<T>(name, parent);
+			Tweens(c.gameObject);
+			return c;
 		}
 
 		static void Loading()

@@ -39,6 +39,11 @@ namespace UnityEngine
 				{
 					if ((Object)f.GetValue(owner) == null) f.SetValue(owner, Make(type, f.Name, owner, depth));
 				}
+				else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+				{
+					// Unity never leaves a serialized list null: an empty one.
+					if (f.GetValue(owner) == null) f.SetValue(owner, Activator.CreateInstance(type));
+				}
 				else if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
 				{
 					Array array = (Array)f.GetValue(owner);
