@@ -33,15 +33,14 @@ namespace Example
 			team.teamType = type;
 			team.offenseDirection = direction;
 			team.prefabPlayer = new GameObject[3];
-			for (int height = 1; height <= 3; height++) team.prefabPlayer[height - 1] = Prefab("Prefabs/Player" + height);
+			for (int height = 1; height <= 3; height++)
+			{
+				int h = height;
+				team.prefabPlayer[h - 1] = Prefab("Match/Player" + h, go => PlayerPrefab(go, h));
+			}
 			team.prefabHair = new GameObject[6];
-			for (int hair = 1; hair <= 6; hair++) team.prefabHair[hair - 1] = Prefab("Prefabs/Hair" + hair);
+			for (int hair = 1; hair <= 6; hair++) team.prefabHair[hair - 1] = Prefab("Match/Hair" + hair, go => go.AddComponent<Renderer>());
 			return team;
-		}
-
-		static GameObject Prefab(string path)
-		{
-			return (GameObject)Resources.Load(path, typeof(GameObject));
 		}
 
 		// The floor the ball bounces on, named as Ball.OnCollisionEnter expects.
@@ -223,20 +222,14 @@ namespace Example
 			return clip;
 		}
 
-		// A coin or gem flying to the counter (CoinGroupAnimation tweens it, then destroys it).
-		static void CoinPrefab(GameObject go)
-		{
-			go.AddComponent<UISprite>();
-			go.AddComponent<TweenScale>();
-			go.AddComponent<TweenPosition>();
-			go.AddComponent<TweenAlpha>();
-		}
 
-		static T Tweened<T>(string name, Transform parent, params System.Type[] tweens) where T : Component
+		// A team's logo on the score board, which shrinks into its place (TweenWidth, TweenHeight, TweenPosition).
+		static UITexture Logo(string name, Transform parent)
 		{
-			T widget = Add<T>(name, parent);
-			foreach (System.Type tween in tweens) widget.gameObject.AddComponent(tween);
-			return widget;
+			UITexture logo = Tweened<UITexture>(name, parent);
+			logo.gameObject.AddComponent<TweenWidth>().enabled = false;
+			logo.gameObject.AddComponent<TweenHeight>().enabled = false;
+			return logo;
 		}
 
 		static UILabel Label(string name, Transform parent, string text = "")
@@ -244,13 +237,6 @@ namespace Example
 			UILabel label = Add<UILabel>(name, parent);
 			label.text = text;
 			return label;
-		}
-
-		static UILabel[] Labels(string name, Transform parent, int count)
-		{
-			UILabel[] labels = new UILabel[count];
-			for (int i = 0; i < count; i++) labels[i] = Label(name + i, parent);
-			return labels;
 		}
 
 		static UIButton GameButton(ButtonID id, Transform parent)
@@ -277,46 +263,45 @@ namespace Example
 			court.labelQuarterTime = Label("labelQuarterTime", playing);
 			court.lableQuarterNum = Label("lableQuarterNum", playing);
 			court.lableOffenseTime = Label("lableOffenseTime", playing);
-			court.labelShootPerecnt = Tweened<UILabel>("labelShootPerecnt", playing, typeof(TweenPosition), typeof(TweenAlpha));
-			court.textureTeamUserLogo = Tweened<UITexture>("textureTeamUserLogo", playing, typeof(TweenWidth), typeof(TweenHeight), typeof(TweenPosition));
-			court.textureTeamComLogo = Tweened<UITexture>("textureTeamComLogo", playing, typeof(TweenWidth), typeof(TweenHeight), typeof(TweenPosition));
+			court.labelShootPerecnt = Tweened<UILabel>("labelShootPerecnt", playing);
+			court.textureTeamUserLogo = Logo("textureTeamUserLogo", playing);
+			court.textureTeamComLogo = Logo("textureTeamComLogo", playing);
 			user.spriteShoot = Add<UISprite>("spriteShoot", Button(ButtonID.BTN_UIGAME_SHOOT, playing).transform);
 			user.spritePass = Add<UISprite>("spritePass", Button(ButtonID.BTN_UIGAME_PASS, playing).transform);
 			Button(ButtonID.BTN_UIGAME_PAUSE, playing);
 			user.spriteArrow = Add<UISprite>("spriteArrow", playing);
 			game.joystick = Joystick(playing);
-			Transform userEvent = Tweened<UIWidget>("eventUser", playing, typeof(TweenPosition)).transform;
+			Transform userEvent = Tweened<UIWidget>("eventUser", playing).transform;
 			game.textureLogo_User_Event = Add<UITexture>("textureLogo_User_Event", userEvent);
 			game.labelName_User_Event = Label("labelName_User_Event", userEvent);
 			game.labelNum_User = Label("labelNum_User", userEvent);
 			game.labelEvent_User = Label("labelEvent_User", userEvent);
-			Transform comEvent = Tweened<UIWidget>("eventCom", playing, typeof(TweenPosition)).transform;
+			Transform comEvent = Tweened<UIWidget>("eventCom", playing).transform;
 			game.textureLogo_Com_Event = Add<UITexture>("textureLogo_Com_Event", comEvent);
 			game.labelName_Com_Event = Label("labelName_Com_Event", comEvent);
 			game.labelNum_Com = Label("labelNum_Com", comEvent);
 			game.labelEvent_Com = Label("labelEvent_Com", comEvent);
-			game.spriteCountDown = Tweened<UISprite>("spriteCountDown", playing, typeof(TweenAlpha));
+			game.spriteCountDown = Tweened<UISprite>("spriteCountDown", playing);
 			game.labelTutorial = Label("labelTutorial", playing);
 			game.spriteTutorialBg = Add<UISprite>("spriteTutorialBg", playing);
-			game.spriteTutorialHand = Tweened<UITexture>("spriteTutorialHand", playing, typeof(TweenPosition), typeof(TweenScale));
+			game.spriteTutorialHand = Tweened<UITexture>("spriteTutorialHand", playing);
 
-			game.widgetQuarterEnd = Add<UIWidget>("widgetQuarterEnd", game.transform);
+			game.widgetQuarterEnd = Widget("widgetQuarterEnd", game.transform, false);
 			Transform quarterEnd = game.widgetQuarterEnd.transform;
-			game.spriteLeftLine = Tweened<UISprite>("spriteLeftLine", quarterEnd, typeof(TweenPosition));
-			game.spriteRightLine = Tweened<UISprite>("spriteRightLine", quarterEnd, typeof(TweenPosition));
-			game.labelQuarter_QuarterEnd = Label("labelQuarter_QuarterEnd", Tweened<UIWidget>("title", quarterEnd, typeof(TweenPosition)).transform);
+			game.spriteLeftLine = Tweened<UISprite>("spriteLeftLine", quarterEnd);
+			game.spriteRightLine = Tweened<UISprite>("spriteRightLine", quarterEnd);
+			game.labelQuarter_QuarterEnd = Label("labelQuarter_QuarterEnd", Tweened<UIWidget>("title", quarterEnd).transform);
 			Transform userSide = Add<UIWidget>("userSide", quarterEnd).transform, comSide = Add<UIWidget>("comSide", quarterEnd).transform;
-			game.labelScore_User_QuarterEnd = Tweened<UILabel>("labelScore_User_QuarterEnd", userSide, typeof(TweenPosition));
-			game.labelName_User_QuarterEnd = Tweened<UILabel>("labelName_User_QuarterEnd", userSide, typeof(TweenPosition));
-			game.textureLogo_User_QuarterEnd = Tweened<UITexture>("textureLogo_User_QuarterEnd", userSide, typeof(TweenPosition));
-			game.labelScore_Com_QuarterEnd = Tweened<UILabel>("labelScore_Com_QuarterEnd", comSide, typeof(TweenPosition));
-			game.labelName_Com_QuarterEnd = Tweened<UILabel>("labelName_Com_QuarterEnd", comSide, typeof(TweenPosition));
-			game.textureLogo_Com_QuarterEnd = Tweened<UITexture>("textureLogo_Com_QuarterEnd", comSide, typeof(TweenPosition));
-			game.spriteStar_QuarterEnd = Tweened<UISprite>("spriteStar_QuarterEnd", quarterEnd, typeof(TweenScale));
+			game.labelScore_User_QuarterEnd = Tweened<UILabel>("labelScore_User_QuarterEnd", userSide);
+			game.labelName_User_QuarterEnd = Tweened<UILabel>("labelName_User_QuarterEnd", userSide);
+			game.textureLogo_User_QuarterEnd = Tweened<UITexture>("textureLogo_User_QuarterEnd", userSide);
+			game.labelScore_Com_QuarterEnd = Tweened<UILabel>("labelScore_Com_QuarterEnd", comSide);
+			game.labelName_Com_QuarterEnd = Tweened<UILabel>("labelName_Com_QuarterEnd", comSide);
+			game.textureLogo_Com_QuarterEnd = Tweened<UITexture>("textureLogo_Com_QuarterEnd", comSide);
+			game.spriteStar_QuarterEnd = Tweened<UISprite>("spriteStar_QuarterEnd", quarterEnd);
 			game.spriteChangeEnds = Add<UISprite>("spriteChangeEnds", quarterEnd);
-			game.widgetQuarterEnd.gameObject.SetActive(false);
 
-			game.widgetPause = Add<UIWidget>("widgetPause", game.transform);
+			game.widgetPause = Widget("widgetPause", game.transform, false);
 			Transform pause = game.widgetPause.transform;
 			game.labelBtnNext = Label("labelBtnNext", Button(ButtonID.BTN_UIGAME_RESUME, pause).transform);
 			game.ojLeftBtn = Node("ojLeftBtn", pause);
@@ -335,43 +320,34 @@ namespace Example
 			court.textureTeamUserLogo_Pause = Add<UITexture>("textureTeamUserLogo_Pause", game.ojState.transform);
 			court.textureTeamComLogo_Pause = Add<UITexture>("textureTeamComLogo_Pause", game.ojState.transform);
 			game.ojQuest = Node("ojQuest", pause);
-			game.spriteQuestStars = new UISprite[3];
-			for (int i = 0; i < 3; i++) game.spriteQuestStars[i] = Add<UISprite>("spriteQuestStar" + i, game.ojQuest.transform);
-			game.labelQuest = Labels("labelQuest", game.ojQuest.transform, 3);
-			game.widgetPause.gameObject.SetActive(false);
+			game.spriteQuestStars = Row<UISprite>("spriteQuestStar", 3, game.ojQuest.transform);
+			game.labelQuest = Row<UILabel>("labelQuest", 3, game.ojQuest.transform);
 
 			game.ojData = Node("ojData", game.transform);
 			game.labeScoreUser_Data = Label("labeScoreUser_Data", game.ojData.transform);
 			game.labeScoreCom_Data = Label("labeScoreCom_Data", game.ojData.transform);
-			game.labelDataUser = Labels("labelDataUser", game.ojData.transform, 8);
-			game.labelDataCom = Labels("labelDataCom", game.ojData.transform, 8);
+			game.labelDataUser = Row<UILabel>("labelDataUser", 8, game.ojData.transform);
+			game.labelDataCom = Row<UILabel>("labelDataCom", 8, game.ojData.transform);
 			game.ojData.SetActive(false);
 
-			game.widgetBg = Add<UIWidget>("widgetBg", game.transform);
+			game.widgetBg = Widget("widgetBg", game.transform, false);
 			Label("labelNext", Button(ButtonID.BTN_UIGAME_RESUME, game.widgetBg.transform).transform, "Next");
-			game.widgetBg.gameObject.SetActive(false);
 
-			game.widgetGameOver = Add<UIWidget>("widgetGameOver", game.transform);
+			game.widgetGameOver = Widget("widgetGameOver", game.transform, false);
 			Transform over = game.widgetGameOver.transform;
 			game.labeScoreUser_GameOver = Label("labeScoreUser_GameOver", over);
 			game.labeScoreCom_GameOver = Label("labeScoreCom_GameOver", over);
 			game.spriteWinOrLose = Add<UISprite>("spriteWinOrLose", over);
 			game.card_user = Card("card_user", over);
 			game.card_com = Card("card_com", over);
-			game.widgetGameOver.gameObject.SetActive(false);
 
-			game.widgetReward = Add<UIWidget>("widgetReward", game.transform);
+			game.widgetReward = Widget("widgetReward", game.transform, false);
 			Transform reward = game.widgetReward.transform;
-			game.labelAchievement = Labels("labelAchievement", reward, 7);
-			game.labelStatus = Labels("labelStatus", reward, 7);
-			game.labelCount = Labels("labelCount", reward, 7);
+			game.labelAchievement = Row<UILabel>("labelAchievement", 7, reward);
+			game.labelStatus = Row<UILabel>("labelStatus", 7, reward);
+			game.labelCount = Row<UILabel>("labelCount", 7, reward);
 			game.labelRewardGem = Label("labelRewardGem", reward);
-			UICoinGroup coins = Add<UICoinGroup>("UICoinGroup", reward);
-			coins.dialog = game.dialog;
-			coins.prefabCoin = Prefab("Prefabs/Coin");
-			coins.prefabGem = Prefab("Prefabs/Gem");
-			game.widgetReward.gameObject.SetActive(false);
-			game.dialog.gameObject.SetActive(false);
+			CoinGroup(reward);
 		}
 
 		// The stick (MyJoystick, which the drag moves) and the area that receives NGUI's drag (Joystick).
@@ -382,17 +358,6 @@ namespace Example
 			area.js.radius = 60;
 			area.js.radius_updownup = 30;
 			return area.js;
-		}
-
-		// A team card as the game over shows it: the info label and the cost label under its own label, as UICard.Start
-		// reads them, and the upgrade tag it tweens.
-		static UICard Card(string name, Transform parent)
-		{
-			UICard card = Add<UICard>(name, parent);
-			card.ojLabelInfo = Add<UILabel>("ojLabelInfo", card.transform).gameObject;
-			card.labelCost = Add<UILabel>("labelCost", Add<UILabel>("cost", card.transform).transform);
-			card.spriteUpgradeTag = Tweened<UISprite>("spriteUpgradeTag", card.transform, typeof(TweenScale));
-			return card;
 		}
 	}
 }

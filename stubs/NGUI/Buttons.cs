@@ -1,4 +1,5 @@
 // Stand-in for NGUI's UIButtonColor, UIButton and UIToggle: colour, sprite and checkbox state of buttons.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIButtonColor : MonoBehaviour
@@ -54,8 +55,13 @@ public class UIButtonColor : MonoBehaviour
 
 public class UIButton : UIButtonColor
 {
+	// What the inspector wired to the button's click, run as NGUI does.
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+
 	string mNormalSprite;
 	bool mSpriteRead;
+
+	protected virtual void OnClick() { if (enabled) EventDelegate.Execute(onClick); }
 
 	// The sprite shown when idle; setting it sets the target UISprite's spriteName.
 	public string normalSprite
@@ -99,4 +105,16 @@ public class UIToggle : MonoBehaviour
 
 	// A click flips the checkbox, as NGUI's.
 	protected virtual void OnClick() { if (enabled) value = !value; }
+}
+
+// NGUI's UIButtonMessage: a click sends functionName to the target object, as a scene or prefab wires a button.
+public class UIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	void OnClick()
+	{
+		if (enabled) target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+	}
 }

@@ -28,15 +28,14 @@ namespace UnityEngine
 		static AsyncOperation pendingAsync;
 
 		// The host's settings: the length of a frame, where the data files and the saved prefs are, where the log goes,
-		// and how many placeholders an inspector array gets ("Type.field" → length) when a scene leaves it empty.
+		// how many placeholders an inspector array gets ("Type.field" → length) when a scene leaves it empty, and the
+		// object fields ("Type.field") that stay empty (None in the inspector) for the code to set.
 		public static float frameTime = 1f / 30f;
 		public static string resourceFolder = Path.Combine(AppContext.BaseDirectory, "Resources");
 		public static string saveFolder;
 		public static TextWriter output = Console.Out;
 		public static readonly Dictionary<string, int> arrayLengths = new Dictionary<string, int>();
-		// Component types that fields hold only once the code links them at run time (a scene leaves them None): no
-		// blank placeholder is made for a field of such a type, as one would come alive as a broken actor.
-		public static readonly List<Type> linkedAtRunTime = new List<Type>();
+		public static readonly HashSet<string> emptyFields = new HashSet<string>();
 		public static bool quitRequested;
 		public static RuntimePlatform platform = RuntimePlatform.WindowsEditor;
 
@@ -74,14 +73,14 @@ namespace UnityEngine
 				Time.inFixedStep = false;
 			}
 			ForEachRunning(b => { if (started.Add(b)) CallMagic(b, "Start"); });
-			ForEachRunning(b => CallMagic(b, "Update"));
+			ForEachRunning(b => { if (started.Contains(b)) CallMagic(b, "Update"); });
 			foreach (MonoBehaviour b in behaviours.ToArray())
 			{
 				if (!b.destroyed) RunInvokes(b);
 			}
 			ResumeCoroutines(false);
 			Animation.StepAll(Time.deltaTime);
-			ForEachRunning(b => CallMagic(b, "LateUpdate"));
+			ForEachRunning(b => { if (started.Contains(b)) CallMagic(b, "LateUpdate"); });
 			ResumeCoroutines(true);
 			EndOfFrame();
 			Input.EndFrame();

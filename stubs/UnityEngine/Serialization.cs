@@ -34,13 +34,14 @@ namespace UnityEngine
 			foreach (FieldInfo f in Serialized.Fields(owner.GetType()))
 			{
 				Type type = f.FieldType;
+				if (PlayerLoop.emptyFields.Contains(owner.GetType().Name + "." + f.Name)) continue;
 				if (typeof(Object).IsAssignableFrom(type))
 				{
-					if ((Object)f.GetValue(owner) == null && !PlayerLoop.linkedAtRunTime.Exists(t => t.IsAssignableFrom(type))) f.SetValue(owner, Make(type, f.Name, owner, depth));
+					if ((Object)f.GetValue(owner) == null) f.SetValue(owner, Make(type, f.Name, owner, depth));
 				}
 				else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 				{
-					// Unity loads a kept list empty, never null.
+					// Unity never leaves a serialized list null: an empty one.
 					if (f.GetValue(owner) == null) f.SetValue(owner, Activator.CreateInstance(type));
 				}
 				else if (type.IsArray && typeof(Object).IsAssignableFrom(type.GetElementType()))
