@@ -10,11 +10,14 @@ namespace Tests
 	// screen and, where the screen does not show it, from the court's own objects.
 	public class MatchTests
 	{
-		// Quick play from the menu with the teams and kit offered: scene 4, then a touch that skips the walk-on.
+		// Quick play from the menu with the teams and kit offered: scene 4, then a touch that skips the walk-on. The
+		// match's random numbers start from a seed of their own, whatever the menus drew before.
 		static GameSession QuickPlay()
 		{
 			GameSession game = new GameSession(Saves.AfterTutorial());
-			game.Run("click BTN_UIMAINMENU_QUICKPLAY", "click BTN_UICHOOSETEAM_NEXT", "click BTN_UICHOOSECLOTHE_NEXT", "wait 2", "send Court OnClick");
+			game.Run("click BTN_UIMAINMENU_QUICKPLAY", "click BTN_UICHOOSETEAM_NEXT", "click BTN_UICHOOSECLOTHE_NEXT", "wait 2");
+			Get(Court(game), "transform").GetType().Assembly.GetType("UnityEngine.Random").GetProperty("seed").SetValue(null, 4);
+			game.Run("send Court OnClick");
 			return game;
 		}
 
@@ -24,10 +27,16 @@ namespace Tests
 			return game.Run("wait 2.7", "press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 1.5");
 		}
 
+		// The scene's one object of that type (Instance<T>.instance).
+		static object One(GameSession game, string type)
+		{
+			Type instance = game.GameAssembly.GetType("Instance`1").MakeGenericType(game.GameAssembly.GetType(type));
+			return instance.GetField("instance").GetValue(null);
+		}
+
 		static object Court(GameSession game)
 		{
-			Type instance = game.GameAssembly.GetType("Instance`1").MakeGenericType(game.GameAssembly.GetType("Court"));
-			return instance.GetField("instance").GetValue(null);
+			return One(game, "Court");
 		}
 
 		// A field, property or method() of the game's objects, one dot after another.
@@ -114,6 +123,76 @@ namespace Tests
 			Assert.Contains("scene 1 UIMain", menu);
 			Assert.Contains("dialog: A REAL MATCH", menu);
 			Assert.DoesNotContain("Exception", shot + reward + menu);
+		}
+
+		[Fact]
+		public void AQuickMatchPlaysItsFourQuartersToTheResultItsStatisticsAndCoinsThenGoesBackToTheTeams()
+		{
+			GameSession game = QuickPlay();
+			string played = "";
+			for (int i = 0; i < 60 && !played.Contains("GameOver"); i++) played += game.Run("wait 10", "send widgetQuarterEnd OnClick");
+			string over = game.Run("wait 1", "screen");
+			int user = int.Parse(Label(over, "labeScoreUser_GameOver")), computer = int.Parse(Label(over, "labeScoreCom_GameOver"));
+			Assert.True(computer > user);
+			Assert.True(computer > 2 * int.Parse(Label(over, "labelDataCom3")), "baskets beside the dunks, which count without the hoop's triggers");
+			Assert.Equal(5, Get(Court(game), "quarter_num"));
+			string reward = game.Run("click BTN_UIGAME_RESUME", "wait 3", "screen");
+			Assert.Equal("Lose", Label(reward, "labelStatus0"));
+			Assert.Equal("100", Label(reward, "labelCount0"));
+			Assert.Contains("coins: 100", reward);
+			Assert.Contains("gems: 1", reward);
+			Assert.Contains("scene 2 UIChooseTeam", game.Run("click BTN_UIGAME_RESUME"));
+			Assert.DoesNotContain("Exception", played + over + reward);
+		}
+
+		[Fact]
+		public void TheUsersCentreWinsTheTipThePlayerRunsWhereTheJoystickPointsAndTheClocksRun()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			object court = Court(game), pointGuard = Get(court, "teamUser.playerPG");
+			Assert.Same(pointGuard, Get(court, "teamUser.player_control"));
+			Assert.True((bool)Get(pointGuard, "isBallInHand()"));
+			float[] before = Place(pointGuard);
+			string screen = game.Run("drag 60 0", "wait 1", "undrag", "screen");
+			float[] after = Place(pointGuard);
+			Assert.True(before[1] - after[1] > 3, "a second's run toward the right basket (-z)");
+			Assert.Equal("PlayerAIState_Defense_Defense", Get(court, "teamComputer.playerPG.AI.stateMachine.getCurrentState()").GetType().Name);
+			Assert.Equal("PlayerAIState_Offense_FindPos", Get(court, "teamUser.playerC.AI.stateMachine.getCurrentState()").GetType().Name);
+			Assert.Equal("0:57", Label(screen, "labelQuarterTime"));
+			Assert.Equal("13", Label(screen, "lableOffenseTime"));
+		}
+
+		[Fact]
+		public void HoldingShootCarriesTheJumpShotFromEarlyToNormalToLateAndTheLabelShowsItsChance()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			object pointGuard = Get(Court(game), "teamUser.playerPG");
+			game.Run("press BTN_UIGAME_SHOOT", "wait 0.3");
+			Assert.Equal(1, Get(pointGuard, "jumpShootLevel"));
+			game.Run("wait 0.15");
+			Assert.Equal(2, Get(pointGuard, "jumpShootLevel"));
+			game.Run("wait 0.25");
+			Assert.Equal(3, Get(pointGuard, "jumpShootLevel"));
+			string screen = game.Run("release BTN_UIGAME_SHOOT", "wait 0.2", "screen");
+			Assert.Equal(Get(One(game, "Ball"), "shootPercent") + "%", Label(screen, "labelShootPerecnt"));
+			Assert.Equal(1, ((int[])Get(Court(game), "count_PauseData_User"))[0]);
+		}
+
+		[Fact]
+		public void AnOpenLayupAfterAPassAndACrossoverGoesThroughTheHoopForTwo()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			game.Run("wait 2.5", "click BTN_UIGAME_PASS", "wait 1.5", "swipe up", "wait 1.5");
+			Steer(game, () => new[] { 0, Global.posBallIn_Right_Ground.z }, 5.5f);
+			string screen = game.Run("press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 2", "undrag", "screen");
+			Assert.Equal("2", Label(screen, "labelTeamUserScore"));
+			Assert.Equal("+2", Label(screen, "labelShootPerecnt"));
+			Assert.Equal("2 PTS", Label(screen, "labelEvent_User"));
+			int[] count = (int[])Get(Court(game), "count_PauseData_User");
+			Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { count[0], count[1], count[2], count[3] });
 		}
 
 		[Fact]
