@@ -185,7 +185,7 @@ namespace Tests
 		{
 			GameSession game = QuickPlay();
 			TipOff(game);
-			game.Run("wait 2.5", "click BTN_UIGAME_PASS", "wait 1.5", "swipe up", "wait 1.5");
+			game.Run("wait 2.5", "click BTN_UIGAME_PASS", "wait 2.5", "swipe up", "wait 1.5");
 			Steer(game, () => new[] { 0, Global.posBallIn_Right_Ground.z }, 5.5f);
 			string screen = game.Run("press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 2", "undrag", "screen");
 			Assert.Equal("2", Label(screen, "labelTeamUserScore"));
@@ -193,6 +193,30 @@ namespace Tests
 			Assert.Equal("2 PTS", Label(screen, "labelEvent_User"));
 			int[] count = (int[])Get(Court(game), "count_PauseData_User");
 			Assert.Equal(new[] { 1, 1, 0, 0 }, new[] { count[0], count[1], count[2], count[3] });
+		}
+
+		[Fact]
+		public void APassHandsOnBallAndControlTheSwipeCrossesOverAndOnDefencePassSwitchesPlayer()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			object court = Court(game), pointGuard = Get(court, "teamUser.playerPG");
+			game.Run("wait 2.5", "click BTN_UIGAME_PASS", "wait 2.5");
+			object catcher = Get(court, "teamUser.player_control");
+			Assert.NotSame(pointGuard, catcher);
+			Assert.True((bool)Get(catcher, "isBallInHand()"));
+			Assert.Equal(1, ((int[])Get(court, "count_PauseData_User"))[4]);
+			Assert.Equal(1, Get(court, "count_pauseData_PassTotal_User"));
+			game.Run("swipe up");
+			Assert.Equal("PlayerStateBehavior_UpDownUp", Get(catcher, "stateMachine.getCurrentState()").GetType().Name);
+			Assert.True((float)Get(catcher, "paraPlayer.AI.time_Stop") > 0, "the defender is left standing");
+			game.Run("wait 1.5");
+			Steer(game, () => new[] { 0, Global.posBallIn_Right_Ground.z }, 5.5f);
+			game.Run("press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 2", "undrag", "wait 4");
+			Assert.False((bool)Get(court, "teamUser.getIsOffense()"));
+			game.Run("click BTN_UIGAME_PASS");
+			Assert.NotSame(catcher, Get(court, "teamUser.player_control"));
+			Assert.Equal("PlayerAIState_Defense_Defense", Get(catcher, "AI.stateMachine.getCurrentState()").GetType().Name);
 		}
 
 		[Fact]
