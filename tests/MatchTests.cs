@@ -66,13 +66,17 @@ namespace Tests
 		// right its -z), as a thumb steers, until within reach of it.
 		static void Steer(GameSession game, Func<float[]> to, float reach)
 		{
-			for (int i = 0; i < 50; i++)
-			{
-				float[] me = Place(Get(Court(game), "teamUser.player_control")), target = to();
-				float dx = target[0] - me[0], dz = target[1] - me[1], d = (float)Math.Sqrt(dx * dx + dz * dz);
-				if (d < reach) return;
-				game.Run(string.Format(CultureInfo.InvariantCulture, "drag {0:F0} {1:F0}", -dz / d * 60, dx / d * 60), "wait 0.1");
-			}
+			for (int i = 0; i < 50 && Toward(game, to(), reach); i++) game.Run("wait 0.1");
+		}
+
+		// Points the joystick at the place, or answers false once the player is within reach of it.
+		static bool Toward(GameSession game, float[] target, float reach)
+		{
+			float[] me = Place(Get(Court(game), "teamUser.player_control"));
+			float dx = target[0] - me[0], dz = target[1] - me[1], d = (float)Math.Sqrt(dx * dx + dz * dz);
+			if (d < reach) return false;
+			game.Run(string.Format(CultureInfo.InvariantCulture, "drag {0:F0} {1:F0}", -dz / d * 60, dx / d * 60));
+			return true;
 		}
 
 		// Runs the game half a second at a time until the screen shows the text (at most that long), and answers it.
@@ -217,6 +221,31 @@ namespace Tests
 			game.Run("click BTN_UIGAME_PASS");
 			Assert.NotSame(catcher, Get(court, "teamUser.player_control"));
 			Assert.Equal("PlayerAIState_Defense_Defense", Get(catcher, "AI.stateMachine.getCurrentState()").GetType().Name);
+		}
+
+		// Shoot steals only from a dribbler who stands (the button then shows the steal sprite), one try in four for
+		// this team; on offense the user shoots at once to hand the ball back.
+		[Fact]
+		public void AMissThatLeavesTheCourtIsInboundedFromTheBaselineAndOnDefenceShootSteals()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			string miss = game.Run("press BTN_UIGAME_SHOOT", "wait 0.45", "release BTN_UIGAME_SHOOT", "wait 3", "screen");
+			object court = Court(game);
+			Assert.Equal("Out Of Bound", Label(miss, "labelEvent_User"));
+			Assert.Equal("CourtStateBaseLine", Get(court, "stateMachine.getCurrentState()").GetType().Name);
+			Assert.Equal("PlayerAIState_BaseLine", Get(court, "teamComputer.playerC.AI.stateMachine.getCurrentState()").GetType().Name);
+			int[] count = (int[])Get(court, "count_PauseData_User");
+			for (int i = 0; i < 300 && count[5] == 0; i++)
+			{
+				bool withBall = (bool)Get(court, "teamUser.getIsOffense()") && (bool)Get(court, "teamUser.player_control.isBallInHand()");
+				if (withBall || (string)Get(court, "teamUser.spriteShoot.spriteName") == "sprite_game_steal") game.Run("undrag", "press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT");
+				else if ((bool)Get(court, "teamComputer.getIsOffense()") && (bool)Get(court, "teamComputer.IsAnyOneControlBall()") && !Toward(game, Place(Get(court, "teamComputer.getPlayer_ControlBall()")), 1.2f)) game.Run("undrag");
+				game.Run("wait 0.3");
+			}
+			game.Run("wait 1.5");
+			Assert.Equal(1, count[5]);
+			Assert.True((bool)Get(court, "teamUser.getIsOffense()"));
 		}
 
 		[Fact]
