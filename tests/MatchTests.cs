@@ -56,6 +56,13 @@ namespace Tests
 			return o;
 		}
 
+		static void Set(object o, string path, object value)
+		{
+			int last = path.LastIndexOf('.');
+			if (last >= 0) o = Get(o, path.Substring(0, last));
+			o.GetType().GetField(path.Substring(last + 1)).SetValue(o, value);
+		}
+
 		static float[] Place(object player)
 		{
 			object p = Get(player, "getPosition()");
@@ -246,6 +253,102 @@ namespace Tests
 			game.Run("wait 1.5");
 			Assert.Equal(1, count[5]);
 			Assert.True((bool)Get(court, "teamUser.getIsOffense()"));
+		}
+
+		// The fourth quarter's last half second, the user ahead by ten: the game ends and its result shows.
+		static string WinNow(GameSession game)
+		{
+			object court = Court(game);
+			Set(court, "quarter_num", 4);
+			Set(court, "teamUser.Score", (int)Get(court, "teamComputer.Score") + 10);
+			Set(court, "quarter_timeRemaining", 0.5f);
+			return Until(game, "widgetGameOver/", 15);
+		}
+
+		[Fact]
+		public void AWonLevelGameShowsItsQuestsEarnsItsStarAndGoesBackToTheLevels()
+		{
+			string folder = Saves.AfterTutorial();
+			System.IO.File.AppendAllLines(System.IO.Path.Combine(folder, "PlayerPrefs.txt"), new[] { "LevelStars0=1" });
+			GameSession game = new GameSession(folder);
+			game.Run("click BTN_UIMAINMENU_LEVEL", "send LevelItem(Clone)#2 OnClick", "click BTN_UICHOOSELEVEL_NEXT", "click BTN_UICHOOSELEVEL_NEXT",
+				"click BTN_UICHOOSELEVEL_NEXT", "click BTN_UICHOOSECLOTHE_NEXT", "wait 2", "send Court OnClick", "wait 4");
+			int level = (int)game.Static("UIChooseLevel", "currentSelectLevel");
+			string quests = game.Run("click BTN_UIGAME_PAUSE", "click BTN_UIGAME_PAUSE_QUEST", "screen", "click BTN_UIGAME_RESUME");
+			Assert.Equal("Defeat the opponent", Label(quests, "labelQuest0"));
+			WinNow(game);
+			game.Run("click BTN_UIGAME_RESUME", "wait 3");
+			Assert.Contains("scene 8 UIChooseLevel", game.Run("click BTN_UIGAME_RESUME"));
+			Assert.True(((bool[,])game.Static("GameData", "LevelStars"))[level, 0]);
+		}
+
+		[Fact]
+		public void AWonLeagueGameMovesItsBracketOnAndGoesBackToTheLeague()
+		{
+			GameSession game = new GameSession(Saves.AfterTutorial());
+			game.Run("click BTN_UIMAINMENU_CHAMPIONSHIP", "click BTN_DIALOG_NO", "click BTN_UICHOOSEMODE_NEXT", "swipe left", "wait 1",
+				"click BTN_UICHOOSEMODE_NEXT", "click BTN_UICHOOSEMODE_NEXT", "click BTN_UICHOOSECLOTHE_NEXT", "wait 2", "send Court OnClick", "wait 4");
+			int user = (int)game.Static("GameData", "UserIndexInPlayOffs_KnockJ");
+			WinNow(game);
+			string reward = game.Run("click BTN_UIGAME_RESUME", "wait 4", "screen");
+			Assert.Equal("League Reward", Label(reward, "labelAchievement2"));
+			Assert.Equal(1, ((int[])game.Static("GameData", "PlayOffsResult_KnockJ"))[user]);
+			Assert.Contains("scene 5 UIChooseMode", game.Run("click BTN_UIGAME_RESUME"));
+		}
+
+		// Each quarter is cut to its last half second (the clock the code counts down), the scores set as a test needs.
+		[Fact]
+		public void QuartersEndTheThirdChangesEndsATieGoesToOvertimeAndAWinPaysItsRewards()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			object court = Court(game);
+			string[] quarterEnds = new string[3];
+			for (int q = 0; q < 3; q++)
+			{
+				Set(court, "quarter_timeRemaining", 0.5f);
+				quarterEnds[q] = Until(game, "widgetQuarterEnd/", 10);
+				game.Run("wait 2", "send widgetQuarterEnd OnClick", "wait 1");
+			}
+			Assert.Equal(new[] { "1st", "2nd", "3rd" }, Array.ConvertAll(quarterEnds, screen => Label(screen, "labelQuarter_QuarterEnd")));
+			Assert.Equal("LEFT", Get(court, "teamUser.offenseDirection").ToString());
+			Assert.Equal("RIGHT", Get(court, "teamComputer.offenseDirection").ToString());
+			Assert.Equal("4th", Label(game.Run("screen"), "lableQuarterNum"));
+			Set(court, "teamUser.Score", Get(court, "teamComputer.Score"));
+			Set(court, "quarter_timeRemaining", 0.5f);
+			Until(game, "widgetQuarterEnd/", 10);
+			Assert.Equal("OT1", Label(game.Run("wait 2", "send widgetQuarterEnd OnClick", "wait 1", "screen"), "lableQuarterNum"));
+			Set(court, "teamUser.Score", (int)Get(court, "teamComputer.Score") + 10);
+			Set(court, "quarter_timeRemaining", 0.5f);
+			string over = Until(game, "widgetGameOver/", 15);
+			Assert.Equal(10, int.Parse(Label(over, "labeScoreUser_GameOver")) - int.Parse(Label(over, "labeScoreCom_GameOver")));
+			string reward = game.Run("click BTN_UIGAME_RESUME", "wait 3", "screen");
+			Assert.Equal("Win", Label(reward, "labelStatus0"));
+			Assert.Equal("200", Label(reward, "labelCount0"));
+			Assert.Equal("Great Score", Label(reward, "labelAchievement1"));
+			Assert.Contains("coins: 280", reward);
+			Assert.Contains("gems: 2", reward);
+			Assert.Equal(1, game.Static("GameData", "Achieve_Win"));
+			Assert.Contains("scene 2 UIChooseTeam", game.Run("click BTN_UIGAME_RESUME"));
+		}
+
+		[Fact]
+		public void PauseStopsTheClockShowsItsPagesResumesAndQuitLeavesTheMatch()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			string paused = game.Run("click BTN_UIGAME_PAUSE", "screen");
+			Assert.Equal("First Quarter", Label(paused, "labelQuarter"));
+			string time = Label(paused, "labelTime");
+			float remaining = (float)Get(Court(game), "quarter_timeRemaining");
+			string data = game.Run("wait 3", "click BTN_UIGAME_PAUSE_DATA", "screen");
+			Assert.Equal(remaining, Get(Court(game), "quarter_timeRemaining"));
+			Assert.Equal("0", Label(data, "labelDataUser0"));
+			Assert.Equal("0%", Label(data, "labelDataUser4"));
+			Assert.Contains("no such control here", game.Run("click BTN_UIGAME_PAUSE_QUEST"));
+			Assert.Equal(time, Label(game.Run("click BTN_UIGAME_PAUSE_STATE", "screen"), "labelTime"));
+			Assert.NotEqual(time, Label(game.Run("click BTN_UIGAME_RESUME", "wait 2", "screen"), "labelQuarterTime"));
+			Assert.Contains("scene 2 UIChooseTeam", game.Run("click BTN_UIGAME_PAUSE", "click BTN_UIGAME_QUIT"));
 		}
 
 		[Fact]
