@@ -351,6 +351,24 @@ namespace Tests
 			Assert.Contains("scene 2 UIChooseTeam", game.Run("click BTN_UIGAME_PAUSE", "click BTN_UIGAME_QUIT"));
 		}
 
+		// data_star names the leader 1-based (1 the point guard): the leader alone shoots 15 better than the team's figure.
+		[Fact]
+		public void TheTeamsLeaderShootsFifteenBetterThanItsTeamAndHeight()
+		{
+			GameSession game = QuickPlay();
+			object court = Court(game);
+			string[] players = { "playerPG", "playerSG", "playerSF", "playerPF", "playerC" };
+			int star = (int)Get(court, "teamUser.data.data_star"), team = ((int[])Get(court, "teamUserData"))[0];
+			int[,] coach = (int[,])game.Static("GameData", "CoachAdd");
+			for (int i = 0; i < 5; i++)
+			{
+				object player = Get(court, "teamUser." + players[i]);
+				int shoot = (int)player.GetType().GetMethod("getData_Shoot").Invoke(player, new object[] { 2 });
+				int height = Get(player, "heightType").ToString() == "NORMAL" ? 10 + coach[i, 0] : 0;
+				Assert.Equal(i == star - 1 ? 15 : 0, shoot - team - height);
+			}
+		}
+
 		[Fact]
 		public void PassingWhileTheTutorialTeachesTheJoystickDoesNothing()
 		{

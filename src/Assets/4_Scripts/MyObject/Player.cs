@@ -723,7 +723,7 @@ public class Player : BaseObject
     public int getData_Shoot(int i)
     {
         int num = 0;
-        if (this.team.indexInTeamData == 30 || this.team.indexInTeamData == 31 || this.playerType == (PlayerType)this.team.data.data_star)
+        if (this.team.indexInTeamData == 30 || this.team.indexInTeamData == 31 || this.playerType == (PlayerType)(this.team.data.data_star - 1))
         {
             num = 15;
         }
