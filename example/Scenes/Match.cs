@@ -10,7 +10,7 @@ namespace Example
 		{
 			Add<AudioController>("AudioController", null);
 			Court court = Add<Court>("Court", null);
-			court.quarter_num = 1;
+			court.quarter_num = 1; // the first quarter: resetQuarterTime names it str_quarter[quarter_num - 1]
 			court.tutorial = Add<TutorialController>("Tutorial", court.transform);
 			court.transLogo = Add<Renderer>("logo", court.transform).transform;
 			court.teamUser = NewTeam<TeamUser>("TeamUser", court.transform, TeamType.USER, OffenseDirection.RIGHT);
@@ -222,7 +222,6 @@ namespace Example
 			return clip;
 		}
 
-
 		// A team's logo on the score board, which shrinks into its place (TweenWidth, TweenHeight, TweenPosition).
 		static UITexture Logo(string name, Transform parent)
 		{
@@ -258,8 +257,8 @@ namespace Example
 			Transform playing = game.widgetPlaying.transform;
 			court.lableTeamUserName = Label("lableTeamUserName", playing);
 			court.lableTeamComputerName = Label("lableTeamComputerName", playing);
-			court.labelTeamUserScore = Label("labelTeamUserScore", playing);
-			court.labelTeamComputerScore = Label("labelTeamComputerScore", playing);
+			court.labelTeamUserScore = Label("labelTeamUserScore", playing, "0");
+			court.labelTeamComputerScore = Label("labelTeamComputerScore", playing, "0");
 			court.labelQuarterTime = Label("labelQuarterTime", playing);
 			court.lableQuarterNum = Label("lableQuarterNum", playing);
 			court.lableOffenseTime = Label("lableOffenseTime", playing);
@@ -323,6 +322,7 @@ namespace Example
 			game.spriteQuestStars = Row<UISprite>("spriteQuestStar", 3, game.ojQuest.transform);
 			game.labelQuest = Row<UILabel>("labelQuest", 3, game.ojQuest.transform);
 
+			// Under UIGame itself: the pause's data page and the game over both show it.
 			game.ojData = Node("ojData", game.transform);
 			game.labeScoreUser_Data = Label("labeScoreUser_Data", game.ojData.transform);
 			game.labeScoreCom_Data = Label("labeScoreCom_Data", game.ojData.transform);
@@ -330,6 +330,7 @@ namespace Example
 			game.labelDataCom = Row<UILabel>("labelDataCom", 8, game.ojData.transform);
 			game.ojData.SetActive(false);
 
+			// The game over's and the reward's background, with the Next button both pages share.
 			game.widgetBg = Widget("widgetBg", game.transform, false);
 			Label("labelNext", Button(ButtonID.BTN_UIGAME_RESUME, game.widgetBg.transform).transform, "Next");
 
