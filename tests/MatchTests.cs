@@ -255,6 +255,30 @@ namespace Tests
 			Assert.True((bool)Get(court, "teamUser.getIsOffense()"));
 		}
 
+		// A defender's blocking foul on the user's jump shot, as PlayerStateBehavior_Block calls it: two free throws, the
+		// referee handing the ball for each, SHOOT shooting it, a point for each that goes through the hoop.
+		[Fact]
+		public void AFoulOnAShotGivesTwoFreeThrowsEachShotWithShootAndWorthOnePoint()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			object court = Court(game);
+			game.Run("press BTN_UIGAME_SHOOT", "wait 0.1");
+			Set(court, "count_FreeThrow", 2);
+			court.GetType().GetMethod("do_foul").Invoke(court, new[] { Enum.Parse(game.GameAssembly.GetType("FoulType"), "BLOCK"), Enum.Parse(game.GameAssembly.GetType("TeamType"), "COMPUTER") });
+			game.Run("release BTN_UIGAME_SHOOT", "wait 1");
+			Assert.Equal("CourtStateFreeThrow", Get(court, "stateMachine.getCurrentState()").GetType().Name);
+			for (int i = 0; i < 60 && Get(court, "stateMachine.getCurrentState()").GetType().Name == "CourtStateFreeThrow"; i++)
+			{
+				game.Run("press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 0.5");
+			}
+			game.Run("wait 3");
+			int[] count = (int[])Get(court, "count_PauseData_User");
+			Assert.Equal(3, count[0]);
+			Assert.Equal(count[1], Get(court, "teamUser.Score"));
+			Assert.Equal(0, Get(court, "count_FreeThrow"));
+		}
+
 		// The fourth quarter's last half second, the user ahead by ten: the game ends and its result shows.
 		static string WinNow(GameSession game)
 		{
