@@ -10,21 +10,26 @@ namespace Tests
 	// screen and, where the screen does not show it, from the court's own objects.
 	public class MatchTests
 	{
-		// Quick play from the menu with the teams and kit offered: scene 4, then a touch that skips the walk-on. The
-		// match's random numbers start from a seed of their own, whatever the menus drew before.
+		// Quick play from the menu with the teams and kit offered: scene 4, then a touch that skips the walk-on.
 		static GameSession QuickPlay()
 		{
 			GameSession game = new GameSession(Saves.AfterTutorial());
 			game.Run("click BTN_UIMAINMENU_QUICKPLAY", "click BTN_UICHOOSETEAM_NEXT", "click BTN_UICHOOSECLOTHE_NEXT", "wait 2");
-			Get(Court(game), "transform").GetType().Assembly.GetType("UnityEngine.Random").GetProperty("seed").SetValue(null, 4);
+			Seed(game);
 			game.Run("send Court OnClick");
 			return game;
 		}
 
-		// The countdown ends 2.7 s after the touch; the user's centre jumps as the referee tosses the ball.
-		static string TipOff(GameSession game)
+		// The match's random numbers start from a seed of their own, whatever the menus drew before.
+		static void Seed(GameSession game)
 		{
-			return game.Run("wait 2.7", "press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 1.5");
+			Get(Court(game), "transform").GetType().Assembly.GetType("UnityEngine.Random").GetProperty("seed").SetValue(null, 4);
+		}
+
+		// The countdown ends 2.7 s after the touch; the user's centre jumps as the referee tosses the ball.
+		static void TipOff(GameSession game)
+		{
+			game.Run("wait 2.7", "press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 1.5");
 		}
 
 		// The scene's one object of that type (Instance<T>.instance).
@@ -104,7 +109,9 @@ namespace Tests
 		public void TheTutorialMatchWaitsForEachMoveItTeachesThenPaysItsRewardAndGoesBackToTheMenu()
 		{
 			GameSession game = new GameSession();
-			game.Run("wait 2", "click BTN_DIALOG_YES", "send Court OnClick", "wait 3.5");
+			game.Run("wait 2", "click BTN_DIALOG_YES");
+			Seed(game);
+			game.Run("send Court OnClick", "wait 3.5");
 			Assert.Equal("Tap offence button to get the ball", Label(game.Run("screen"), "labelTutorial"));
 			game.Run("press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 2");
 			Assert.Equal("Drag the button to move your players", Label(game.Run("screen"), "labelTutorial"));
@@ -113,8 +120,9 @@ namespace Tests
 			game.Run("click BTN_UIGAME_PASS", "wait 2.5");
 			Assert.Equal("Hold and release offence button to jump-shot", Label(game.Run("screen"), "labelTutorial"));
 			string shot = game.Run("press BTN_UIGAME_SHOOT", "wait 0.45", "release BTN_UIGAME_SHOOT", "wait 1.5", "screen");
-			Assert.Equal("2", Label(shot, "labelTeamUserScore"));
-			Assert.Equal("+2", Label(shot, "labelShootPerecnt"));
+			int made = int.Parse(Label(shot, "labelTeamUserScore"));
+			Assert.Equal("+" + made, Label(shot, "labelShootPerecnt"));
+			Assert.True(made >= 2, "the tutorial's shot always goes in, for two or three");
 			Assert.Equal("Move your player in front of that guy", Label(Until(game, "in front of that guy", 15), "labelTutorial"));
 			Steer(game, () => Place(Get(Court(game), "teamComputer.playerPG")), 1.2f);
 			game.Run("undrag");
@@ -124,7 +132,7 @@ namespace Tests
 			Assert.Equal(1, ((int[])Get(Court(game), "count_PauseData_User"))[5]);
 			game.Run("drag -60 0", "wait 0.3", "undrag");
 			Assert.Equal("Move forward and tap offence button to layup or dunk", Label(game.Run("screen"), "labelTutorial"));
-			Assert.Equal("4", Label(game.Run("press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 2", "screen"), "labelTeamUserScore"));
+			Assert.Equal((made + 2).ToString(), Label(game.Run("press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 2", "screen"), "labelTeamUserScore"));
 			string reward = game.Run("wait 6", "screen");
 			Assert.Equal("TUTORIAL", Label(reward, "labelStatus0"));
 			Assert.Equal("1000", Label(reward, "labelCount2"));
