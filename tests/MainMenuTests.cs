@@ -35,17 +35,26 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AfterTheRealMatchTheTutorialBuysAndOpensAPackThenGoesToTheTeams()
+		public void AfterTheRealMatchTheTutorialOpensAPackTrainsACoachThenEndsAndTheNextStartGoesStraightToTheMenu()
 		{
-			GameSession game = new GameSession(Saves.AfterRealMatch(1200));
+			string folder = Saves.AfterRealMatch(2500);
+			GameSession game = new GameSession(folder);
 			Assert.Contains("dialog: GET YOUR TEAM CARDS", game.Run("wait 0.6", "screen"));
 			game.Run("click BTN_DIALOG_YES", "click BTN_UIMAINMENU_PACKAGE", "click BTN_UIMAINMENU_PACKAGE_BUY_NORMAL", "click BTN_UIMAINMENU_PACKAGE_OPEN_NORMAL");
 			Assert.Contains("no such control here", game.Run("click BTN_UIMAINMENU_PACKAGE_OPEN_SKIP"));
 			for (int i = 0; i < 10; i++) game.Run("click BTN_UIMAINMENU_PACKAGE_OPEN_NEXT");
-			Assert.Contains("coins: 200", game.Run("screen"));
+			Assert.Contains("coins: 1500", game.Run("screen"));
 			Assert.Equal(10, Cards(game));
-			game.Run("click BTN_UIMAINMENU_PACKAGEBACK");
-			Assert.Equal(6, game.Static("SceneController", "nextLevel"));
+			Assert.Contains("scene 6 UITeamManage", game.Run("click BTN_UIMAINMENU_PACKAGEBACK"));
+			Assert.Contains("dialog: UPGRADE YOUR COACH", game.Run("click BTN_UITEAMMANAGE_COACH", "wait 0.5", "screen"));
+			Assert.Contains("android: addCoinCount(-300)", game.Run("click BTN_DIALOG_YES", "click BTN_UITEAMMANAGE_TRAINING1", "wait 2"));
+			Assert.Contains("dialog: START YOUR CAREER", game.Run("click BTN_UITEAMMANAGE_BACK", "wait 1", "screen"));
+			Assert.Contains("coins: 2200", game.Run("click BTN_DIALOG_YES", "wait 1", "screen", "quit"));
+			GameSession again = new GameSession(folder);
+			Assert.Equal(true, again.Static("GameData", "IsFinishTutorial"));
+			int[,] coach = (int[,])again.Static("GameData", "CoachAdd");
+			Assert.True(Enumerable.Range(0, 8).Sum(i => coach[0, i]) > 0, "the trained coach is saved");
+			Assert.DoesNotContain("dialog:", again.Run("wait 1", "screen"));
 		}
 
 		[Fact]

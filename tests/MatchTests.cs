@@ -106,7 +106,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheTutorialMatchWaitsForEachMoveItTeachesThenPaysItsRewardAndGoesBackToTheMenu()
+		public void TheTutorialMatchWaitsForEachMoveItTeachesPaysItsRewardThenTheRealMatchIsEntered()
 		{
 			GameSession game = new GameSession();
 			game.Run("wait 2", "click BTN_DIALOG_YES");
@@ -141,7 +141,10 @@ namespace Tests
 			string menu = game.Run("click BTN_UIGAME_RESUME", "wait 1", "screen");
 			Assert.Contains("scene 1 UIMain", menu);
 			Assert.Contains("dialog: A REAL MATCH", menu);
-			Assert.DoesNotContain("Exception", shot + reward + menu);
+			string real = game.Run("click BTN_DIALOG_YES", "click BTN_UIMAINMENU_QUICKPLAY", "wait 3", "click BTN_UICHOOSETEAM_NEXT", "click BTN_UICHOOSECLOTHE_NEXT", "wait 2");
+			Assert.Contains("android: setEnterRealGame()", real);
+			Assert.Contains("scene 4 Game", real);
+			Assert.DoesNotContain("Exception", shot + reward + menu + real);
 		}
 
 		[Fact]
