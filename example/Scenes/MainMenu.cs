@@ -30,8 +30,7 @@ namespace Example
 		{
 			UIDialog dialog = Add<UIDialog>("UIDialog", parent);
 			dialog.gameObject.SetActive(false);
-			dialog.gameObject.AddComponent<UIWidget>();
-			dialog.gameObject.AddComponent<DialogDismissListener>();
+			Dismissable(dialog.gameObject);
 			dialog.btnYes = Button(ButtonID.BTN_DIALOG_YES, dialog.transform).GetComponent<UIButton>();
 			dialog.btnNo = Button(ButtonID.BTN_DIALOG_NO, dialog.transform).GetComponent<UIButton>();
 			dialog.btnOk = Button(ButtonID.BTN_DIALOG_YES, dialog.transform).GetComponent<UIButton>();
@@ -50,7 +49,7 @@ namespace Example
 		static UIWidget Popup(string name, Transform parent)
 		{
 			UIWidget widget = Widget(name, parent, false);
-			widget.gameObject.AddComponent<DialogDismissListener>();
+			Dismissable(widget.gameObject);
 			return widget;
 		}
 
@@ -185,8 +184,7 @@ namespace Example
 		// Resources "UI/UITimeLimitOffer": the offer with its countdown, BUY and BACK.
 		static void TimeLimitOffer(GameObject offer)
 		{
-			offer.AddComponent<UIWidget>();
-			offer.AddComponent<DialogDismissListener>();
+			Dismissable(offer);
 			offer.AddComponent<UITimeLimitedOffer>();
 			Buttons(offer.transform, ButtonID.BTN_UIMAINMENU_TIMELIMITOFFER_BUY, ButtonID.BTN_UIMAINMENU_TIMELIMITOFFER_BACK);
 		}

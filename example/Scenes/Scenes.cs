@@ -72,8 +72,7 @@ namespace Example
 		{
 			UICoinGroup coins = Add<UICoinGroup>("UICoinGroup", parent);
 			UIDialog dialog = Add<UIDialog>("UICoinGroupDialog", parent);
-			dialog.gameObject.AddComponent<UIWidget>();
-			dialog.gameObject.AddComponent<DialogDismissListener>();
+			Dismissable(dialog.gameObject);
 			dialog.btnYes = DialogButton("BtnYes", dialog.transform, coins.ClickDiaolg_Yes);
 			dialog.btnNo = DialogButton("BtnNo", dialog.transform, coins.ClickDiaolg_No);
 			dialog.btnOk = DialogButton("BtnOk", dialog.transform, coins.ClickDiaolg_No);
@@ -88,6 +87,17 @@ namespace Example
 			coins.prefabGem = icon;
 			coins.prefabHeart = icon;
 			return coins;
+		}
+
+		// A pop-up as the scenes hold it: its widget, the scale and fade that DialogTweener plays as it opens and closes,
+		// and the listener that hides it once dismissed.
+		static void Dismissable(GameObject popup)
+		{
+			if (popup.GetComponent<UIWidget>() == null) popup.AddComponent<UIWidget>();
+			popup.AddComponent<TweenScale>().enabled = false;
+			popup.AddComponent<TweenAlpha>().enabled = false;
+			popup.AddComponent<DialogTweener>();
+			popup.AddComponent<DialogDismissListener>();
 		}
 
 		static UIButton DialogButton(string name, Transform parent, EventDelegate.Callback click)
