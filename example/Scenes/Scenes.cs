@@ -19,7 +19,6 @@ namespace Example
 			PlayerLoop.RegisterScene(Global.sceneChooseMode, "UIChooseMode", ChooseMode);
 			PlayerLoop.RegisterScene(Global.sceneChooseLevel, "UIChooseLevel", ChooseLevel);
 			PlayerLoop.RegisterScene(Global.sceneTeamManage, "UITeamManage", TeamManage);
-			TeamPrefabs();
 		}
 
 		static GameObject Node(string name, Transform parent)

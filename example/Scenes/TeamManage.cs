@@ -14,10 +14,15 @@ namespace Example
 			manage.dialog = Dialog(root);
 			// The scene's value: every button is taken (the field's own -1 takes none).
 			manage.acceptID = 0;
-			manage.prefabCard = Resources.Load("UITeamManage/Card", typeof(GameObject)) as GameObject;
-			manage.prefabPlayer = Resources.Load("UITeamManage/Player", typeof(GameObject)) as GameObject;
-			manage.prefabBall = Resources.Load("UITeamManage/Ball", typeof(GameObject)) as GameObject;
-			manage.prefabHair = Enumerable.Range(1, 6).Select(i => Resources.Load("UITeamManage/Hair" + i, typeof(GameObject)) as GameObject).ToArray();
+			manage.prefabCard = Prefab("UITeamManage/Card", go => TeamCard(go).isUseUpdateThings = true);
+			manage.prefabPlayer = Prefab("UITeamManage/Player", TeamPlayer);
+			manage.prefabBall = Prefab("UITeamManage/Ball", go =>
+			{
+				go.AddComponent<Renderer>();
+				go.AddComponent<Rigidbody>();
+				go.AddComponent<Ball>();
+			});
+			manage.prefabHair = Enumerable.Range(1, 6).Select(i => Prefab("UITeamManage/Hair" + i, go => go.AddComponent<Renderer>())).ToArray();
 			Transform scene = manage.transform;
 			Button(ButtonID.BTN_UITEAMMANAGE_BACK, scene);
 			manage.btnUpgrade = Button(ButtonID.BTN_UITEAMMANAGE_NEXT, scene).GetComponent<UIButton>();
@@ -49,19 +54,6 @@ namespace Example
 			manage.labelUnlockThing = Add<UILabel>("Thing", manage.widgetUnlock.transform);
 			Button(ButtonID.BTN_UIMAINMENU_PACKAGE_OPEN_NEXT, manage.widgetUnlock.transform);
 			manage.widgetUnlock.gameObject.SetActive(false);
-		}
-
-		static void TeamPrefabs()
-		{
-			PlayerLoop.RegisterPrefab("UITeamManage/Card", go => TeamCard(go).isUseUpdateThings = true);
-			PlayerLoop.RegisterPrefab("UITeamManage/Player", TeamPlayer);
-			PlayerLoop.RegisterPrefab("UITeamManage/Ball", go =>
-			{
-				go.AddComponent<Renderer>();
-				go.AddComponent<Rigidbody>();
-				go.AddComponent<Ball>();
-			});
-			for (int i = 1; i <= 6; i++) PlayerLoop.RegisterPrefab("UITeamManage/Hair" + i, go => go.AddComponent<Renderer>());
 		}
 
 		// A team card: its upgrade button calls the card's OnClickUpgrate, the cost label sits in the label it colours.
@@ -125,7 +117,7 @@ namespace Example
 			for (int k = 0; k < 5; k++)
 			{
 				Transform coach = Node("Coach" + (k + 1), parent).transform;
-				abilities[k] = TeamLabels("Ability", 8, coach);
+				abilities[k] = Row<UILabel>("Ability", 8, coach);
 				foreach (UILabel ability in abilities[k]) ability.gameObject.AddComponent<TweenScale>();
 				for (int j = 2 * k; j < 2 * k + 2; j++)
 				{
@@ -138,7 +130,7 @@ namespace Example
 			manage.labelAbility3 = abilities[2];
 			manage.labelAbility4 = abilities[3];
 			manage.labelAbility5 = abilities[4];
-			manage.labelCoachAdd = TeamLabels("Add", 4, parent);
+			manage.labelCoachAdd = Row<UILabel>("Add", 4, parent);
 			foreach (UILabel add in manage.labelCoachAdd) add.gameObject.AddComponent<TweenAlpha>();
 		}
 
@@ -150,9 +142,9 @@ namespace Example
 			Transform page = manage.widgetUpgrade.transform;
 			manage.cardUpgrade = TeamCard(Node("Card", page));
 			manage.labelNums = Enumerable.Range(0, 5).Select(i => Add<UILabel>("Label", Button(ButtonID.BTN_UITEAMMANAGE_UPGRADE_PLAYER1 + i, page).transform)).ToArray();
-			manage.labelValues = TeamLabels("Value", 8, page);
-			manage.labelValues_add = TeamLabels("Add", 8, page);
-			manage.labelValues_coach = TeamLabels("Coach", 8, page);
+			manage.labelValues = Row<UILabel>("Value", 8, page);
+			manage.labelValues_add = Row<UILabel>("Add", 8, page);
+			manage.labelValues_coach = Row<UILabel>("Coach", 8, page);
 			manage.labelCost = Add<UILabel>("Cost", page);
 			manage.labelType = Add<UILabel>("Type", page);
 
@@ -160,14 +152,9 @@ namespace Example
 			Transform success = manage.widgetUpgrade_Success.transform;
 			Button(ButtonID.BTN_UITEAMMANAGE_UPGRADE_SUCCESS_BG, success);
 			manage.cardUpGrade_Success = TeamCard(Node("Card", success));
-			manage.labelValues_success = TeamLabels("Value", 8, success);
-			manage.labelValues_add_success = TeamLabels("Add", 8, success);
+			manage.labelValues_success = Row<UILabel>("Value", 8, success);
+			manage.labelValues_add_success = Row<UILabel>("Add", 8, success);
 			manage.widgetUpgrade_Success.gameObject.SetActive(false);
-		}
-
-		static UILabel[] TeamLabels(string name, int count, Transform parent)
-		{
-			return Enumerable.Range(0, count).Select(i => Add<UILabel>(name + i, parent)).ToArray();
 		}
 	}
 }
