@@ -1,5 +1,5 @@
-// Stand-in for Unity's physics: rigidbodies moved in FixedUpdate steps, sphere, box and capsule colliders (boxes
-// aligned with the world's axes), trigger and collision messages, and raycasts. No physics engine behind it.
+// Stand-in for Unity's physics: rigidbodies moved in FixedUpdate steps, sphere, box, capsule and flat ring colliders
+// (boxes aligned with the world's axes), trigger and collision messages, and raycasts. No physics engine behind it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -110,6 +110,24 @@ namespace UnityEngine
 		internal override float Reach(float s) { return Mathf.Max(radius, height / 2) * s; }
 	}
 
+	// Not one of Unity's: a ring lying flat (a torus), as a hoop's rim, which a Unity scene would give as a mesh; the
+	// radius of its circle round the centre, the thickness of its tube.
+	public class RingCollider : Collider
+	{
+		public float radius = 0.5f;
+		public float thickness = 0.05f;
+
+		internal override Vector3 Closest(Vector3 p, Vector3 c, float s)
+		{
+			Vector3 flat = new Vector3(p.x - c.x, 0, p.z - c.z);
+			Vector3 circle = c + (flat.sqrMagnitude > 1e-10f ? flat.normalized : Vector3.right) * (radius * s), d = p - circle;
+			float t = thickness * s;
+			return d.sqrMagnitude <= t * t ? p : circle + d.normalized * t;
+		}
+
+		internal override float Reach(float s) { return (radius + thickness) * s; }
+	}
+
 	public static class Physics
 	{
 		static readonly List<Rigidbody> bodies = new List<Rigidbody>();
@@ -134,22 +152,33 @@ namespace UnityEngine
 		static bool Live(Component c) { return !c.destroyed && c.gameObject.activeInHierarchy; }
 
 		// A step moves each body, then sends OnTriggerEnter/Stay/Exit and OnCollisionEnter for the contacts that begin,
-		// go on or end; a body's own colliders are spheres, pushed back out of solid shapes with a bounce.
+		// go on or end; a body's own colliders are spheres, pushed back out of solid shapes with a bounce. A fast body
+		// moves in sub-steps of at most a quarter of its smallest sphere's radius, so that it meets a thin or small
+		// collider on its way instead of stepping through it or past its middle.
 		internal static void Step(float dt)
 		{
 			foreach (Rigidbody body in bodies.ToArray())
 			{
 				if (!Live(body) || body.isKinematic) continue;
 				if (body.useGravity) body.velocity += gravity * dt;
-				body.transform.position += body.velocity * dt;
-				foreach (SphereCollider own in body.GetComponents<SphereCollider>())
+				SphereCollider[] own = body.GetComponents<SphereCollider>();
+				float least = float.MaxValue;
+				foreach (SphereCollider s in own) least = Mathf.Min(least, s.radius * s.Scale);
+				int n = own.Length == 0 ? 1 : System.Math.Max(1, (int)System.Math.Ceiling(body.velocity.magnitude * dt / (least / 4)));
+				for (int i = 0; i < n; i++)
 				{
-					if (Live(own)) Touch(body, own);
+					Vector3 from = body.transform.position;
+					body.transform.position += body.velocity * (dt / n);
+					foreach (SphereCollider s in own)
+					{
+						if (Live(s)) Touch(body, s, s.worldCenter - body.transform.position + from);
+					}
 				}
 			}
 		}
 
-		static void Touch(Rigidbody body, SphereCollider own)
+		// from: where the sphere's centre was before the sub-step, which gives the contact's normal.
+		static void Touch(Rigidbody body, SphereCollider own, Vector3 from)
 		{
 			float r = own.radius * own.Scale;
 			foreach (Collider other in colliders.ToArray())
@@ -174,8 +203,9 @@ namespace UnityEngine
 					Send(own, other, was ? "OnTriggerStay" : "OnTriggerEnter");
 					continue;
 				}
-				Vector3 normal = d.sqrMagnitude > 1e-10f ? d.normalized : Vector3.up;
-				body.transform.position += normal * (r - d.magnitude);
+				Vector3 before = from - other.Closest(from);
+				Vector3 normal = before.sqrMagnitude > 1e-10f ? before.normalized : d.sqrMagnitude > 1e-10f ? d.normalized : Vector3.up;
+				body.transform.position += normal * (r - Vector3.Dot(d, normal));
 				float into = Vector3.Dot(body.velocity, normal);
 				if (into < 0) body.velocity -= normal * (into * (1 + other.bounciness));
 				if (touching.Add(pair))
