@@ -241,6 +241,22 @@ namespace Tests
 			Assert.Equal("PlayerAIState_Defense_Defense", Get(catcher, "AI.stateMachine.getCurrentState()").GetType().Name);
 		}
 
+		// A jump shot from the top of the key misses: the ball bounces off the rim and the board (their sound plays) and
+		// comes down to the computer's point guard, who goes for the rebound; the pause's data page counts it.
+		[Fact]
+		public void AMissBouncesOffTheRimAndIsReboundedWhichThePauseDataCounts()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			game.Run("drag 60 0", "wait 2.7", "undrag", "press BTN_UIGAME_SHOOT", "wait 0.45", "release BTN_UIGAME_SHOOT", "wait 4");
+			Assert.True((bool)Get(One(game, "AudioController"), "sound_ballhitbasketry.isPlaying"));
+			Assert.True((bool)Get(Court(game), "teamComputer.getIsOffense()"));
+			string data = game.Run("click BTN_UIGAME_PAUSE", "click BTN_UIGAME_PAUSE_DATA", "screen");
+			Assert.Equal("1", Label(data, "labelDataUser0"));
+			Assert.Equal("0%", Label(data, "labelDataUser1"));
+			Assert.Equal("1", Label(data, "labelDataCom7"));
+		}
+
 		// Shoot steals only from a dribbler who stands (the button then shows the steal sprite), one try in four for
 		// this team; on offense the user shoots at once to hand the ball back.
 		[Fact]

@@ -52,9 +52,10 @@ namespace Example
 			ground.bounciness = 0.7f;
 		}
 
-		// A hoop: the board ("basketframe", which the bank shots of a layup aim at: posBallIn_*_Backboard lies on its face)
-		// and the three triggers a made shot passes in order. Each trigger is thin, no wider than the rim, and reaches
-		// from the rim's front to the board, so that a shot at the rim and one off the board both go through all three.
+		// A hoop: the board ("basketframe", which the bank shots of a layup aim at: posBallIn_*_Backboard lies on its face),
+		// the rim the misses are aimed at (posBallOut_*; named as the board, so that the ball's touch sounds), and the three
+		// triggers a made shot passes in order. Each trigger is thin, no wider than the rim, and reaches from the rim's front
+		// to the board, so that a shot at the rim and one off the board both pass all three.
 		static Transform Hoop(Transform court, string side, Vector3 basket, Vector3 backboard)
 		{
 			BoxCollider board = Add<BoxCollider>("basketframe", court);
@@ -64,6 +65,10 @@ namespace Example
 			Trigger(court, side + "_Up", new Vector3(0, 3.2f, z));
 			Trigger(court, side + "_Middle", new Vector3(0, 3f, z));
 			Trigger(court, side + "_Down", new Vector3(0, 2.85f, z));
+			RingCollider rim = Add<RingCollider>("basketframe", court);
+			rim.transform.position = basket;
+			rim.radius = 0.25f;
+			rim.thickness = 0.01f;
 			Animation net = Add<Animation>("net_" + side, court);
 			net.transform.position = basket;
 			Clip(net, "net", 0.5f, WrapMode.Once);
