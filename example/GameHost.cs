@@ -257,6 +257,14 @@ namespace Example
 			{
 				if (label.enabled && label.alpha > 0f && !string.IsNullOrEmpty(label.text)) output.WriteLine(PathOf(label.transform) + ": " + label.text);
 			}
+			// In a match, the player the cursor marks (TeamUser.player_control, under whom setTransCursor_Control puts it):
+			// his position and number, and the state he is in (a move: UpDownUp, PassBall, Shoot...).
+			TeamUser user = Find<TeamUser>();
+			if (user != null && user.player_control != null && user.player_control.stateMachine.getCurrentState() != null)
+			{
+				Player p = user.player_control;
+				output.WriteLine("cursor: " + p.playerType + " " + p.number + ", " + p.stateMachine.getCurrentState().GetType().Name.Replace("PlayerStateBehavior_", ""));
+			}
 			output.WriteLine("coins: " + Platform.getCoinCount());
 			output.WriteLine("gems: " + Platform.getGemCount());
 			foreach (UIDialog dialog in All<UIDialog>())

@@ -223,22 +223,30 @@ namespace Tests
 			GameSession game = QuickPlay();
 			TipOff(game);
 			object court = Court(game), pointGuard = Get(court, "teamUser.playerPG");
-			game.Run("wait 2.5", "click BTN_UIGAME_PASS", "wait 2.5");
+			Assert.Contains(Cursor(pointGuard, "Dribble_Stay"), game.Run("screen"));
+			string passed = game.Run("wait 2.5", "click BTN_UIGAME_PASS", "wait 2.5", "screen");
 			object catcher = Get(court, "teamUser.player_control");
 			Assert.NotSame(pointGuard, catcher);
+			Assert.Contains(Cursor(catcher, "Dribble_Stay"), passed);
 			Assert.True((bool)Get(catcher, "isBallInHand()"));
 			Assert.Equal(1, ((int[])Get(court, "count_PauseData_User"))[4]);
 			Assert.Equal(1, Get(court, "count_pauseData_PassTotal_User"));
-			game.Run("swipe up");
-			Assert.Equal("PlayerStateBehavior_UpDownUp", Get(catcher, "stateMachine.getCurrentState()").GetType().Name);
+			Assert.Contains(Cursor(catcher, "UpDownUp"), game.Run("swipe up", "screen"));
 			Assert.True((float)Get(catcher, "paraPlayer.AI.time_Stop") > 0, "the defender is left standing");
 			game.Run("wait 1.5");
 			Steer(game, () => new[] { 0, Global.posBallIn_Right_Ground.z }, 5.5f);
 			game.Run("press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 2", "undrag", "wait 4");
 			Assert.False((bool)Get(court, "teamUser.getIsOffense()"));
-			game.Run("click BTN_UIGAME_PASS");
+			string switched = game.Run("click BTN_UIGAME_PASS", "screen");
 			Assert.NotSame(catcher, Get(court, "teamUser.player_control"));
+			Assert.Contains(Cursor(Get(court, "teamUser.player_control"), "Idle"), switched);
 			Assert.Equal("PlayerAIState_Defense_Defense", Get(catcher, "AI.stateMachine.getCurrentState()").GetType().Name);
+		}
+
+		// The screen's line for the player under the cursor: his position and number, and his state.
+		static string Cursor(object player, string state)
+		{
+			return "cursor: " + Get(player, "playerType") + " " + Get(player, "number") + ", " + state;
 		}
 
 		// A jump shot from the top of the key misses: the ball bounces off the rim and the board (their sound plays) and
