@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -58,13 +59,18 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheDailyBonusAsksForTheNetworkTheStandInNeverHas()
+		public void TheDailyBonusOpensByItselfPaysTheDaysRewardOnceAndTheNextDaysTheDayAfter()
 		{
-			GameSession game = new GameSession(Saves.AfterTutorial(100));
-			Assert.Contains("dialog: TIPS: You need to connect the network", game.Run("click BTN_UIMAINMENU_BONUS", "screen"));
-			Assert.Contains("no such control here", game.Run("click BTN_DIALOG_YES", "click BTN_UIMAIN_DAILYBONUS_CLAIM"));
-			Assert.Contains("coins: 100", game.Run("screen"));
-			Assert.Equal(false, game.Static("GameData", "IsGetCurrentDayBonus"));
+			GameSession game = new GameSession(Saves.AfterTutorial(100, 0, false));
+			Assert.Contains("widgetDailyBonus/labelRewardCount: x 200", game.Run("wait 1", "screen"));
+			string claimed = game.Run("click BTN_UIMAIN_DAILYBONUS_CLAIM", "click BTN_UIMAIN_DAILYBONUS_CLAIM", "wait 2", "screen", "quit");
+			Assert.Contains("labelClaim: CLAIMED", claimed);
+			Assert.Contains("coins: 300", claimed);
+			string activity = Path.Combine(game.Folder, "activity.txt");
+			File.WriteAllLines(activity, File.ReadAllLines(activity).Select(l => l.StartsWith("lastDay=") ? "lastDay=" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") : l));
+			GameSession nextDay = new GameSession(game.Folder);
+			Assert.Contains("gems: 5", nextDay.Run("click BTN_UIMAIN_DAILYBONUS_CLAIM", "click BTN_UIMAIN_DAILYBONUS_CLAIM", "wait 2", "screen"));
+			Assert.Equal(1, nextDay.Static("GameData", "CurrentDay"));
 		}
 
 		[Fact]

@@ -6,11 +6,12 @@ namespace Tests
 	public static class Saves
 	{
 		// A player who has finished the tutorial: the flag the game saves (GameData.IsFinishTutorial), "entered the
-		// real game" on the Java side, the tutorial team's card (row 7), and the coins and gems asked for.
-		public static string AfterTutorial(int coins = 0, int gems = 0)
+		// real game" on the Java side, the tutorial team's card (row 7), and the coins and gems asked for; today's
+		// daily bonus already claimed unless asked otherwise.
+		public static string AfterTutorial(int coins = 0, int gems = 0, bool bonusClaimed = true)
 		{
 			string folder = GameSession.NewFolder();
-			File.WriteAllLines(Path.Combine(folder, "PlayerPrefs.txt"), new[] { "CardsCount7=1", "IsFinishTutorial=1" });
+			File.WriteAllLines(Path.Combine(folder, "PlayerPrefs.txt"), new[] { "CardsCount7=1", "IsFinishTutorial=1", "IsGetCurrentDayBonus=" + (bonusClaimed ? 1 : 0) });
 			File.WriteAllLines(Path.Combine(folder, "activity.txt"), new[] { "coins=" + coins, "enterRealGame=True", "gems=" + gems });
 			return folder;
 		}

@@ -1,6 +1,6 @@
 // Stand-in for the app's Java side: com.unity3d.player.UnityPlayer.currentActivity, the activity Platform.cs reaches
 // through AndroidJavaClass / AndroidJavaObject.Call by method name. It keeps coins, gems and its flags in a file in the
-// save folder; billing records the request and never pays; ads are never ready; the network is never there.
+// save folder; billing records the request and never pays; ads are never ready; the network is there, as on a phone online.
 // Each call that changes or records something prints one line.
 using System;
 using System.Collections.Generic;
@@ -71,7 +71,7 @@ namespace com.unity3d.player
 		public bool isNextDayBonus() { return IsNew("lastDay", "yyyy-MM-dd"); }
 		public bool isNewMonth() { return IsNew("lastMonth", "yyyy-MM"); }
 		public long internalGetTimeLeft() { return 0; }
-		public bool isNetworkAccess() { return false; }
+		public bool isNetworkAccess() { return true; }
 		public bool IsLowSDK() { return false; }
 		public bool isAdReadyToDisplay() { return false; }
 		public bool isFullScreenReady() { return false; }
