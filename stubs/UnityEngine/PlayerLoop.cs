@@ -240,7 +240,17 @@ namespace UnityEngine
 			GameObject go = o as GameObject;
 			if (go != null)
 			{
-				foreach (Transform t in go.transform.SelfAndDescendants())
+				// As in Unity: every script under it gets its OnDisable, then its OnDestroy, while all the components
+				// still exist; only then are they removed.
+				List<Transform> all = new List<Transform>(go.transform.SelfAndDescendants());
+				foreach (HashSet<MonoBehaviour> state in new[] { running, awoken })
+				{
+					foreach (Transform t in all)
+					{
+						foreach (Component c in t.gameObject.components.ToArray()) End(c as MonoBehaviour, state);
+					}
+				}
+				foreach (Transform t in all)
 				{
 					foreach (Component c in t.gameObject.components.ToArray()) DestroyComponent(c);
 					t.gameObject.destroyed = true;
@@ -267,8 +277,8 @@ namespace UnityEngine
 			MonoBehaviour b = c as MonoBehaviour;
 			if (b != null)
 			{
-				if (running.Remove(b)) CallMagic(b, "OnDisable");
-				if (awoken.Remove(b)) CallMagic(b, "OnDestroy");
+				End(b, running);
+				End(b, awoken);
 				started.Remove(b);
 				b.StopAllCoroutines();
 				b.CancelInvoke();
@@ -278,6 +288,12 @@ namespace UnityEngine
 			Animation a = c as Animation;
 			if (a != null) Animation.all.Remove(a);
 			Physics.Unregister(c);
+		}
+
+		// A running script's OnDisable, or an awoken one's OnDestroy, once.
+		static void End(MonoBehaviour b, HashSet<MonoBehaviour> state)
+		{
+			if (b != null && !b.destroyed && state.Remove(b)) CallMagic(b, state == running ? "OnDisable" : "OnDestroy");
 		}
 
 		// Sends the message to every running MonoBehaviour, as Unity does for OnApplicationFocus.
