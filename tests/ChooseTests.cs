@@ -19,7 +19,9 @@ namespace Tests
 		{
 			GameSession game = Start(10, "CardsCount3=1");
 			string output = game.Run("click BTN_UIMAINMENU_QUICKPLAY", "swipe left", "click BTN_UICHOOSETEAM_COM_NEXT_LOCATION", "swipe right 600", "wait 1",
-				"click BTN_UICHOOSETEAM_NEXT", "screen");
+				"screen", "click BTN_UICHOOSETEAM_NEXT", "screen");
+			Assert.Contains("labelTeamName_User: RIVERTON ROCKETS", output);
+			Assert.Contains("labelTeamName_Com: GRANITE GIANTS", output);
 			Assert.Contains("scene 3 UIChooseClothe", output);
 			Assert.Equal(7, game.Static("UIChooseTeam", "indexInTeamData_User"));
 			Assert.Equal(1, game.Static("UIChooseTeam", "indexInTeamData_Com"));

@@ -116,12 +116,19 @@ namespace Tests
 		}
 
 		[Fact]
-		public void NextOpensThePackagesWhichComeBackAndBackReturnsToTheMenu()
+		public void FirstVisitDialogsCloseByTheirXNextOpensThePackagesWhichComeBackAndBackReturnsToTheMenu()
 		{
 			GameSession game = Enter(0, 0);
-			Assert.Contains("scene 1 UIMain", game.Run("click BTN_UITEAMMANAGE_NEXT"));
+			Assert.Contains("dialog: UPGRADE YOUR TEAM!", game.Run("screen"));
+			Assert.DoesNotContain("dialog:", game.Run("send BtnClose OnClick", "wait 0.5", "screen"));
+			Assert.Contains("dialog: BASKETBALL", game.Run("click BTN_UITEAMMANAGE_BALL", "screen"));
+			Assert.DoesNotContain("dialog:", game.Run("send BtnClose OnClick", "wait 0.5", "screen"));
+			string next = game.Run("click BTN_UITEAMMANAGE_NEXT");
+			Assert.Contains("scene 1 UIMain", next);
 			Assert.Contains("scene 6 UITeamManage", game.Run("key escape"));
-			Assert.Contains("scene 1 UIMain", game.Run("wait 0.1", "click BTN_UITEAMMANAGE_BACK"));
+			string back = game.Run("wait 0.1", "click BTN_UITEAMMANAGE_BALL", "click BTN_UITEAMMANAGE_BACK");
+			Assert.Contains("scene 1 UIMain", back);
+			Assert.DoesNotContain("Exception", next + back);
 		}
 	}
 }

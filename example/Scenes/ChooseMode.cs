@@ -11,8 +11,6 @@ namespace Example
 			Transform t = choose.transform;
 			Buttons(t, ButtonID.BTN_UICHOOSEMODE_BACK, ButtonID.BTN_UICHOOSEMODE_NEXT);
 			choose.dialog = Dialog(t);
-			choose.dialog.bntClose = Button(ButtonID.BTN_DIALOG_NO, choose.dialog.transform).GetComponent<UIButton>();
-			choose.dialog.bntClose.name = "BtnClose";
 			choose.labelYes = Add<UILabel>("labelYes", choose.dialog.btnYes.transform);
 			choose.labelUnlockCost = Add<UILabel>("labelUnlockCost", Node("UnlockCost", choose.dialog.btnYes.transform).transform);
 

@@ -25,7 +25,7 @@ namespace Example
 			PlayerLoop.RegisterPrefab("UI/UITimeLimitOffer", TimeLimitOffer);
 		}
 
-		// The message box, hidden until shown: its OK button answers as YES does.
+		// The message box, hidden until shown: its OK button answers as YES does, its X (BtnClose) as NO does.
 		static UIDialog Dialog(Transform parent)
 		{
 			UIDialog dialog = Add<UIDialog>("UIDialog", parent);
@@ -35,6 +35,8 @@ namespace Example
 			dialog.btnNo = Button(ButtonID.BTN_DIALOG_NO, dialog.transform).GetComponent<UIButton>();
 			dialog.btnOk = Button(ButtonID.BTN_DIALOG_YES, dialog.transform).GetComponent<UIButton>();
 			dialog.btnOk.name = "BtnOk";
+			dialog.bntClose = Button(ButtonID.BTN_DIALOG_NO, dialog.transform).GetComponent<UIButton>();
+			dialog.bntClose.name = "BtnClose";
 			return dialog;
 		}
 
