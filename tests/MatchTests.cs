@@ -249,20 +249,23 @@ namespace Tests
 			return "cursor: " + Get(player, "playerType") + " " + Get(player, "number") + ", " + state;
 		}
 
-		// A jump shot from the top of the key misses: the ball bounces off the rim and the board (their sound plays) and
-		// comes down to the computer's point guard, who goes for the rebound; the pause's data page counts it.
+		// A jump shot from the top of the key misses and bounces off the rim (its sound plays); PASS hands control to the
+		// player under the hoop, who runs to the ball and takes the rebound. The pause's data page counts it (the catch
+		// at the tip-off was the first).
 		[Fact]
 		public void AMissBouncesOffTheRimAndIsReboundedWhichThePauseDataCounts()
 		{
 			GameSession game = QuickPlay();
 			TipOff(game);
-			game.Run("drag 60 0", "wait 2.7", "undrag", "press BTN_UIGAME_SHOOT", "wait 0.45", "release BTN_UIGAME_SHOOT", "wait 4");
+			game.Run("drag 60 0", "wait 2.7", "undrag", "press BTN_UIGAME_SHOOT", "wait 0.45", "release BTN_UIGAME_SHOOT", "wait 1.8", "click BTN_UIGAME_PASS");
+			Steer(game, () => Place(One(game, "Ball")), 0.2f);
+			game.Run("undrag", "wait 0.5");
 			Assert.True((bool)Get(One(game, "AudioController"), "sound_ballhitbasketry.isPlaying"));
-			Assert.True((bool)Get(Court(game), "teamComputer.getIsOffense()"));
+			Assert.True((bool)Get(Court(game), "teamUser.getIsOffense()"));
 			string data = game.Run("click BTN_UIGAME_PAUSE", "click BTN_UIGAME_PAUSE_DATA", "screen");
 			Assert.Equal("1", Label(data, "labelDataUser0"));
 			Assert.Equal("0%", Label(data, "labelDataUser1"));
-			Assert.Equal("1", Label(data, "labelDataCom7"));
+			Assert.Equal("2", Label(data, "labelDataUser7"));
 		}
 
 		// Shoot steals only from a dribbler who stands (the button then shows the steal sprite), one try in four for
