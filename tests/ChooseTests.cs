@@ -67,6 +67,26 @@ namespace Tests
 			Assert.DoesNotContain("Exception", output.Substring(output.IndexOf("scene 5")));
 		}
 
+		// A knock-out bracket saved as the game saves it, RIV (team 7) at 0 and team i*2 at i: round 1 won by 0, 3, 4 and 6,
+		// and when the user has won two, round 2 by 0 and 4. NEXT hands scene 3 the team the bracket pairs with the user.
+		[Theory]
+		[InlineData(1, 3)]
+		[InlineData(2, 4)]
+		public void AfterAWonRoundTheLeaguesNextGameIsAgainstTheBracketsNextOpponent(int userWins, int opponent)
+		{
+			int[] results = { userWins, 0, 0, 1, userWins, 0, 1, 0 };
+			string[] prefs = new string[19];
+			for (int i = 0; i < 8; i++)
+			{
+				prefs[i] = "PlayOffsTeam_KnockJ" + i + "=" + (i == 0 ? 7 : i * 2);
+				prefs[8 + i] = "PlayOffsResult_KnockJ" + i + "=" + results[i];
+			}
+			new[] { "IsFirstEnterLeague=0", "IsModeChooseTeam6=1", "UserIndexInPlayOffs_KnockJ=0" }.CopyTo(prefs, 16);
+			GameSession game = Start(10, prefs);
+			game.Run("click BTN_UIMAINMENU_CHAMPIONSHIP", "click BTN_UICHOOSEMODE_NEXT", "click BTN_UICHOOSEMODE_NEXT");
+			Assert.Equal(opponent * 2, game.Static("UIChooseTeam", "indexInTeamData_Com"));
+		}
+
 		[Fact]
 		public void ALockedLeagueOpensForItsGemsAndSendsToTheShopWithoutThem()
 		{

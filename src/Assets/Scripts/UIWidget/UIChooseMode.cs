@@ -254,7 +254,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 			texturePlayoffsCup.mainTexture = textureCup[0].mainTexture;
 			texturePlayoffsCup.MakePixelPerfect();
 			int compGroupIndex = 0;
-			if(GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] < 2)
+			if(GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] < 1)
 			{
 				if(GameData.UserIndexInPlayOffs_KnockJ % 2 == 0)
 				{
@@ -262,21 +262,21 @@ public class UIChooseMode :  Instance<UIChooseMode>
 				}else {
 					compGroupIndex = GameData.UserIndexInPlayOffs_KnockJ - 1;
 				}
-			}else if(GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] >= 2 && GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] < 4)
+			}else if(GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] >= 1 && GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] < 2)
 			{
 				for(int i = 0;i < 8;i++)
 				{
-					if(i/4 == GameData.UserIndexInPlayOffs_KnockJ/4 && GameData.PlayOffsResult_KnockJ[i] >= 2 && i != GameData.UserIndexInPlayOffs_KnockJ)
+					if(i/4 == GameData.UserIndexInPlayOffs_KnockJ/4 && GameData.PlayOffsResult_KnockJ[i] >= 1 && i != GameData.UserIndexInPlayOffs_KnockJ)
 					{
 						compGroupIndex = i;
 						break;
 					}
 				}
-			}else if(GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] >= 4)
+			}else if(GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] >= 2)
 			{
 				for(int i = 0;i < 8;i++)
 				{
-					if(i/4 != GameData.UserIndexInPlayOffs_KnockJ/4 && GameData.PlayOffsResult_KnockJ[i] >= 4)
+					if(i/4 != GameData.UserIndexInPlayOffs_KnockJ/4 && GameData.PlayOffsResult_KnockJ[i] >= 2)
 					{
 						compGroupIndex = i;
 						break;
@@ -293,7 +293,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 			texturePlayoffsCup.mainTexture = textureCup[1].mainTexture;
 			texturePlayoffsCup.MakePixelPerfect();
 			int compGroupIndex = 0;
-			if(GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] < 2)
+			if(GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] < 1)
 			{
 				if(GameData.UserIndexInPlayOffs_KnockS % 2 == 0)
 				{
@@ -301,21 +301,21 @@ public class UIChooseMode :  Instance<UIChooseMode>
 				}else {
 					compGroupIndex = GameData.UserIndexInPlayOffs_KnockS - 1;
 				}
-			}else if(GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] >= 2 && GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] < 4)
+			}else if(GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] >= 1 && GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] < 2)
 			{
 				for(int i = 0;i < 8;i++)
 				{
-					if(i/4 == GameData.UserIndexInPlayOffs_KnockS/4 && GameData.PlayOffsResult_KnockS[i] >= 2 && i != GameData.UserIndexInPlayOffs_KnockS)
+					if(i/4 == GameData.UserIndexInPlayOffs_KnockS/4 && GameData.PlayOffsResult_KnockS[i] >= 1 && i != GameData.UserIndexInPlayOffs_KnockS)
 					{
 						compGroupIndex = i;
 						break;
 					}
 				}
-			}else if(GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] >= 4)
+			}else if(GameData.PlayOffsResult_KnockS[GameData.UserIndexInPlayOffs_KnockS] >= 2)
 			{
 				for(int i = 0;i < 8;i++)
 				{
-					if(i/4 != GameData.UserIndexInPlayOffs_KnockS/4 && GameData.PlayOffsResult_KnockS[i] >= 4)
+					if(i/4 != GameData.UserIndexInPlayOffs_KnockS/4 && GameData.PlayOffsResult_KnockS[i] >= 2)
 					{
 						compGroupIndex = i;
 						break;
