@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -75,14 +76,13 @@ namespace Tests
 		public void AfterAWonRoundTheLeaguesNextGameIsAgainstTheBracketsNextOpponent(int userWins, int opponent)
 		{
 			int[] results = { userWins, 0, 0, 1, userWins, 0, 1, 0 };
-			string[] prefs = new string[19];
+			List<string> prefs = new List<string> { "IsFirstEnterLeague=0", "IsModeChooseTeam6=1", "UserIndexInPlayOffs_KnockJ=0" };
 			for (int i = 0; i < 8; i++)
 			{
-				prefs[i] = "PlayOffsTeam_KnockJ" + i + "=" + (i == 0 ? 7 : i * 2);
-				prefs[8 + i] = "PlayOffsResult_KnockJ" + i + "=" + results[i];
+				prefs.Add("PlayOffsTeam_KnockJ" + i + "=" + (i == 0 ? 7 : i * 2));
+				prefs.Add("PlayOffsResult_KnockJ" + i + "=" + results[i]);
 			}
-			new[] { "IsFirstEnterLeague=0", "IsModeChooseTeam6=1", "UserIndexInPlayOffs_KnockJ=0" }.CopyTo(prefs, 16);
-			GameSession game = Start(10, prefs);
+			GameSession game = Start(10, prefs.ToArray());
 			game.Run("click BTN_UIMAINMENU_CHAMPIONSHIP", "click BTN_UICHOOSEMODE_NEXT", "click BTN_UICHOOSEMODE_NEXT");
 			Assert.Equal(opponent * 2, game.Static("UIChooseTeam", "indexInTeamData_Com"));
 		}
