@@ -48,22 +48,29 @@ namespace Example
 			string[] word = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (word.Length == 0) return;
 			int scene = Application.loadedLevel;
-			switch (word[0] + "/" + word.Length)
+			try
 			{
-			case "click/2": Touch(Button(word[1]), "OnClick", null); break;
-			case "press/2": Touch(Button(word[1]), "OnPress", true); break;
-			case "release/2": Touch(Button(word[1]), "OnPress", false); break;
-			case "send/3": Send(word[1], word[2], null); break;
-			case "send/4": Send(word[1], word[2], word[3]); break;
-			case "drag/3": Drag(new Vector2(Number(word[1]), Number(word[2]))); break;
-			case "undrag/1": Undrag(); break;
-			case "swipe/2": Swipe(word[1], 200); break;
-			case "swipe/3": Swipe(word[1], Number(word[2])); break;
-			case "key/2": Key(word[1]); break;
-			case "wait/2": Frames(Mathf.RoundToInt(Number(word[1]) / PlayerLoop.frameTime)); output.WriteLine("waited " + word[1] + " s"); break;
-			case "screen/1": PrintScreen(); break;
-			case "quit/1": Quit(); break;
-			default: output.WriteLine("unknown command: " + line); break;
+				switch (word[0] + "/" + word.Length)
+				{
+				case "click/2": Touch(Button(word[1]), "OnClick", null); break;
+				case "press/2": Touch(Button(word[1]), "OnPress", true); break;
+				case "release/2": Touch(Button(word[1]), "OnPress", false); break;
+				case "send/3": Send(word[1], word[2], null); break;
+				case "send/4": Send(word[1], word[2], word[3]); break;
+				case "drag/3": Drag(new Vector2(Number(word[1]), Number(word[2]))); break;
+				case "undrag/1": Undrag(); break;
+				case "swipe/2": Swipe(word[1], 200); break;
+				case "swipe/3": Swipe(word[1], Number(word[2])); break;
+				case "key/2": Key(word[1]); break;
+				case "wait/2": Frames(Mathf.RoundToInt(Number(word[1]) / PlayerLoop.frameTime)); output.WriteLine("waited " + word[1] + " s"); break;
+				case "screen/1": PrintScreen(); break;
+				case "quit/1": Quit(); break;
+				default: output.WriteLine("unknown command: " + line); break;
+				}
+			}
+			catch (FormatException)
+			{
+				output.WriteLine("not a number: " + line);
 			}
 			Settle();
 			if (Application.loadedLevel != scene) output.WriteLine("scene " + Application.loadedLevel + " " + PlayerLoop.sceneName);
