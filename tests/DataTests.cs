@@ -27,6 +27,25 @@ namespace Tests
 			Assert.NotEqual(LoadData.AI_Offense[0][7], LoadData.AI_Control[0][7]);
 		}
 
+		// The Legends (row 30, rate S) gain at level 10 what the offensive type gives: about 23 in attack, 17 in defence.
+		[Fact]
+		public void AnOffensiveLegendsTeamGainsItsLevelTenAttackAsTheTypeGives()
+		{
+			TeamData legends = LoadData.teamDatas[30];
+			int type = legends.data_type;
+			legends.data_type = 1;
+			try
+			{
+				int[] level9 = GameHelper.getData("S", 9, 30), level10 = GameHelper.getData("S", 10, 30);
+				Assert.InRange(level10[0] - level9[0], 22, 24);
+				Assert.InRange(level10[5] - level9[5], 16, 18);
+			}
+			finally
+			{
+				legends.data_type = type;
+			}
+		}
+
 		[Fact]
 		public async Task LeagueOpponentPickersFinishForEastWestAndTheFinals()
 		{

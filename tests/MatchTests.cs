@@ -207,7 +207,7 @@ namespace Tests
 		{
 			GameSession game = QuickPlay();
 			TipOff(game);
-			game.Run("wait 2.5", "click BTN_UIGAME_PASS", "wait 2.5", "swipe up", "wait 1.5");
+			game.Run("wait 1", "click BTN_UIGAME_PASS", "wait 2.5", "swipe up", "wait 1.5");
 			Steer(game, () => new[] { 0, Global.posBallIn_Right_Ground.z }, 5.5f);
 			string screen = game.Run("press BTN_UIGAME_SHOOT", "release BTN_UIGAME_SHOOT", "wait 2", "undrag", "screen");
 			Assert.Equal("2", Label(screen, "labelTeamUserScore"));
@@ -257,7 +257,7 @@ namespace Tests
 		{
 			GameSession game = QuickPlay();
 			TipOff(game);
-			game.Run("drag 60 0", "wait 2.7", "undrag", "press BTN_UIGAME_SHOOT", "wait 0.45", "release BTN_UIGAME_SHOOT", "wait 1.8", "click BTN_UIGAME_PASS");
+			game.Run("drag 60 0", "wait 2.9", "undrag", "press BTN_UIGAME_SHOOT", "wait 0.45", "release BTN_UIGAME_SHOOT", "wait 1.8", "click BTN_UIGAME_PASS");
 			Steer(game, () => Place(One(game, "Ball")), 0.2f);
 			game.Run("undrag", "wait 0.5");
 			Assert.True((bool)Get(One(game, "AudioController"), "sound_ballhitbasketry.isPlaying"));
@@ -315,6 +315,42 @@ namespace Tests
 			Assert.Equal(3, count[0]);
 			Assert.Equal(count[1], Get(court, "teamUser.Score"));
 			Assert.Equal(0, Get(court, "count_FreeThrow"));
+		}
+
+		// A layup or dunk is never a blocking foul, whoever fails to block it: here the computer's defenders, each
+		// trying many times against the user's layup.
+		[Fact]
+		public void ABlockThatFailsAgainstALayupIsNoFoul()
+		{
+			GameSession game = QuickPlay();
+			TipOff(game);
+			object court = Court(game), ball = One(game, "Ball");
+			Set(ball, "shoot_player", Get(court, "teamUser.playerPG"));
+			Set(ball, "isLayUp", true);
+			foreach (string defender in new[] { "playerPG", "playerSG", "playerSF", "playerPF", "playerC" })
+			{
+				object player = Get(court, "teamComputer." + defender);
+				for (int i = 0; i < 40; i++)
+				{
+					Get(player, "do_idle()");
+					Get(player, "do_block()");
+					Assert.False((bool)Get(player, "block_is_foul"));
+				}
+			}
+		}
+
+		// A copy of a scene's one object (Instance<T>) leaves the first in place when it goes.
+		[Fact]
+		public void ACopyOfTheBallDestroyedLeavesTheBallInPlay()
+		{
+			GameSession game = QuickPlay();
+			object ball = One(game, "Ball");
+			Type engine = Get(ball, "transform").GetType().Assembly.GetType("UnityEngine.Object");
+			object copy = engine.GetMethod("Instantiate", new[] { engine }).Invoke(null, new[] { Get(ball, "gameObject") });
+			engine.GetMethod("Destroy", new[] { engine }).Invoke(null, new[] { copy });
+			game.Run("wait 0.1");
+			Assert.Same(ball, One(game, "Ball"));
+			Assert.True((bool)Get(ball, "gameObject.activeInHierarchy"));
 		}
 
 		// The fourth quarter's last half second, the user ahead by ten: the game ends and its result shows.

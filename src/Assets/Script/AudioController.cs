@@ -238,8 +238,12 @@ public class AudioController : Instance<AudioController>
 
 	public void resume()
 	{
-		turnOnSound ();
-		turnOnMusic ();
+		if (GameData.isSoundOn) {
+			turnOnSound ();
+		}
+		if (GameData.isMusicOn) {
+			turnOnMusic ();
+		}
 	}
 
 	void addToLooplist(AudioSource audio, bool isMusic)

@@ -545,10 +545,11 @@ public class Court : Instance<Court>
 			material_threeseconds_in.color = Global.ThreeSecondColor_In[index];
 			material_threeseconds_out.color = Global.ThreeSecondColor_Out[index];
 		}else if(index < 32){		//公牛红牛的颜色为随机
-			material_line.color = Global.LineColor[Random.Range(0,30)];
-			material_ground.color = Global.GroundColor[Random.Range(0,30)];
-			material_threeseconds_in.color = Global.ThreeSecondColor_In[Random.Range(0,30)];
-			material_threeseconds_out.color = Global.ThreeSecondColor_Out[Random.Range(0,30)];
+			int randomIndex = Random.Range(0,30);
+			material_line.color = Global.LineColor[randomIndex];
+			material_ground.color = Global.GroundColor[randomIndex];
+			material_threeseconds_in.color = Global.ThreeSecondColor_In[randomIndex];
+			material_threeseconds_out.color = Global.ThreeSecondColor_Out[randomIndex];
 		}
 
 		if(MathHelper.isArrayHaveNum(Global.indexColor_RedBlue,index)){

@@ -252,6 +252,7 @@ public class PlayerAIState_Offense_Dribble : State<PlayerAI>
 						owner.offense_dribble_time_ok_layup_or_dunk_keepmove -= Time.fixedDeltaTime;
 						if (owner.offense_dribble_time_ok_layup_or_dunk_keepmove < 0) {
 							owner.do_offense_shoot();
+							return;
 						}
 						if (MathHelper.getSqrDistance(owner.player.getPosition(), owner.player.getOffenseBasketPos()) < 2) {
 							if (MathHelper.isInPercent(owner.player.team.percent_shoot_under_basketry)) {

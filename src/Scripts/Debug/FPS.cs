@@ -53,6 +53,10 @@ public class FPS : MonoBehaviour
 
 	private void Update()
 	{
+		if (Time.deltaTime == 0f)
+		{
+			return;
+		}
 		this.timeleft -= Time.deltaTime;
 		this.accum += Time.timeScale / Time.deltaTime;
 		this.frames++;

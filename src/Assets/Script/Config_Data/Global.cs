@@ -132,7 +132,7 @@ public class Global {
 			new UnityEngine.Color(1f,1f,1f,220f/255),
 			new UnityEngine.Color(1f,1f,1f,220f/255),
 			new UnityEngine.Color(125f/255,135f/255,156f/255,220f/255),
-			new UnityEngine.Color(1f,1f,1f,1f+220f/255),
+			new UnityEngine.Color(1f,1f,1f,220f/255),
 			new UnityEngine.Color(1f,1f,1f,220f/255),
 			new UnityEngine.Color(1f,1f,1f,220f/255),
 			new UnityEngine.Color(0f,0f,0f,220f/255),

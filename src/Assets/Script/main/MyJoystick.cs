@@ -149,6 +149,7 @@ public class MyJoystick : MonoBehaviour {
 
 			if(!_lastMove) {
 				wxOnDragStart();
+				_lastMove = true;
 			}
 		}
 		
@@ -170,6 +171,7 @@ public class MyJoystick : MonoBehaviour {
 			
 			if(!_lastMove) {
 				wxOnDragStart();
+				_lastMove = true;
 			}
 		}
 		
@@ -191,6 +193,7 @@ public class MyJoystick : MonoBehaviour {
 			
 			if(!_lastMove) {
 				wxOnDragStart();
+				_lastMove = true;
 			}
 		}
 		
@@ -211,6 +214,7 @@ public class MyJoystick : MonoBehaviour {
 				
 			if(!_lastMove) {
 				wxOnDragStart();
+				_lastMove = true;
 			}
 		}
 

@@ -20,7 +20,10 @@ public class Instance<T> : BaseObject where T : Instance<T>
 	}
 	public void OnDestroy()
 	{
-		Destroy( instance );
-		instance = null;
+		if( instance == this )
+		{
+			Destroy( instance );
+			instance = null;
+		}
 	}
 }

@@ -293,8 +293,9 @@ public static class MathHelper
 	public static Vector2 getRandomPosInRect(Rect rect)
 	{
 		float range = UnityEngine.Random.Range(0f, 1f);
+		float rangeY = UnityEngine.Random.Range(0f, 1f);
 
-		return new Vector2(rect.x, rect.y) * range + new Vector2(rect.xMax, rect.yMax) * (1 - range);
+		return new Vector2(rect.x * range + rect.xMax * (1 - range), rect.y * rangeY + rect.yMax * (1 - rangeY));
 	}
 
     /// <summary>

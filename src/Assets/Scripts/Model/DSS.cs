@@ -420,11 +420,6 @@ public class DSS
 		}
 		else
 		{
-			if(player.team.data.data_type == 2)
-			{
-				randomNum += 5;
-			}
-			
 			if(data_steal <= 20)
 			{
 				randomNum = 25;
@@ -440,6 +435,11 @@ public class DSS
 			else
 			{
 				randomNum = 50;
+			}
+			
+			if(player.team.data.data_type == 2)
+			{
+				randomNum += 5;
 			}
 			
 			if(Instance<Court>.instance.teamUser.getPlayer_ControlBall() != player)

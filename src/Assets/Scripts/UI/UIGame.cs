@@ -370,8 +370,7 @@ public class UIGame : Instance<UIGame>
 
     void hideEvent()
     {
-        textureLogo_Com_Event.transform.parent.gameObject.SetActiveRecursively(false);
-        textureLogo_User_Event.transform.parent.gameObject.SetActiveRecursively(false);
+        UITweener.current.gameObject.SetActiveRecursively(false);
     }
 
     public void show_countdown()
@@ -819,7 +818,7 @@ public class UIGame : Instance<UIGame>
         }
         else
         {
-            if (!GameData.IsFinishTutorial || TutorialController.preTutorialType == TutorialType.Game_RealGame)
+            if (!(GameData.IsFinishTutorial || TutorialController.preTutorialType == TutorialType.Game_RealGame))
             {
                 Instance<UICoinGroup>.instance.reward(1000, CoinType.COIN);
             }

@@ -140,7 +140,8 @@ public class TeamComputer : Team
 			if(p3.playerType != tPlayerType)
 				p3.AI.do_defense_grabrebound();
 			Player p4 = getPlayer_ClosestTeammate (p3);
-			p4.AI.do_defense_grabrebound ();
+			if(p4.playerType != tPlayerType)
+				p4.AI.do_defense_grabrebound ();
 		}
 	}	
 	

@@ -52,7 +52,7 @@ public class PlayerStateBehavior_Block : AbstractPlayerStateBehavior
 				{
 					owner.playAnimation(AnimationName.player_block_fail, 1f, 0.8f);
 					//========battle/ dunk ball don't foul
-					if(Instance<Ball>.instance.isDunk){
+					if(Instance<Ball>.instance.isDunk||Instance<Ball>.instance.isLayUp){
 						owner.block_is_foul = false;
 					}
 					else{

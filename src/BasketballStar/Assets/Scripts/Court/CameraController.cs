@@ -5,6 +5,7 @@ public class CameraController : Instance<CameraController> {
 	private float speed;
 	private Vector3 tem;
 	private float tem2;
+	private Vector3 tem3;
 	public static float timeMoveCamera = 0.8f;
 	
 	private Transform transCamera;
@@ -96,20 +97,20 @@ public class CameraController : Instance<CameraController> {
 			if(Instance<Ball>.instance.isDunk || Instance<Ball>.instance.isLayUp){
 				cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,20,ref tem2,timeMoveCamera);
 				transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,18),ref tem,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,18),ref tem3,timeMoveCamera));
 			}
 			else if(Instance<Ball>.instance.isShooting){
 				transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,16),ref tem,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,16),ref tem3,timeMoveCamera));
 			}
 		}
 		else if(Instance<Ball>.instance.getPosition().x > -6){
 			transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,20),ref tem,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,20),ref tem3,timeMoveCamera));
 		}
 		else{
 			transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,24),ref tem,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,24),ref tem3,timeMoveCamera));
 		}
 	}
 	

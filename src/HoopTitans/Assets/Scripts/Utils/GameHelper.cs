@@ -512,7 +512,7 @@ public class GameHelper
 						{
 							if(j == 0 || j == 1)
 							{
-								datas[j] += 320f;
+								datas[j] += 23f;
 							}
 							else if(j == 4 || j == 5 || j == 6)
 							{

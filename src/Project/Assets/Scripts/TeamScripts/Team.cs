@@ -285,7 +285,8 @@ public class Team : MonoBehaviour{
 	IEnumerator checkIsCanCallBall(){
 		while (true) {
 			float durationWait = 0;
-			while(durationWait < UnityEngine.Random.Range (5, 8)){
+			float durationLimit = UnityEngine.Random.Range (5, 8);
+			while(durationWait < durationLimit){
 				yield return 0;
 				durationWait += Time.deltaTime;
 			}
