@@ -110,6 +110,19 @@ namespace Tests
 			Assert.Equal(2, game.Static("GameData", "Achieve_OpenPackage"));
 		}
 
+		// Every team at level 10: each card of the pack is over its team's limit and is paid in coins instead, the one
+		// shown at the opening as well as the nine that SKIP reveals, so no team's count changes.
+		[Fact]
+		public void CardsOfTeamsAtTheirTopLevelTurnToCoinsAndSkipLeavesTheCountsAsTheyWere()
+		{
+			string folder = Saves.AfterTutorial(1000);
+			File.AppendAllLines(Path.Combine(folder, "PlayerPrefs.txt"), Enumerable.Range(0, 32).Select(i => "TeamLevel" + i + "=10"));
+			GameSession game = new GameSession(folder);
+			game.Run("click BTN_UIMAINMENU_PACKAGE", "click BTN_UIMAINMENU_PACKAGE_BUY_NORMAL", "click BTN_UIMAINMENU_PACKAGE_OPEN_NORMAL", "click BTN_UIMAINMENU_PACKAGE_OPEN_SKIP");
+			Assert.Equal(1, Cards(game));
+			Assert.True(((int[])game.Static("GameData", "CardsCount")).All(count => count >= 0));
+		}
+
 		[Fact]
 		public void APackWithTooFewCoinsOrGemsShowsTheShortageAndCostsNothing()
 		{

@@ -96,6 +96,8 @@ public class DailyBonusItem : MonoBehaviour {
 			{
 			
 				spriteReward.gameObject.SetActiveRecursively(false);
+				textureReward.mainTexture = Resources.Load("Logo/"+ GameHelper.getDailyBonusTeamIndex(), typeof(Texture)) as Texture;
+				labelReward.text = "x " + Global.dailyBonus[indexInDailyBonus/7][indexInDailyBonus%7];
 				
 			}
 		}

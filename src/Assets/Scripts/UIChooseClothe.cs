@@ -240,6 +240,7 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
                     if (!Instance<UICoinGroup>.instance.cost(1, CoinType.HEART))
                     {
                         Instance<UICoinGroup>.instance.MyChangeShow("ENERGY SHORTAGE");
+                        break;
                     }
                     else
                     {

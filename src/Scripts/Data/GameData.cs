@@ -392,8 +392,9 @@ public class GameData{
 					PlayerPrefs.SetInt("PlayOffsTeam_KnockJ"+i, PlayerPrefs.GetInt("SeasonTeam_Short"+PlayerPrefs.GetInt("UserIndexInSeason_Short")));
 					PlayOffsTeam_KnockJ[i] = PlayerPrefs.GetInt("SeasonTeam_Short"+PlayerPrefs.GetInt("UserIndexInSeason_Short"));
 				}else{
-					PlayerPrefs.SetInt("PlayOffsTeam_KnockJ"+i, i*2);
-					PlayOffsTeam_KnockJ[i] = i*2;
+					int team = PlayOffsTeam_KnockJ[0] == i*2 ? 0 : i*2;
+					PlayerPrefs.SetInt("PlayOffsTeam_KnockJ"+i, team);
+					PlayOffsTeam_KnockJ[i] = team;
 				}
 			}
 			for(int i = 0; i < 8; i++){
@@ -444,8 +445,9 @@ public class GameData{
 					PlayerPrefs.SetInt("PlayOffsTeam_KnockS"+i, PlayerPrefs.GetInt("SeasonTeam_Long"+PlayerPrefs.GetInt("UserIndexInSeason_Long")));
 					PlayOffsTeam_KnockS[i] = PlayerPrefs.GetInt("SeasonTeam_Long"+PlayerPrefs.GetInt("UserIndexInSeason_Long"));
 				}else{
-					PlayerPrefs.SetInt("PlayOffsTeam_KnockS"+i, i*3);
-					PlayOffsTeam_KnockS[i] = i*3;
+					int team = PlayOffsTeam_KnockS[0] == i*3 ? 0 : i*3;
+					PlayerPrefs.SetInt("PlayOffsTeam_KnockS"+i, team);
+					PlayOffsTeam_KnockS[i] = team;
 				}
 			}
 			for(int i = 0; i < 8; i++){

@@ -130,7 +130,7 @@ public class UICoinGroup : Instance<UICoinGroup>
 	{
 		if(GameData.TimeLackOfHeart > 0)
 		{
-			Int32 timeNow = DateTime.Now.Day * 24 * 3600 + DateTime.Now.Hour * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second;
+			Int32 timeNow = (Int32)(DateTime.Now - new DateTime(2000, 1, 1)).TotalSeconds;
 			timeOffest = Mathf.Abs(timeNow - GameData.TimeLackOfHeart);			
 			
 			// 回复体力 0.25h/个
@@ -329,7 +329,7 @@ public class UICoinGroup : Instance<UICoinGroup>
 			
 			if(GameData.HeartCount == 9)
 			{
-				GameData.TimeLackOfHeart =DateTime.Now.Day * 24 * 3600 + DateTime.Now.Hour * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second;
+				GameData.TimeLackOfHeart =(Int32)(DateTime.Now - new DateTime(2000, 1, 1)).TotalSeconds;
 				labelTime.gameObject.SetActiveRecursively(true);
 			}
 			Instance<AudioController>.instance.play(AudioType.Sound_costgem);

@@ -356,6 +356,8 @@ public class UICard : MonoBehaviour {
 					spriteCount.transform.localScale = MathHelper.setX(spriteCount.transform.localScale, targetWidth / 10f);
 					break;
 				}
+			} else {
+				break;
 			}
 		}
 	}

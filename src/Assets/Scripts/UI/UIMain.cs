@@ -814,7 +814,10 @@ public class UIMain : Instance<UIMain>
 					continue;
 				}
 				card_Open2[i].gameObject.SetActiveRecursively(false);
-				GameData.CardsCount[packageResult[i]]--;
+				if (i >= indexInPackage)
+				{
+					GameData.CardsCount[packageResult[i]]--;
+				}
 				if (packageResult[i] < 30)
 				{
 					textureOpenPackageCoin_Advance[i].mainTexture = Resources.Load("Coin/texture_shop_coin5", typeof(Texture)) as Texture;

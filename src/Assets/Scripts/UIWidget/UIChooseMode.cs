@@ -783,7 +783,8 @@ public class UIChooseMode :  Instance<UIChooseMode>
 				this.labelMiddleScore[i].gameObject.SetActiveRecursively(true);
 				textureLogosMiddle[i].gameObject.SetActiveRecursively(true);
 				labelMiddle[i].color = new Color(1,1,1,1);
-				labelMiddle[indexInPlayoffs/2].color = new Color(1,201f/255,0,1);
+				if(result[indexInPlayoffs] >= winCount)
+					labelMiddle[indexInPlayoffs/2].color = new Color(1,201f/255,0,1);
 				if(result[2*i] >= winCount)
 				{
 					labelMiddle[i].text = LoadData.teamDatas[team[2*i]].data_name_abbr;
@@ -808,7 +809,8 @@ public class UIChooseMode :  Instance<UIChooseMode>
 				this.labelRightScore[i].gameObject.SetActiveRecursively(true);
 				textureLogosRight[i].gameObject.SetActiveRecursively(true);
 				labelRight[i].color = new Color(1,1,1,1);
-				labelRight[indexInPlayoffs/4].color = new Color(1,201f/255,0,1);
+				if(result[indexInPlayoffs] >= winCount*2)
+					labelRight[indexInPlayoffs/4].color = new Color(1,201f/255,0,1);
 				for(int j = 0;j < 4;j++)
 				{
 					if(result[4*i+j] >= winCount*2)
@@ -1241,18 +1243,19 @@ public class UIChooseMode :  Instance<UIChooseMode>
 						{
 							GameData.PlayOffsLevel_KnockS[i] = Random.Range(3,7);
 							int highLevel = GameData.TeamLevel[compIndexS]>=5?5:GameData.TeamLevel[compIndexS];
+							highLevel = highLevel<3?3:highLevel;
 							if(GameData.PlayOffsLevel_KnockS[i] <= highLevel)
 							{
 								high_count1 ++;
 								if(high_count1 > 4)
 								{
-									GameData.PlayOffsLevel_KnockS[i] = Random.Range(highLevel,6);
+									GameData.PlayOffsLevel_KnockS[i] = Random.Range(highLevel,7);
 								}
 							}else{
 								low_count1 ++;
 								if(low_count1 > 4)
 								{
-									GameData.PlayOffsLevel_KnockS[i] = Random.Range(1,highLevel + 1);
+									GameData.PlayOffsLevel_KnockS[i] = Random.Range(3,highLevel + 1);
 								}
 							}
 						}

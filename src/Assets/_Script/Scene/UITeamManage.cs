@@ -480,7 +480,7 @@ public class UITeamManage : Instance<UITeamManage>
 
         for (int i = 0; i < 8; i++)
         {
-            labelValues_coach[i].text = "+" + GameData.CoachAdd[0, i];
+            labelValues_coach[i].text = "+" + GameData.CoachAdd[LoadData.teamDatas[currentSelectTeamIndex].data_star - 1, i];
         }
 
         for (int i = 0; i < 5; i++)
@@ -2187,7 +2187,7 @@ public class UITeamManage : Instance<UITeamManage>
                 if (int.Parse(labelValues_add_success[i].text.Substring(1)) > 0)
                 {
                     labelValues_add_success[i].text = "+" + (int.Parse(labelValues_add_success[i].text.Substring(1)) - 1);
-                    labelValues_success[i].text = "+" + (int.Parse(labelValues_success[i].text) + 1);
+                    labelValues_success[i].text = (int.Parse(labelValues_success[i].text) + 1) + "";
                 }
                 else
                 {
