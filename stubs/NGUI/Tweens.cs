@@ -1,4 +1,5 @@
-// Stand-in for NGUI's tweens (TweenPosition, TweenScale, TweenAlpha, TweenColor, TweenWidth, TweenHeight): each applies the UITweener factor to one value.
+// Stand-in for NGUI's tweens (TweenPosition, TweenScale, TweenAlpha, TweenColor, TweenWidth, TweenHeight): each applies the UITweener factor to one value
+// (positions, scales and sizes unclamped, as NGUI writes them, so bounces overshoot).
 using UnityEngine;
 
 public class TweenPosition : UITweener
@@ -8,7 +9,7 @@ public class TweenPosition : UITweener
 
 	public Vector3 value { get { return transform.localPosition; } set { transform.localPosition = value; } }
 
-	protected override void OnUpdate(float factor, bool isFinished) { value = TweenMath.Lerp(from, to, factor); }
+	protected override void OnUpdate(float factor, bool isFinished) { value = from * (1f - factor) + to * factor; }
 }
 
 public class TweenScale : UITweener
@@ -18,7 +19,7 @@ public class TweenScale : UITweener
 
 	public Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
 
-	protected override void OnUpdate(float factor, bool isFinished) { value = TweenMath.Lerp(from, to, factor); }
+	protected override void OnUpdate(float factor, bool isFinished) { value = from * (1f - factor) + to * factor; }
 }
 
 // Alpha of the UIRect (widget or panel) on the object, else of the first one below it.
@@ -70,7 +71,7 @@ public class TweenWidth : UITweener
 		set { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.width = value; }
 	}
 
-	protected override void OnUpdate(float factor, bool isFinished) { value = TweenMath.RoundLerp(from, to, factor); }
+	protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.RoundToInt(from * (1f - factor) + to * factor); }
 }
 
 public class TweenHeight : UITweener
@@ -84,20 +85,5 @@ public class TweenHeight : UITweener
 		set { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.height = value; }
 	}
 
-	protected override void OnUpdate(float factor, bool isFinished) { value = TweenMath.RoundLerp(from, to, factor); }
-}
-
-// from * (1 - f) + to * f, as NGUI writes it (unclamped, so bounces overshoot).
-static class TweenMath
-{
-	public static Vector3 Lerp(Vector3 a, Vector3 b, float f)
-	{
-		float g = 1f - f;
-		return new Vector3(a.x * g + b.x * f, a.y * g + b.y * f, a.z * g + b.z * f);
-	}
-
-	public static int RoundLerp(int a, int b, float f)
-	{
-		return (int)System.Math.Round(a * (1f - f) + b * f);
-	}
+	protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.RoundToInt(from * (1f - factor) + to * factor); }
 }
