@@ -49,7 +49,7 @@ public class UIScrollView : MonoBehaviour
 		{
 			Transform root = transform;
 			bool any = false;
-			Bounds b = new Bounds(new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f));
+			Bounds b = new Bounds(Vector3.zero, Vector3.zero);
 			foreach (UIWidget w in GetComponentsInChildren<UIWidget>())
 			{
 				if (w == null || !w.enabled || !w.gameObject.activeInHierarchy) continue;
@@ -64,7 +64,7 @@ public class UIScrollView : MonoBehaviour
 						p = new Vector3(p.x * s.x + o.x, p.y * s.y + o.y, p.z * s.z + o.z);
 					}
 					if (t == null) continue;
-					if (!any) { b = new Bounds(p, new Vector3(0f, 0f, 0f)); any = true; }
+					if (!any) { b = new Bounds(p, Vector3.zero); any = true; }
 					else b.Encapsulate(p);
 				}
 			}

@@ -14,8 +14,8 @@ public class TweenPosition : UITweener
 
 public class TweenScale : UITweener
 {
-	public Vector3 from = new Vector3(1f, 1f, 1f);
-	public Vector3 to = new Vector3(1f, 1f, 1f);
+	public Vector3 from = Vector3.one;
+	public Vector3 to = Vector3.one;
 
 	public Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
 
