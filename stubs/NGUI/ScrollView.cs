@@ -101,8 +101,8 @@ public class SpringPanel : MonoBehaviour
 		if (delta > 1f) delta = 1f;
 
 		// NGUIMath.SpringLerp: one Lerp toward the target per millisecond.
-		int ms = (int)System.Math.Round(delta * 1000f);
-		float t = 1f - (float)System.Math.Pow(1f - Mathf.Clamp01(0.001f * strength), ms);
+		int ms = Mathf.RoundToInt(delta * 1000f);
+		float t = 1f - Mathf.Pow(1f - Mathf.Clamp01(0.001f * strength), ms);
 
 		Vector3 from = transform.localPosition;
 		Vector3 after = new Vector3(Mathf.Lerp(from.x, target.x, t), Mathf.Lerp(from.y, target.y, t), Mathf.Lerp(from.z, target.z, t));

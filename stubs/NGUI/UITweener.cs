@@ -71,19 +71,19 @@ public abstract class UITweener : MonoBehaviour
 
 		if (style == Style.Loop)
 		{
-			if (mFactor > 1f) mFactor -= (float)System.Math.Floor(mFactor);
+			if (mFactor > 1f) mFactor -= Mathf.Floor(mFactor);
 		}
 		else if (style == Style.PingPong)
 		{
 			if (mFactor > 1f)
 			{
-				mFactor = 1f - (mFactor - (float)System.Math.Floor(mFactor));
+				mFactor = 1f - (mFactor - Mathf.Floor(mFactor));
 				mAmountPerDelta = -mAmountPerDelta;
 			}
 			else if (mFactor < 0f)
 			{
 				mFactor = -mFactor;
-				mFactor -= (float)System.Math.Floor(mFactor);
+				mFactor -= Mathf.Floor(mFactor);
 				mAmountPerDelta = -mAmountPerDelta;
 			}
 		}
