@@ -97,7 +97,7 @@ public class UICard : MonoBehaviour {
 		//rate
 		labelRate.text = LoadData.teamDatas [indexInTeamData].data_rate;
 		
-		refeshCardCount ();
+		refreshCardCount ();
 	}
 
 
@@ -263,12 +263,12 @@ public class UICard : MonoBehaviour {
 		btnUpgrate.gameObject.SetActiveRecursively (false);
 
 		//卡牌数情况
-		refeshCardCount ();
+		refreshCardCount ();
 	}
 
 	
 	//卡牌数量情况 共用用来选中牌
-	public void refeshCardCount()
+	public void refreshCardCount()
 	{
 		//选中标志不可见
 		if( spriteTag!=null) spriteTag.gameObject.SetActiveRecursively (false);

@@ -79,7 +79,7 @@ public class UIChooseLevel : Instance<UIChooseLevel> {
 			break;
 
 		case WidgetType_Level.QUEST:
-			show_levelQuese();
+			show_levelQuest();
 			break;
 			
 		case WidgetType_Level.CHOOSETEAM:
@@ -258,7 +258,7 @@ public class UIChooseLevel : Instance<UIChooseLevel> {
 		return 0;
 	}
 
-	public void show_levelQuese()
+	public void show_levelQuest()
 	{
 		willShowWidgetType = WidgetType_Level.QUEST;
 		currentWidget = widgetLevelQuest;
@@ -536,7 +536,7 @@ public class UIChooseLevel : Instance<UIChooseLevel> {
 			{
 				if(currentWidget == widgetChooseLevel)
 				{
-					show_levelQuese();
+					show_levelQuest();
 				}
 				else if(currentWidget == widgetLevelQuest)
 				{
@@ -548,7 +548,7 @@ public class UIChooseLevel : Instance<UIChooseLevel> {
 							if(currentSelectLevel < 39)
 							{
 								currentSelectLevel ++;
-								show_levelQuese();
+								show_levelQuest();
 							}
 						}
 						else
@@ -588,7 +588,7 @@ public class UIChooseLevel : Instance<UIChooseLevel> {
 				}
 				else if(currentWidget == widgetChooseTeam)
 				{
-					show_levelQuese();
+					show_levelQuest();
 				}
 			}
 			break;

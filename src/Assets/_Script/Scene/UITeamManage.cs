@@ -295,7 +295,7 @@ public class UITeamManage : Instance<UITeamManage>
                 changeClickButtonSprite(0);
                 break;
             case TeamManageType.ACTION:
-                showTeamManage_Aciton(true);
+                showTeamManage_Action(true);
                 changeClickButtonSprite(2);
                 break;
             case TeamManageType.BALL:
@@ -398,7 +398,7 @@ public class UITeamManage : Instance<UITeamManage>
 
             if (currentType == TeamManageType.ACTION)
             {
-                showTeamManage_Aciton(false);
+                showTeamManage_Action(false);
             }
             else if (currentType == TeamManageType.BALL)
             {
@@ -626,7 +626,7 @@ public class UITeamManage : Instance<UITeamManage>
         Platform.closeFeatureView();
     }
 
-    public void showTeamManage_Team(bool isRestScroll)
+    public void showTeamManage_Team(bool isResetScroll)
     {
         currentType = TeamManageType.TEAM;
 
@@ -713,7 +713,7 @@ public class UITeamManage : Instance<UITeamManage>
         player_hidePlayer();
 
 
-        if (isRestScroll)
+        if (isResetScroll)
         {
             if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
             {
@@ -897,7 +897,7 @@ public class UITeamManage : Instance<UITeamManage>
         btnTeamManage.gameObject.SetActiveRecursively(true);
     }
 
-    private void showTeamManage_Aciton(bool isRestScroll)
+    private void showTeamManage_Action(bool isResetScroll)
     {
         currentType = TeamManageType.ACTION;
 
@@ -999,7 +999,7 @@ public class UITeamManage : Instance<UITeamManage>
 
 
 
-        if (isRestScroll)
+        if (isResetScroll)
         {
             Transform parent = scroll_team.transform.parent;
             scroll_team.transform.parent = transform;
@@ -1089,7 +1089,7 @@ public class UITeamManage : Instance<UITeamManage>
         btnTeamManage.gameObject.SetActiveRecursively(true);
     }
 
-    private void showTeamManage_Clothe(bool isRestScroll)
+    private void showTeamManage_Clothe(bool isResetScroll)
     {
         currentType = TeamManageType.CLOTHE;
 
@@ -1162,7 +1162,7 @@ public class UITeamManage : Instance<UITeamManage>
         }
 
 
-        if (isRestScroll)
+        if (isResetScroll)
         {
             Transform parent = scroll_team.transform.parent;
             scroll_team.transform.parent = transform;
@@ -1252,7 +1252,7 @@ public class UITeamManage : Instance<UITeamManage>
         btnTeamManage.gameObject.SetActiveRecursively(true);
     }
 
-    private void showTeamManage_Ball(bool isRestScroll)
+    private void showTeamManage_Ball(bool isResetScroll)
     {
         currentType = TeamManageType.BALL;
 
@@ -1355,7 +1355,7 @@ public class UITeamManage : Instance<UITeamManage>
             }
         }
 
-        if (isRestScroll)
+        if (isResetScroll)
         {
             Transform parent = scroll_team.transform.parent;
             scroll_team.transform.parent = transform;
@@ -1471,7 +1471,7 @@ public class UITeamManage : Instance<UITeamManage>
         widgetUnlock.gameObject.SetActiveRecursively(false);
         if (currentType == TeamManageType.ACTION)
         {
-            showTeamManage_Aciton(false);
+            showTeamManage_Action(false);
         }
         else if (currentType == TeamManageType.CLOTHE)
         {
@@ -1935,7 +1935,7 @@ public class UITeamManage : Instance<UITeamManage>
                         {
                             if (cards[i].indexInTeamData == currentSelectTeamIndex)
                             {
-                                cards[i].refeshCardCount();
+                                cards[i].refreshCardCount();
                                 break;
                             }
                         }
@@ -2002,7 +2002,7 @@ public class UITeamManage : Instance<UITeamManage>
                             {
                                 if (cards[i].indexInTeamData == currentSelectTeamIndex)
                                 {
-                                    cards[i].refeshCardCount();
+                                    cards[i].refreshCardCount();
                                     break;
                                 }
                             }
@@ -2048,7 +2048,7 @@ public class UITeamManage : Instance<UITeamManage>
                     Instance<AudioController>.instance.play(AudioType.Sound_tag);
                     break;
                 case ButtonID.BTN_UITEAMMANAGE_MOVE:
-                    showTeamManage_Aciton(true);
+                    showTeamManage_Action(true);
                     changeClickButtonSprite(2);
                     Instance<AudioController>.instance.play(AudioType.Sound_tag);
                     break;
@@ -2125,7 +2125,7 @@ public class UITeamManage : Instance<UITeamManage>
 
                     if (currentType == TeamManageType.ACTION)
                     {
-                        showTeamManage_Aciton(false);
+                        showTeamManage_Action(false);
                     }
                     else if (currentType == TeamManageType.BALL)
                     {
