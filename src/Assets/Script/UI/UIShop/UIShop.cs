@@ -214,15 +214,15 @@ public partial class UIShop : Instance<UIShop>
         widgetCollider.height = (int)(scrollview.bounds.size.y + 20.0F);
         dialog.gameObject.SetActiveRecursively(false);
 
-        Transform temp = scroll_team.transform.parent;
+        Transform parent = scroll_team.transform.parent;
         scroll_team.transform.parent = transform;
         if (UnityEngine.Mathf.Abs(scroll_team.transform.localScale.x - scroll_team.transform.localScale.y) > 0.001F)
         {
-            float ScaleFacter = (float)UnityEngine.Screen.width * 480.0F / (800.0F * (float)UnityEngine.Screen.height);
+            float scaleFactor = UnityEngine.Screen.width * 480.0F / (800.0F * UnityEngine.Screen.height);
             scroll_team.transform.localScale = Vector3.one;
-            scroll_team.baseClipRegion = new Vector4(scroll_team.baseClipRegion.x, scroll_team.baseClipRegion.y, scroll_team.baseClipRegion.z * ScaleFacter, scroll_team.baseClipRegion.w);
+            scroll_team.baseClipRegion = new Vector4(scroll_team.baseClipRegion.x, scroll_team.baseClipRegion.y, scroll_team.baseClipRegion.z * scaleFactor, scroll_team.baseClipRegion.w);
         }
-        scroll_team.transform.parent = temp;
+        scroll_team.transform.parent = parent;
 
 
         if(GameData.IsFinishTutorial && GameData.IsFirstEnterShopCard)
@@ -759,26 +759,26 @@ public partial class UIShop : Instance<UIShop>
         labelTip.gameObject.SetActiveRecursively(true);
         labelTip.text = "You got " + LoadData.teamDatas[cardBuy.indexInTeamData].data_name.ToUpper() + " card.";
 
-        TweenPosition mytween = labelTip.GetComponent<TweenPosition>();
-        mytween.enabled = true;
-        mytween.from = new Vector3(0, 50, 0);
-        mytween.to = new Vector3(0, 70, 0);
-        mytween.method = UITweener.Method.EaseOut;
-        mytween.duration = 1.3F;
-        mytween.ResetToBeginning();
-        mytween.PlayForward();
-        mytween.onFinished.Clear();
-        mytween.SetOnFinished(hideTip);
+        TweenPosition tweenPosition = labelTip.GetComponent<TweenPosition>();
+        tweenPosition.enabled = true;
+        tweenPosition.from = new Vector3(0, 50, 0);
+        tweenPosition.to = new Vector3(0, 70, 0);
+        tweenPosition.method = UITweener.Method.EaseOut;
+        tweenPosition.duration = 1.3F;
+        tweenPosition.ResetToBeginning();
+        tweenPosition.PlayForward();
+        tweenPosition.onFinished.Clear();
+        tweenPosition.SetOnFinished(hideTip);
 
-        TweenAlpha mytween2 = labelTip.GetComponent<TweenAlpha>();
-        mytween2.enabled = true;
-        mytween2.from = 1;
-        mytween2.to = 0;
-        mytween2.method = UITweener.Method.EaseOut;
-        mytween2.delay = 0.8F;
-        mytween2.duration = 0.5F;
-        mytween2.ResetToBeginning();
-        mytween2.PlayForward();
+        TweenAlpha tweenAlpha = labelTip.GetComponent<TweenAlpha>();
+        tweenAlpha.enabled = true;
+        tweenAlpha.from = 1;
+        tweenAlpha.to = 0;
+        tweenAlpha.method = UITweener.Method.EaseOut;
+        tweenAlpha.delay = 0.8F;
+        tweenAlpha.duration = 0.5F;
+        tweenAlpha.ResetToBeginning();
+        tweenAlpha.PlayForward();
     }
     void hideTip()
     {
