@@ -103,7 +103,7 @@ public class UICard : MonoBehaviour {
 
 	void OnClick()
 	{
-		if (UnityEngine.Application.loadedLevel == 6) {		//TeamManage
+		if (UnityEngine.Application.loadedLevel == Global.sceneTeamManage) {		//TeamManage
 
 			if(!GameData.IsFinishTutorial) return;
 
@@ -371,7 +371,7 @@ public class UICard : MonoBehaviour {
 
 	public bool isCanUpgrade()
 	{
-		if (UnityEngine.Application.loadedLevel != 6) {
+		if (UnityEngine.Application.loadedLevel != Global.sceneTeamManage) {
 			return false;
 		}
 

@@ -60,15 +60,15 @@ public class ChangeTeamDragListener : MonoBehaviour
 		{
 				if (!GameData.IsFinishTutorial)
 						return;
-				if (Application.loadedLevel == 2) {
+				if (Application.loadedLevel == Global.sceneChooseTeam) {
 						if (dragDownPos.x < Screen.width * 0.5f) {
 								Instance<UIChooseTeam>.instance.changeLogoTowardRight (TeamType.USER);
 						} else if (dragDownPos.x > Screen.width * 0.5f) {
 								Instance<UIChooseTeam>.instance.changeLogoTowardRight (TeamType.COMPUTER);
 						}
-				} else if (Application.loadedLevel == 8) {
+				} else if (Application.loadedLevel == Global.sceneChooseLevel) {
 						Instance<UIChooseLevel>.instance.ToRight ();
-				} else if (Application.loadedLevel == 5) {
+				} else if (Application.loadedLevel == Global.sceneChooseMode) {
 						Instance<UIChooseMode>.instance.ToRight ();
 				}
 		}
@@ -77,15 +77,15 @@ public class ChangeTeamDragListener : MonoBehaviour
 		{
 				if (!GameData.IsFinishTutorial)
 						return;
-				if (Application.loadedLevel == 2) {
+				if (Application.loadedLevel == Global.sceneChooseTeam) {
 						if (dragDownPos.x < Screen.width * 0.5f) {
 								Instance<UIChooseTeam>.instance.changeLogoTowardLeft (TeamType.USER);
 						} else if (dragDownPos.x > Screen.width * 0.5f) {
 								Instance<UIChooseTeam>.instance.changeLogoTowardLeft (TeamType.COMPUTER);
 						}
-				} else if (Application.loadedLevel == 5) {
+				} else if (Application.loadedLevel == Global.sceneChooseMode) {
 						Instance<UIChooseMode>.instance.ToLeft ();
-				} else if (Application.loadedLevel == 8) {
+				} else if (Application.loadedLevel == Global.sceneChooseLevel) {
 						Instance<UIChooseLevel>.instance.ToLeft ();
 				}
 		}

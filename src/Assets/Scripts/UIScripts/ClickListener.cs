@@ -17,28 +17,28 @@ public class ClickListener : MonoBehaviour
 		void OnClick ()
 		{
 				switch (Application.loadedLevel) {
-				case 1:
+				case Global.sceneMainmenu:
 						Instance<UIMain>.instance.handleClick (id);
 						break;
-				case 2:
+				case Global.sceneChooseTeam:
 						Instance<UIChooseTeam>.instance.handleClick (id);
 						break;
-				case 3:
+				case Global.sceneChooseClothe:
 						Instance<UIChooseClothe>.instance.handleClick (id);
 						break;
-				case 8:
+				case Global.sceneChooseLevel:
 						Instance<UIChooseLevel>.instance.handleClick (id);
 						break;
-				case 5:
+				case Global.sceneChooseMode:
 						Instance<UIChooseMode>.instance.handleClick (id);
 						break;
-				case 6:
+				case Global.sceneTeamManage:
 						Instance<UITeamManage>.instance.handleClick (id);
 						break;
-				case 7:
+				case Global.sceneShop:
 						Instance<UIShop>.instance.handleClick (id);
 						break;
-				case 4:
+				case Global.sceneGame:
 						if (id != ButtonID.BTN_UIGAME_SHOOT) {
 								Instance<UIGame>.instance.handleClick (id);
 						}
@@ -51,7 +51,7 @@ public class ClickListener : MonoBehaviour
 	
 		void OnPress (bool isPressed)
 		{
-				if (id == ButtonID.BTN_UIGAME_SHOOT && Application.loadedLevel == 4) {
+				if (id == ButtonID.BTN_UIGAME_SHOOT && Application.loadedLevel == Global.sceneGame) {
 						Instance<UIGame>.instance.isPressingShoot = isPressed;
 						if (isPressed) {
 								Instance<UIGame>.instance.handleClick (id);

@@ -1856,7 +1856,7 @@ public class UITeamManage : Instance<UITeamManage>
                                 TutorialController.willShowEnd = true;
                             }
                             UIMain.willShowWidgetType = WidgetType_Main.MAIN;
-                            SceneController.loadNextScene(1);
+                            SceneController.loadNextScene(Global.sceneMainmenu);
                         }
                     }
                     break;
@@ -1867,7 +1867,7 @@ public class UITeamManage : Instance<UITeamManage>
                         {
                             UIMain.willShowWidgetType = WidgetType_Main.PACKAGE;
                             UIMain.isPackageBackToTeamManage = true;
-                            SceneController.loadNextScene(1);
+                            SceneController.loadNextScene(Global.sceneMainmenu);
 
                             return;
                         }
@@ -1961,7 +1961,7 @@ public class UITeamManage : Instance<UITeamManage>
                         {
                             UIMain.willShowWidgetType = WidgetType_Main.PACKAGE;
                             UIMain.isPackageBackToTeamManage = true;
-                            SceneController.loadNextScene(1);
+                            SceneController.loadNextScene(Global.sceneMainmenu);
                         }
                         else
                         {

@@ -557,15 +557,15 @@ public partial class UIShop : Instance<UIShop>
                 Instance<AudioController>.instance.play(AudioType.Sound_tag);
                 break;
             case ButtonID.BTN_UISHOP_BACK:
-                if (SceneController.preLevel == 4)
+                if (SceneController.preLevel == Global.sceneGame)
                 {
                     if (UIChooseMode.gameMode != GameMode.QUICKPLAY)
                     {
-                        SceneController.loadNextScene(5);
+                        SceneController.loadNextScene(Global.sceneChooseMode);
                     }
                     else
                     {
-                        SceneController.loadNextScene(2);
+                        SceneController.loadNextScene(Global.sceneChooseTeam);
                     }
                 }
                 else

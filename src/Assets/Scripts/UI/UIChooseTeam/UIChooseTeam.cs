@@ -435,11 +435,11 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 			return;
 		switch (id) {
 		case ButtonID.BTN_UICHOOSETEAM_BACK:
-			SceneController.loadNextScene(1);
+			SceneController.loadNextScene(Global.sceneMainmenu);
 			break;
 		case ButtonID.BTN_UICHOOSETEAM_NEXT:
 			UIChooseMode.gameMode = GameMode.QUICKPLAY;
-			SceneController.loadNextScene(3);
+			SceneController.loadNextScene(Global.sceneChooseClothe);
 			break;
 		case ButtonID.BTN_UICHOOSETEAM_COM_NEXT_LOCATION:
 			indexOfLocation_Com = indexOfLocation_Com+1>=Global.str_location.Length?0:indexOfLocation_Com+1;
