@@ -169,7 +169,7 @@ public class UICard : MonoBehaviour {
 				btnUpgrate.gameObject.SetActiveRecursively (true);			//升级按钮
 
 				//若牌符合升级条件，显示显示则为消耗多少球币升级的UI。反之显示牌升级条件的UI
-				if(isCanUpgrade() && indexInTeamData < 32)
+				if(isCanUpgrade() && indexInTeamData < Global.TeamCount)
 				{
 					labelCost.text = string.Empty + Global.card_upgrade_cost[GameData.TeamLevel[indexInTeamData] - 1];
 
@@ -280,7 +280,7 @@ public class UICard : MonoBehaviour {
 		{
 			spriteUpgradeEffect.gameObject.SetActiveRecursively(false);
 		}
-		if (indexInTeamData >= 32) {
+		if (indexInTeamData >= Global.TeamCount) {
 			return;
 		}
 
@@ -376,7 +376,7 @@ public class UICard : MonoBehaviour {
 		}
 
 		//最大32位的牌球
-		if (indexInTeamData < 32 && GameData.TeamLevel [indexInTeamData] < 10 && 
+		if (indexInTeamData < Global.TeamCount && GameData.TeamLevel [indexInTeamData] < 10 && 
 		    GameData.CardsCount [indexInTeamData] >= Global.card_upgrade_total [GameData.TeamLevel [indexInTeamData] - 1]) {
 			return true;
 		}

@@ -242,7 +242,7 @@ public class UITeamManage : Instance<UITeamManage>
         int count_west = 0;
         int count_special = 0;
 
-        for (int i = 0; i < 32; i++)
+        for (int i = 0; i < Global.TeamCount; i++)
         {
             if (GameHelper.isUserHaveTeam(i))
             {

@@ -59,8 +59,8 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 	{
 		base.Awake();
 		LoadData.LoadDataInResource();
-		textureLogos = new Texture[32];
-		for (int i=0; i<32; i++) {
+		textureLogos = new Texture[Global.TeamCount];
+		for (int i=0; i<Global.TeamCount; i++) {
 			textureLogos[i] =  Resources.Load("Logo/" + i, typeof(Texture )) as Texture ;
 		}
 	}
@@ -168,7 +168,7 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 		indexInTeamData_Com = 15*indexOfLocation_Com;
 		setTeamInfo(false);
 		int count = 0;
-		for(int i=0;i<32;i++)
+		for(int i=0;i<Global.TeamCount;i++)
 		{
 			if(count <= 4 &&
 				LoadData.teamDatas[i].data_location == Global.str_location[indexOfLocation_Com])
@@ -244,7 +244,7 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 
 	private void setIndexInTeamData_User()
 	{
-		for(int i=0;i<32;i++)
+		for(int i=0;i<Global.TeamCount;i++)
 		{
 			if(textureTeamLogo_User[indexOfCurrentFiveTexture_User].mainTexture == textureLogos[i])
 			{
@@ -256,7 +256,7 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 	
 	private void setIndexInTeamData_Com()
 	{
-		for(int i=0;i<32;i++)
+		for(int i=0;i<Global.TeamCount;i++)
 		{
 			if(textureTeamLogo_Com[indexOfCurrentFiveTexture_Com].mainTexture == textureLogos[i])
 			{
