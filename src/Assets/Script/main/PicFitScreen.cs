@@ -6,10 +6,10 @@ using UnityEngine;
  */
 public class PicFitScreen : MonoBehaviour {
 	void Start () {
-		float x = this.guiTexture.pixelInset.x * (Screen.width / 800.0f);
-		float y = this.guiTexture.pixelInset.y * (Screen.height / 480.0f);
-		float width = this.guiTexture.pixelInset.width * (Screen.width / 800.0f);
-		float height = this.guiTexture.pixelInset.height * (Screen.height / 480.0f); 
+		float x = this.guiTexture.pixelInset.x * (Screen.width / Global.SCREEN_WIDTH);
+		float y = this.guiTexture.pixelInset.y * (Screen.height / Global.SCREEN_HEIGHT);
+		float width = this.guiTexture.pixelInset.width * (Screen.width / Global.SCREEN_WIDTH);
+		float height = this.guiTexture.pixelInset.height * (Screen.height / Global.SCREEN_HEIGHT); 
 		this.guiTexture.pixelInset = new Rect(x, y, width, height);
 	}
 }

@@ -17,8 +17,8 @@ public class ChangeTeamDragListener : MonoBehaviour
 
 		void Start ()
 		{
-				rect = new Rect (0, 50 * (Screen.height / 480f), Screen.width, 350 * (Screen.height / 480f));
-				dragDistance = dragDistance * (Screen.width / 800f);
+				rect = new Rect (0, 50 * (Screen.height / Global.SCREEN_HEIGHT), Screen.width, 350 * (Screen.height / Global.SCREEN_HEIGHT));
+				dragDistance = dragDistance * (Screen.width / Global.SCREEN_WIDTH);
 		}
 		
 		

@@ -218,7 +218,7 @@ public partial class UIShop : Instance<UIShop>
         scroll_team.transform.parent = transform;
         if (UnityEngine.Mathf.Abs(scroll_team.transform.localScale.x - scroll_team.transform.localScale.y) > 0.001F)
         {
-            float scaleFactor = UnityEngine.Screen.width * 480.0F / (800.0F * UnityEngine.Screen.height);
+            float scaleFactor = UnityEngine.Screen.width * Global.SCREEN_HEIGHT / (Global.SCREEN_WIDTH * UnityEngine.Screen.height);
             scroll_team.transform.localScale = Vector3.one;
             scroll_team.baseClipRegion = new Vector4(scroll_team.baseClipRegion.x, scroll_team.baseClipRegion.y, scroll_team.baseClipRegion.z * scaleFactor, scroll_team.baseClipRegion.w);
         }
