@@ -97,13 +97,13 @@ public class UICard : MonoBehaviour {
 		//rate
 		labelRate.text = LoadData.teamDatas [indexInTeamData].data_rate;
 		
-		refeshCardCount ();
+		refreshCardCount ();
 	}
 
 
 	void OnClick()
 	{
-		if (UnityEngine.Application.loadedLevel == 6) {		//TeamManage
+		if (UnityEngine.Application.loadedLevel == Global.sceneTeamManage) {		//TeamManage
 
 			if(!GameData.IsFinishTutorial) return;
 
@@ -169,7 +169,7 @@ public class UICard : MonoBehaviour {
 				btnUpgrate.gameObject.SetActiveRecursively (true);			//升级按钮
 
 				//若牌符合升级条件，显示显示则为消耗多少球币升级的UI。反之显示牌升级条件的UI
-				if(isCanUpgrade() && indexInTeamData < 32)
+				if(isCanUpgrade() && indexInTeamData < Global.TeamCount)
 				{
 					labelCost.text = string.Empty + Global.card_upgrade_cost[GameData.TeamLevel[indexInTeamData] - 1];
 
@@ -263,12 +263,12 @@ public class UICard : MonoBehaviour {
 		btnUpgrate.gameObject.SetActiveRecursively (false);
 
 		//卡牌数情况
-		refeshCardCount ();
+		refreshCardCount ();
 	}
 
 	
 	//卡牌数量情况 共用用来选中牌
-	public void refeshCardCount()
+	public void refreshCardCount()
 	{
 		//选中标志不可见
 		if( spriteTag!=null) spriteTag.gameObject.SetActiveRecursively (false);
@@ -280,7 +280,7 @@ public class UICard : MonoBehaviour {
 		{
 			spriteUpgradeEffect.gameObject.SetActiveRecursively(false);
 		}
-		if (indexInTeamData >= 32) {
+		if (indexInTeamData >= Global.TeamCount) {
 			return;
 		}
 
@@ -371,12 +371,12 @@ public class UICard : MonoBehaviour {
 
 	public bool isCanUpgrade()
 	{
-		if (UnityEngine.Application.loadedLevel != 6) {
+		if (UnityEngine.Application.loadedLevel != Global.sceneTeamManage) {
 			return false;
 		}
 
 		//最大32位的牌球
-		if (indexInTeamData < 32 && GameData.TeamLevel [indexInTeamData] < 10 && 
+		if (indexInTeamData < Global.TeamCount && GameData.TeamLevel [indexInTeamData] < 10 && 
 		    GameData.CardsCount [indexInTeamData] >= Global.card_upgrade_total [GameData.TeamLevel [indexInTeamData] - 1]) {
 			return true;
 		}

@@ -59,8 +59,8 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 	{
 		base.Awake();
 		LoadData.LoadDataInResource();
-		textureLogos = new Texture[32];
-		for (int i=0; i<32; i++) {
+		textureLogos = new Texture[Global.TeamCount];
+		for (int i=0; i<Global.TeamCount; i++) {
 			textureLogos[i] =  Resources.Load("Logo/" + i, typeof(Texture )) as Texture ;
 		}
 	}
@@ -168,7 +168,7 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 		indexInTeamData_Com = 15*indexOfLocation_Com;
 		setTeamInfo(false);
 		int count = 0;
-		for(int i=0;i<32;i++)
+		for(int i=0;i<Global.TeamCount;i++)
 		{
 			if(count <= 4 &&
 				LoadData.teamDatas[i].data_location == Global.str_location[indexOfLocation_Com])
@@ -244,7 +244,7 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 
 	private void setIndexInTeamData_User()
 	{
-		for(int i=0;i<32;i++)
+		for(int i=0;i<Global.TeamCount;i++)
 		{
 			if(textureTeamLogo_User[indexOfCurrentFiveTexture_User].mainTexture == textureLogos[i])
 			{
@@ -256,7 +256,7 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 	
 	private void setIndexInTeamData_Com()
 	{
-		for(int i=0;i<32;i++)
+		for(int i=0;i<Global.TeamCount;i++)
 		{
 			if(textureTeamLogo_Com[indexOfCurrentFiveTexture_Com].mainTexture == textureLogos[i])
 			{
@@ -435,11 +435,11 @@ public class UIChooseTeam : Instance<UIChooseTeam> {
 			return;
 		switch (id) {
 		case ButtonID.BTN_UICHOOSETEAM_BACK:
-			SceneController.loadNextScene(1);
+			SceneController.loadNextScene(Global.sceneMainmenu);
 			break;
 		case ButtonID.BTN_UICHOOSETEAM_NEXT:
 			UIChooseMode.gameMode = GameMode.QUICKPLAY;
-			SceneController.loadNextScene(3);
+			SceneController.loadNextScene(Global.sceneChooseClothe);
 			break;
 		case ButtonID.BTN_UICHOOSETEAM_COM_NEXT_LOCATION:
 			indexOfLocation_Com = indexOfLocation_Com+1>=Global.str_location.Length?0:indexOfLocation_Com+1;
