@@ -17,7 +17,7 @@ public class SceneController
 				if (Application.loadedLevel != scene) {
 						preLevel = Application.loadedLevel;
 						nextLevel = scene;
-						Application.LoadLevel (0);
+						Application.LoadLevel (Global.sceneLoading);
 				}
 		}
 
@@ -28,7 +28,7 @@ public class SceneController
 						return;
 				if (Application.loadedLevel != preLevel) {
 						nextLevel = preLevel;
-						Application.LoadLevel (0);
+						Application.LoadLevel (Global.sceneLoading);
 				}
 		}
 }

@@ -108,7 +108,7 @@ public class UICoinGroup : Instance<UICoinGroup>
 	//根据数量多少来确定速度
 	int getSpeed(int d)
 	{
-		if(Application.loadedLevel == 4)
+		if(Application.loadedLevel == Global.sceneGame)
 		{
 			if(d>1000)
 				return 10;

@@ -616,14 +616,14 @@ public class UIMain : Instance<UIMain>
 		switch (id)
 		{
 		case ButtonID.BTN_UIMAINMENU_QUICKPLAY:
-			SceneController.loadNextScene(2);
+			SceneController.loadNextScene(Global.sceneChooseTeam);
 			break;
 		case ButtonID.BTN_UIMAINMENU_CHAMPIONSHIP:
 			if (UIChooseMode.gameMode == GameMode.QUICKPLAY || UIChooseMode.gameMode == GameMode.LEVELMODE)
 			{
 				UIChooseMode.gameMode = GameMode.SHORTSEASON;
 			}
-			SceneController.loadNextScene(5);
+			SceneController.loadNextScene(Global.sceneChooseMode);
 			break;
 		case ButtonID.BTN_UIMAINMENU_MOREGAME:
 			spriteMoreGamesDot.gameObject.SetActiveRecursively(false);
@@ -631,10 +631,10 @@ public class UIMain : Instance<UIMain>
 			Platform.moreGame();
 			break;
 		case ButtonID.BTN_UIMAINMENU_TEAMMANAGE:
-			SceneController.loadNextScene(6);
+			SceneController.loadNextScene(Global.sceneTeamManage);
 			break;
 		case ButtonID.BTN_UIMAINMENU_LEVEL:
-			SceneController.loadNextScene(8);
+			SceneController.loadNextScene(Global.sceneChooseLevel);
 			break;
 		case ButtonID.BTN_UIMAINMENU_ARCHIEVEMENT:
 			show_achievement();
@@ -924,7 +924,7 @@ public class UIMain : Instance<UIMain>
 			init_package_open();
 			break;
 		case ButtonID.BTN_UIMAINMENU_SHOP:
-			SceneController.loadNextScene(7);
+			SceneController.loadNextScene(Global.sceneShop);
 			break;
 		case ButtonID.BTN_UIMAIN_DAILYBONUS_BACK:
 			GameHelper.DismissDialog(widgetDailyBonus);
@@ -975,7 +975,7 @@ public class UIMain : Instance<UIMain>
 				if (TutorialController.preTutorialType == TutorialType.Main_Welcome)
 				{
 					UIChooseMode.gameMode = GameMode.QUICKPLAY;
-					SceneController.loadNextScene(4);
+					SceneController.loadNextScene(Global.sceneGame);
 					break;
 				}
 				if (TutorialController.preTutorialType == TutorialType.Game_RealGame)
@@ -1137,7 +1137,7 @@ public class UIMain : Instance<UIMain>
 			}
 			if (isPackageBackToTeamManage)
 			{
-				SceneController.loadNextScene(6);
+				SceneController.loadNextScene(Global.sceneTeamManage);
 			}
 			else
 			{
