@@ -180,7 +180,7 @@ public class TutorialController : MonoBehaviour {
         Instance<UIMain>.instance.dialog.setContent("Thank you for playing our game. Let's see how to control your players.");
         Instance<UIMain>.instance.dialog.setTitle("WELCOME");
 
-        Instance<UIMain>.instance.setAcceptID(64);
+        Instance<UIMain>.instance.setAcceptID((int)ButtonID.BTN_DIALOG_YES);
     }
 
     IEnumerator handleJumpBall()
@@ -224,7 +224,7 @@ public class TutorialController : MonoBehaviour {
         Instance<UIMain>.instance.dialog.setContent("Congratulations you know how to control the players! Now let's have a real match to practice these skills!");
         Instance<UIMain>.instance.dialog.setTitle("A REAL MATCH");
 
-        Instance<UIMain>.instance.setAcceptID(64);
+        Instance<UIMain>.instance.setAcceptID((int)ButtonID.BTN_DIALOG_YES);
     }
 
     IEnumerator handleGetCard()
@@ -236,7 +236,7 @@ public class TutorialController : MonoBehaviour {
         Instance<UIMain>.instance.dialog.hideBtnClose();
         Instance<UIMain>.instance.dialog.setContent("Now you have experienced a real match. Let's open a package and get your own team cards!");
         Instance<UIMain>.instance.dialog.setTitle("GET YOUR TEAM CARDS");
-        Instance<UIMain>.instance.setAcceptID(64);
+        Instance<UIMain>.instance.setAcceptID((int)ButtonID.BTN_DIALOG_YES);
         Platform.flurryTutorial(12);
     }
 
@@ -250,7 +250,7 @@ public class TutorialController : MonoBehaviour {
         Instance<UIMain>.instance.dialog.setContent("Congratulations you finish the tutorial! Now you can play QUICK GAME or select LEAGUE MATCH to start your career! Here are 1000 coins for you, GOOD LUCK!");
         Instance<UIMain>.instance.dialog.setTitle("START YOUR CAREER");
         
-        Instance<UIMain>.instance.setAcceptID(64);
+        Instance<UIMain>.instance.setAcceptID((int)ButtonID.BTN_DIALOG_YES);
     }
 
 }

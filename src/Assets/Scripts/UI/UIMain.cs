@@ -681,7 +681,7 @@ public class UIMain : Instance<UIMain>
 			show_package();
 			if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
 			{
-				setAcceptID(56);
+				setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGE_BUY_NORMAL);
 				ojHand.gameObject.SetActiveRecursively(true);
 				ojHand.transform.localPosition = new Vector3(80f, -150f, 0f);
 				MathHelper.fitXPos(ojHand);
@@ -750,7 +750,7 @@ public class UIMain : Instance<UIMain>
 			}
 			if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
 			{
-				setAcceptID(58);
+				setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGE_OPEN_NORMAL);
 				ojHand.gameObject.SetActiveRecursively(true);
 				ojHand.transform.localPosition = new Vector3(-220f, -150f, 0f);
 				MathHelper.fitXPos(ojHand);
@@ -764,7 +764,7 @@ public class UIMain : Instance<UIMain>
 				show_package_open();
 				if (!GameData.IsFinishTutorial)
 				{
-					setAcceptID(61);
+					setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGE_OPEN_NEXT);
 				}
 				GameData.Achieve_OpenPackage++;
 				GameData.CountOpenPackage++;
@@ -911,7 +911,7 @@ public class UIMain : Instance<UIMain>
 				show_package();
 				if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
 				{
-					setAcceptID(133);
+					setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGEBACK);
 					ojHand.gameObject.SetActiveRecursively(true);
 					ojHand.transform.localPosition = new Vector3(330f, -230f, 0f);
 					MathHelper.fitXPos(ojHand);
@@ -981,7 +981,7 @@ public class UIMain : Instance<UIMain>
 				if (TutorialController.preTutorialType == TutorialType.Game_RealGame)
 				{
 					dialog.close();
-					setAcceptID(1);
+					setAcceptID((int)ButtonID.BTN_UIMAINMENU_QUICKPLAY);
 					ojHand.gameObject.SetActiveRecursively(true);
 					ojHand.transform.localPosition = new Vector3(190f, -20f, 0f);
 					break;
@@ -989,7 +989,7 @@ public class UIMain : Instance<UIMain>
 				if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
 				{
 					dialog.close();
-					setAcceptID(54);
+					setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGE);
 					ojHand.gameObject.SetActiveRecursively(true);
 					ojHand.transform.localPosition = new Vector3(-340f, -6f, 0f);
 					break;
