@@ -232,7 +232,7 @@ public class AchieveItem : MonoBehaviour {
 		case AchieveType.TEAMCOUNT:
 			if(GameData.AchieveClaimCount[(int)achieveType] == 3)
 			{
-				progress = 32;
+				progress = Global.TeamCount;
 			}
 			else
 			{

@@ -66,7 +66,7 @@ public class Platform : MonoBehaviour {
         }
 
 
-         if (GameHelper.getUserHaveTeamCount() == 32 && GameData.IsFlurryAllTeam == false)
+         if (GameHelper.getUserHaveTeamCount() == Global.TeamCount && GameData.IsFlurryAllTeam == false)
          {
              GameData.IsFlurryAllTeam = true;
              Platform.flurryEventUnlockAllTeam();

@@ -52,8 +52,8 @@ public class GameData{
 
 	//	ADD_DATA data save the coach gave you what?
 
-	public static	int[]			TeamLevel			= new int[32];
-	public static	int[]			CardsCount			= new int[32];
+	public static	int[]			TeamLevel			= new int[Global.TeamCount];
+	public static	int[]			CardsCount			= new int[Global.TeamCount];
 	public static	int[,]			CoachAdd			= new int[5,8];
 	public static 	bool[]			IsUnlockBall		= new bool[9];
 	public static 	bool[]			IsUnlockClothe		= new bool[13];
@@ -723,23 +723,23 @@ public class GameData{
 	}
 
 	private static void load_CardsCount(){
-		for(int i = 0; i < 32; i++){
+		for(int i = 0; i < Global.TeamCount; i++){
 			CardsCount[i] 	= PlayerPrefs.GetInt( "CardsCount"+i, 0 );
 		}
 	}
 	private static void save_CardsCount(){
-		for(int i = 0; i < 32; i++){
+		for(int i = 0; i < Global.TeamCount; i++){
 			PlayerPrefs.SetInt( "CardsCount"+i,CardsCount[i] );
 		}
 	}
 
 	private static void load_TeamLevel(){
-		for(int i = 0; i < 32; i++){
+		for(int i = 0; i < Global.TeamCount; i++){
 			TeamLevel[i] 	= PlayerPrefs.GetInt( "TeamLevel"+i,1 );
 		}
 	}
 	private static void save_TeamLevel(){
-		for(int i = 0; i < 32; i++){
+		for(int i = 0; i < Global.TeamCount; i++){
 			PlayerPrefs.SetInt( "TeamLevel"+i,TeamLevel[i] );
 		}
 	}

@@ -16,7 +16,7 @@ public class MyScreen {
 		Global.isAndroid = Application.platform == RuntimePlatform.Android;
 
 		//游戏以800 * 480 为基础分辨率制作的 factor 为当前屏幕宽高比与基础宽高比之比
-		factor = Screen.width * 480f / 800f / Screen.height;
+		factor = Screen.width * Global.SCREEN_HEIGHT / Global.SCREEN_WIDTH / Screen.height;
 		
 		inverseFactor = 1f / factor;
 		longSide = Screen.width > Screen.height ? Screen.width : Screen.height;

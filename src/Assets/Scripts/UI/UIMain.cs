@@ -1372,7 +1372,7 @@ public class UIMain : Instance<UIMain>
 		{
 			textureOpenPackageEffect.color = new Color(1f, 0.6862745f, 0.4117647f, 1f);
 		}
-		if ((int)MyScreen.phoneType != 0 && !GameHelper.isCardTooMuch(GameData.CardsCount[packageResult[indexInPackage - 1]], packageResult[indexInPackage - 1]) && (MathHelper.isArrayHaveNum(GameHelper.getRateATeam(), packageResult[indexInPackage - 1]) || MathHelper.isArrayHaveNum(GameHelper.getRateSTeam(), packageResult[indexInPackage - 1])))
+		if (MyScreen.phoneType != PhoneType.LOW && !GameHelper.isCardTooMuch(GameData.CardsCount[packageResult[indexInPackage - 1]], packageResult[indexInPackage - 1]) && (MathHelper.isArrayHaveNum(GameHelper.getRateATeam(), packageResult[indexInPackage - 1]) || MathHelper.isArrayHaveNum(GameHelper.getRateSTeam(), packageResult[indexInPackage - 1])))
 		{
 			if (packageResult[indexInPackage - 1] >= 30)
 			{
