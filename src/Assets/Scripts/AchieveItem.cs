@@ -302,7 +302,7 @@ public class AchieveItem : MonoBehaviour {
 				}
 				else
 				{
-					setNotCantClaim();
+					setCannotClaim();
 				}
 				
 				int progressWidth = (int)((float)progress / (float)Global.achieve_target[(int)achieveType,GameData.AchieveClaimCount[(int)achieveType]] * 162);
@@ -340,7 +340,7 @@ public class AchieveItem : MonoBehaviour {
 				}
 				else
 				{
-					setNotCantClaim();
+					setCannotClaim();
 				}
 				
 				int progressWidth = (int)((float)progress / (float)Global.achieve_target[(int)achieveType,GameData.AchieveClaimCount[(int)achieveType]] * 162);
@@ -380,7 +380,7 @@ public class AchieveItem : MonoBehaviour {
 		spriteProgress.SetDimensions(162, (int)spriteProgress.height);
 		isNeedClaim = true;
 	}
-	private void setNotCantClaim()
+	private void setCannotClaim()
 	{
 		spriteBtn.normalSprite = "sprite_achievement_btn2";
 		isClickAble = false;

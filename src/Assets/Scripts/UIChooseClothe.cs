@@ -244,7 +244,7 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
                     }
                     else
                     {
-                        Instance<UICoinGroup>.instance.costHeartAniamtion();
+                        Instance<UICoinGroup>.instance.costHeartAnimation();
                         Invoke("startGame",1.5f);
                     }
                     

@@ -30,7 +30,7 @@ public class TutorialController : MonoBehaviour {
                     Platform.addGemCount(-Platform.getGemCount());
                 }
                 Instance<UIMain>.instance.setAcceptID(-1);
-                StartCoroutine(handleWelcom());
+                StartCoroutine(handleWelcome());
                 preTutorialType = TutorialType.Main_Welcome;
                 Platform.flurryTutorial(1);
                 break;
@@ -170,7 +170,7 @@ public class TutorialController : MonoBehaviour {
         }
     }
 
-    IEnumerator handleWelcom()
+    IEnumerator handleWelcome()
     {
         yield return new WaitForSeconds(1.0f);
        

@@ -405,7 +405,7 @@ public class UICoinGroup : Instance<UICoinGroup>
 		}
 	}
 
-	public void costHeartAniamtion()
+	public void costHeartAnimation()
 	{
 		Transform backupParent = spriteHeart.transform.parent;
 		spriteHeart.transform.parent = transform.parent;
@@ -418,7 +418,7 @@ public class UICoinGroup : Instance<UICoinGroup>
 	}
 	
 	//timebonus 动画
-	public void rewardTimeBonusAniamtion(Vector2 startPos, Int32 reward, Transform  parent)
+	public void rewardTimeBonusAnimation(Vector2 startPos, Int32 reward, Transform  parent)
 	{
 		Int32 coinCount = reward/10 > 20 ? 20:reward/10;
 		for(; coinCount > 0; coinCount--)

@@ -1004,7 +1004,7 @@ public class UIMain : Instance<UIMain>
 					GameData.CardsCount[7] = 0;
 					Instance<UICoinGroup>.instance.reward(1000, CoinType.COIN);
 					Platform.flurryTutorial(15);
-					Instance<UICoinGroup>.instance.rewardTimeBonusAniamtion(new Vector2(0f, -90f), 1000, dialog.transform.parent);
+					Instance<UICoinGroup>.instance.rewardTimeBonusAnimation(new Vector2(0f, -90f), 1000, dialog.transform.parent);
 					labelBonusAdd.gameObject.SetActiveRecursively(true);
 					labelBonusAdd.text = "+1000";
 					TweenPosition component = labelBonusAdd.GetComponent<TweenPosition>();
@@ -1088,7 +1088,7 @@ public class UIMain : Instance<UIMain>
 				break;
 			}
 			Instance<UICoinGroup>.instance.reward(Global.timeBonus[GameData.indexOfTimeBonus], CoinType.COIN);
-			Instance<UICoinGroup>.instance.rewardTimeBonusAniamtion(MathHelper.setOffestY(labelTimeBonus.transform.localPosition, 50f), Global.timeBonus[GameData.indexOfTimeBonus], spriteTimeBonusCoin.transform.parent);
+			Instance<UICoinGroup>.instance.rewardTimeBonusAnimation(MathHelper.setOffestY(labelTimeBonus.transform.localPosition, 50f), Global.timeBonus[GameData.indexOfTimeBonus], spriteTimeBonusCoin.transform.parent);
 			GameData.IsTimeBonusWaitClaim = false;
 			Platform.timeBonusTime = Time.realtimeSinceStartup;
 			spriteTimeBonusCoin.gameObject.SetActiveRecursively(false);
