@@ -229,10 +229,10 @@ public class UIChooseMode :  Instance<UIChooseMode>
 			this.textureHand.gameObject.SetActiveRecursively(false);
 		}
 	}
-	public void show_season(bool isJ)
+	public void show_season(bool isShortSeason)
 	{
 		currentWidget = widgetSeason;
-		if(isJ)
+		if(isShortSeason)
 		{
 			willShowWidgetType = WidgetType_Mode.SHORTSEASON;
 		}else{
@@ -246,7 +246,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 		textureTitle.SetDimensions(textureTitle.mainTexture.width,textureTitle.mainTexture.height);
 		ojLineDown_Side.SetActiveRecursively(false);
 		ojLineDown_Middle.SetActiveRecursively(true);
-		if(isJ)
+		if(isShortSeason)
 		{
 			widgetSeason.gameObject.SetActiveRecursively(false);
 			widgetPlayOffs.gameObject.SetActiveRecursively(true);
@@ -326,9 +326,9 @@ public class UIChooseMode :  Instance<UIChooseMode>
 			UIChooseTeam.comLevel = GameData.PlayOffsLevel_KnockS[compGroupIndex];
 			UIChooseTeam.indexInTeamData_User = GameData.PlayOffsTeam_KnockS[GameData.UserIndexInPlayOffs_KnockS];
 		}
-		if(isFinishSeason(isJ))
+		if(isFinishSeason(isShortSeason))
 		{
-			if(isWinSeason(isJ))
+			if(isWinSeason(isShortSeason))
 			{
 				show_dialog("LEAGUE RESULT",Global.str_dialog_league_win[(int)gameMode],false,false,true);
 				this.isDialogForWin = true;
@@ -677,9 +677,9 @@ public class UIChooseMode :  Instance<UIChooseMode>
 	#endregion
 	#region season logic
 
-	private bool isFinishSeason(bool isJ)
+	private bool isFinishSeason(bool isShortSeason)
 	{
-		if(isJ)
+		if(isShortSeason)
 		{
 			for(int i = 0;i < 8;i++)
 			{
@@ -718,9 +718,9 @@ public class UIChooseMode :  Instance<UIChooseMode>
 		}
 		return false;
 	}
-	private bool isWinSeason(bool isJ)
+	private bool isWinSeason(bool isShortSeason)
 	{
-		if(isJ)
+		if(isShortSeason)
 		{
 			if(GameData.PlayOffsResult_KnockJ[GameData.UserIndexInPlayOffs_KnockJ] == 3)
 			{
@@ -735,9 +735,9 @@ public class UIChooseMode :  Instance<UIChooseMode>
 		return false;
 	}
 
-	private void reset_season(bool isJ)
+	private void reset_season(bool isShortSeason)
 	{
-		if(isJ)
+		if(isShortSeason)
 		{
 			for(int i = 0;i < 8;i++)
 			{
@@ -1182,15 +1182,15 @@ public class UIChooseMode :  Instance<UIChooseMode>
 				{
 				case GameMode.SHORTSEASON:
 					GameData.UserIndexInPlayOffs_KnockJ = Random.Range(0,8);
-					int compIndex = this.cards_ChooseTeam[index[0]].indexInTeamData;
-					int[] paraTeam_KnockJ = GameHelper.getParaTeam_ShortSeason(compIndex);
+					int userTeamIndex = this.cards_ChooseTeam[index[0]].indexInTeamData;
+					int[] paraTeam_KnockJ = GameHelper.getParaTeam_ShortSeason(userTeamIndex);
 					int high_count = 0;
 					int low_count = 0;
 					for(int i = 0;i < 8;i++)
 					{
 						if(i == GameData.UserIndexInPlayOffs_KnockJ)
 						{
-							GameData.PlayOffsTeam_KnockJ[i] = compIndex;
+							GameData.PlayOffsTeam_KnockJ[i] = userTeamIndex;
 						}else if(i > GameData.UserIndexInPlayOffs_KnockJ)
 						{
 							GameData.PlayOffsTeam_KnockJ[i] = paraTeam_KnockJ[i-1];
@@ -1201,7 +1201,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 						if(i != GameData.UserIndexInPlayOffs_KnockJ)
 						{
 							GameData.PlayOffsLevel_KnockJ[i] = Random.Range(1,6);
-							int highLevel = GameData.TeamLevel[compIndex]>=5?5:GameData.TeamLevel[compIndex];
+							int highLevel = GameData.TeamLevel[userTeamIndex]>=5?5:GameData.TeamLevel[userTeamIndex];
 							if(GameData.PlayOffsLevel_KnockJ[i] <= highLevel)
 							{
 								high_count ++;
@@ -1223,15 +1223,15 @@ public class UIChooseMode :  Instance<UIChooseMode>
 					break;
 				case GameMode.LONGSEASON:
 					GameData.UserIndexInPlayOffs_KnockS = Random.Range(0,8);
-					int compIndexS = this.cards_ChooseTeam[index[0]].indexInTeamData;
-					int[] paraTeam_KnockS = GameHelper.getParaTeam_LongSeason(compIndexS);
+					int userTeamIndexS = this.cards_ChooseTeam[index[0]].indexInTeamData;
+					int[] paraTeam_KnockS = GameHelper.getParaTeam_LongSeason(userTeamIndexS);
 					int high_count1 = 0;
 					int low_count1 = 0;
 					for(int i = 0;i < 8;i++)
 					{
 						if(i == GameData.UserIndexInPlayOffs_KnockS)
 						{
-							GameData.PlayOffsTeam_KnockS[i] = compIndexS;
+							GameData.PlayOffsTeam_KnockS[i] = userTeamIndexS;
 						}else if(i > GameData.UserIndexInPlayOffs_KnockS)
 						{
 							GameData.PlayOffsTeam_KnockS[i] = paraTeam_KnockS[i-1];
@@ -1242,7 +1242,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 						if(i != GameData.UserIndexInPlayOffs_KnockS)
 						{
 							GameData.PlayOffsLevel_KnockS[i] = Random.Range(3,7);
-							int highLevel = GameData.TeamLevel[compIndexS]>=5?5:GameData.TeamLevel[compIndexS];
+							int highLevel = GameData.TeamLevel[userTeamIndexS]>=5?5:GameData.TeamLevel[userTeamIndexS];
 							highLevel = highLevel<3?3:highLevel;
 							if(GameData.PlayOffsLevel_KnockS[i] <= highLevel)
 							{
@@ -1265,15 +1265,15 @@ public class UIChooseMode :  Instance<UIChooseMode>
 					break;
 				case GameMode.EASTCUP:
 					GameData.UserIndexInPlayOffs_East = Random.Range(0,8);
-					int compIndexE = this.cards_ChooseTeam[index[0]].indexInTeamData;
-					int[] paraTeam_E = GameHelper.getParaTeam_PlayOffs(true,compIndexE);
+					int userTeamIndexE = this.cards_ChooseTeam[index[0]].indexInTeamData;
+					int[] paraTeam_E = GameHelper.getParaTeam_PlayOffs(true,userTeamIndexE);
 					int high_count2 = 0;
 					int low_count2 = 0;
 					for(int i = 0;i < 8;i++)
 					{
 						if(i == GameData.UserIndexInPlayOffs_East)
 						{
-							GameData.PlayOffsTeam_East[i] = compIndexE;
+							GameData.PlayOffsTeam_East[i] = userTeamIndexE;
 						}else if(i > GameData.UserIndexInPlayOffs_East)
 						{
 							GameData.PlayOffsTeam_East[i] = paraTeam_E[i-1];
@@ -1284,7 +1284,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 						if(i != GameData.UserIndexInPlayOffs_East)
 						{
 							GameData.PlayOffsLevel_East[i] = Random.Range(5,9);
-							int highLevel = GameData.TeamLevel[compIndexE]>=8?8:GameData.TeamLevel[compIndexE];
+							int highLevel = GameData.TeamLevel[userTeamIndexE]>=8?8:GameData.TeamLevel[userTeamIndexE];
 							highLevel = highLevel<5?5:highLevel;
 							if(GameData.PlayOffsLevel_East[i] <= highLevel)
 							{
@@ -1307,15 +1307,15 @@ public class UIChooseMode :  Instance<UIChooseMode>
 					break;
 				case GameMode.WESTCUP:
 					GameData.UserIndexInPlayOffs_West = Random.Range(0,8);
-					int compIndexW = this.cards_ChooseTeam[index[0]].indexInTeamData;
-					int[] paraTeam_W = GameHelper.getParaTeam_PlayOffs(false,compIndexW);
+					int userTeamIndexW = this.cards_ChooseTeam[index[0]].indexInTeamData;
+					int[] paraTeam_W = GameHelper.getParaTeam_PlayOffs(false,userTeamIndexW);
 					int high_count3 = 0;
 					int low_count3 = 0;
 					for(int i = 0;i < 8;i++)
 					{
 						if(i == GameData.UserIndexInPlayOffs_West)
 						{
-							GameData.PlayOffsTeam_West[i] = compIndexW;
+							GameData.PlayOffsTeam_West[i] = userTeamIndexW;
 						}else if(i > GameData.UserIndexInPlayOffs_West)
 						{
 							GameData.PlayOffsTeam_West[i] = paraTeam_W[i-1];
@@ -1326,7 +1326,7 @@ public class UIChooseMode :  Instance<UIChooseMode>
 						if(i != GameData.UserIndexInPlayOffs_West)
 						{
 							GameData.PlayOffsLevel_West[i] = Random.Range(5,9);
-							int highLevel = GameData.TeamLevel[compIndexW]>=8?8:GameData.TeamLevel[compIndexW];
+							int highLevel = GameData.TeamLevel[userTeamIndexW]>=8?8:GameData.TeamLevel[userTeamIndexW];
 							highLevel = highLevel<5?5:highLevel;
 							if(GameData.PlayOffsLevel_West[i] <= highLevel)
 							{
@@ -1362,13 +1362,13 @@ public class UIChooseMode :  Instance<UIChooseMode>
 					break;
                 case GameMode.WORLDCUP:
                     GameData.UserIndexInWorldCup = Random.Range(0, 8);
-                    int compIndexWorld = this.cards_ChooseTeam[index[0]].indexInTeamData;
+                    int userTeamIndexWorld = this.cards_ChooseTeam[index[0]].indexInTeamData;
                     int[] paraTeam_World = GameHelper.getParaTeam_WorldCup();
                     for (int i = 0; i < 8; i++)
                     {
                         if (i == GameData.UserIndexInWorldCup)
                         {
-                            GameData.WorldCupTeam[i] = compIndexWorld;
+                            GameData.WorldCupTeam[i] = userTeamIndexWorld;
                         }
                         else if (i > GameData.UserIndexInWorldCup)
                         {
