@@ -357,13 +357,13 @@ public class GameData{
 			PlayerPrefs.SetInt( "IsModeChooseTeam"+IsModeChooseTeam.Length, 1 );
 			PlayerPrefs.SetInt( "UserIndexInPlayOffs_KnockJ", 0 );
 			UserIndexInPlayOffs_KnockJ = 0;
-			int Num = PlayerPrefs.GetInt("SeasonTeam_Short_Win"+PlayerPrefs.GetInt("UserIndexInSeason_Short"));
-			if(Num <= 2){
+			int userWins = PlayerPrefs.GetInt("SeasonTeam_Short_Win"+PlayerPrefs.GetInt("UserIndexInSeason_Short"));
+			if(userWins <= 2){
 				for(int i = 0; i < 8; i++){
 					PlayerPrefs.SetInt("PlayOffsResult_KnockJ"+i, 0);
 					PlayOffsResult_KnockJ[i] = 0;
 				}
-			}else if(Num <= 4){
+			}else if(userWins <= 4){
 				for(int i = 0; i < 8; i++){
 					if(i % 2 == 0){
 						PlayerPrefs.SetInt("PlayOffsResult_KnockJ"+i, 1);
@@ -398,9 +398,9 @@ public class GameData{
 				}
 			}
 			for(int i = 0; i < 8; i++){
-				int k = UnityEngine.Random.Range(1, 6);
-				PlayerPrefs.SetInt("PlayOffsLevel_KnockJ"+i, k);
-				PlayOffsLevel_KnockJ[i] = k;
+				int level = UnityEngine.Random.Range(1, 6);
+				PlayerPrefs.SetInt("PlayOffsLevel_KnockJ"+i, level);
+				PlayOffsLevel_KnockJ[i] = level;
 			}
 		}
 		
@@ -410,13 +410,13 @@ public class GameData{
 			PlayerPrefs.SetInt( "IsModeChooseTeam"+(IsModeChooseTeam.Length + 1), 1 );
 			PlayerPrefs.SetInt( "UserIndexInPlayOffs_KnockS", 0 );
 			UserIndexInPlayOffs_KnockS = 0;
-			int Num = PlayerPrefs.GetInt("SeasonTeam_Long_Win"+PlayerPrefs.GetInt("UserIndexInSeason_Long"));
-			if(Num <= 3){
+			int userWins = PlayerPrefs.GetInt("SeasonTeam_Long_Win"+PlayerPrefs.GetInt("UserIndexInSeason_Long"));
+			if(userWins <= 3){
 				for(int i = 0; i < 8; i++){
 					PlayerPrefs.SetInt("PlayOffsResult_KnockS"+i, 0);
 					PlayOffsResult_KnockS[i] = 0;
 				}
-			}else if(Num <= 7){
+			}else if(userWins <= 7){
 				for(int i = 0; i < 8; i++){
 					if(i % 2 == 0){
 						PlayerPrefs.SetInt("PlayOffsResult_KnockS"+i, 1);
@@ -451,9 +451,9 @@ public class GameData{
 				}
 			}
 			for(int i = 0; i < 8; i++){
-				int k = UnityEngine.Random.Range(3, 7);
-				PlayerPrefs.SetInt("PlayOffsLevel_KnockS"+i, k);
-				PlayOffsLevel_KnockS[i] = k;
+				int level = UnityEngine.Random.Range(3, 7);
+				PlayerPrefs.SetInt("PlayOffsLevel_KnockS"+i, level);
+				PlayOffsLevel_KnockS[i] = level;
 			}
 		}
 	}

@@ -821,56 +821,56 @@ public class UIMain : Instance<UIMain>
 				if (packageResult[i] < 30)
 				{
 					textureOpenPackageCoin_Advance[i].mainTexture = Resources.Load("Coin/texture_shop_coin5", typeof(Texture)) as Texture;
-					int num = 0;
+					int coins = 0;
 					if (MathHelper.isArrayHaveNum(GameHelper.getRateDTeam(), packageResult[i]))
 					{
 						if (isNormalPackage)
 						{
-							num = Global.packageReward_normal[0];
+							coins = Global.packageReward_normal[0];
 						}
 						else
 						{
-							num = Global.packageReward_Advance[0];
+							coins = Global.packageReward_Advance[0];
 						}
 					}
 					else if (MathHelper.isArrayHaveNum(GameHelper.getRateCTeam(), packageResult[i]))
 					{
 						if (isNormalPackage)
 						{
-							num = Global.packageReward_normal[1];
+							coins = Global.packageReward_normal[1];
 						}
 						else
 						{
-							num = Global.packageReward_Advance[1];
+							coins = Global.packageReward_Advance[1];
 						}
 					}
 					else if (MathHelper.isArrayHaveNum(GameHelper.getRateBTeam(), packageResult[i]))
 					{
 						if (isNormalPackage)
 						{
-							num = Global.packageReward_normal[2];
+							coins = Global.packageReward_normal[2];
 						}
 						else
 						{
-							num = Global.packageReward_Advance[2];
+							coins = Global.packageReward_Advance[2];
 						}
 					}
 					else if (MathHelper.isArrayHaveNum(GameHelper.getRateATeam(), packageResult[i]))
 					{
 						if (isNormalPackage)
 						{
-							num = Global.packageReward_normal[3];
+							coins = Global.packageReward_normal[3];
 						}
 						else
 						{
-							num = Global.packageReward_Advance[3];
+							coins = Global.packageReward_Advance[3];
 						}
 					}
 					if (i >= indexInPackage)
 					{
-						Instance<UICoinGroup>.instance.reward(num, CoinType.COIN);
+						Instance<UICoinGroup>.instance.reward(coins, CoinType.COIN);
 					}
-					labelOpenPackageCoin[i].text = "x" + num;
+					labelOpenPackageCoin[i].text = "x" + coins;
 				}
 				else
 				{
@@ -1189,8 +1189,8 @@ public class UIMain : Instance<UIMain>
 			labelRate.text = "Rate " + LoadData.teamDatas[packageResult[indexInPackage - 1]].data_rate;
 			labelLevel.text = "Level " + GameData.TeamLevel[packageResult[indexInPackage - 1]];
 			lableCardCount.text = string.Concat(GameData.CardsCount[packageResult[indexInPackage - 1]], "/", Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
-			float num = 140f * ((float)(GameData.CardsCount[packageResult[indexInPackage - 1]] - 1) / (float)Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
-			spriteCardCountProgress.SetDimensions((int)((num > 140f) ? 140f : num), 20);
+			float widthBefore = 140f * ((float)(GameData.CardsCount[packageResult[indexInPackage - 1]] - 1) / (float)Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
+			spriteCardCountProgress.SetDimensions((int)((widthBefore > 140f) ? 140f : widthBefore), 20);
 			if (spriteCardCountProgress.width < 10)
 			{
 				spriteCardCountProgress.transform.localScale = MathHelper.setX(spriteCardCountProgress.transform.localScale, (float)spriteCardCountProgress.width / 10f);
@@ -1207,16 +1207,16 @@ public class UIMain : Instance<UIMain>
 			{
 				spriteUpgradeTag.gameObject.SetActiveRecursively(false);
 			}
-			float num2 = 140f * ((float)GameData.CardsCount[packageResult[indexInPackage - 1]] / (float)Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
-			num2 = (int)((num2 > 140f) ? 140f : num2);
-			if (num2 < 10f)
+			float widthAfter = 140f * ((float)GameData.CardsCount[packageResult[indexInPackage - 1]] / (float)Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
+			widthAfter = (int)((widthAfter > 140f) ? 140f : widthAfter);
+			if (widthAfter < 10f)
 			{
-				Vector3 vector = MathHelper.setX(spriteCardCountProgress.transform.localScale, num2 / 10f);
+				Vector3 targetScale = MathHelper.setX(spriteCardCountProgress.transform.localScale, widthAfter / 10f);
 				TweenScale component = spriteCardCountProgress.GetComponent<TweenScale>();
 				component.enabled = true;
 				component.method = UITweener.Method.EaseOut;
 				component.from = spriteCardCountProgress.transform.localScale;
-				component.to = vector;
+				component.to = targetScale;
 				component.duration = 0.3f;
 				component.ResetToBeginning();
 				component.PlayForward();
@@ -1229,7 +1229,7 @@ public class UIMain : Instance<UIMain>
 				component2.enabled = true;
 				component2.method = UITweener.Method.EaseOut;
 				component2.from = spriteCardCountProgress.width;
-				component2.to = (int)num2;
+				component2.to = (int)widthAfter;
 				component2.duration = 0.3f;
 				component2.ResetToBeginning();
 				component2.PlayForward();
@@ -1247,53 +1247,53 @@ public class UIMain : Instance<UIMain>
 			{
 				textureOpenPackageCoin.mainTexture = Resources.Load("Coin/texture_shop_coin5", typeof(Texture)) as Texture;
 				labelName.text = "COINS";
-				int num3 = 0;
+				int coins = 0;
 				if (MathHelper.isArrayHaveNum(GameHelper.getRateDTeam(), packageResult[indexInPackage - 1]))
 				{
 					if (isNormalPackage)
 					{
-						num3 = Global.packageReward_normal[0];
+						coins = Global.packageReward_normal[0];
 					}
 					else
 					{
-						num3 = Global.packageReward_Advance[0];
+						coins = Global.packageReward_Advance[0];
 					}
 				}
 				else if (MathHelper.isArrayHaveNum(GameHelper.getRateCTeam(), packageResult[indexInPackage - 1]))
 				{
 					if (isNormalPackage)
 					{
-						num3 = Global.packageReward_normal[1];
+						coins = Global.packageReward_normal[1];
 					}
 					else
 					{
-						num3 = Global.packageReward_Advance[1];
+						coins = Global.packageReward_Advance[1];
 					}
 				}
 				else if (MathHelper.isArrayHaveNum(GameHelper.getRateBTeam(), packageResult[indexInPackage - 1]))
 				{
 					if (isNormalPackage)
 					{
-						num3 = Global.packageReward_normal[2];
+						coins = Global.packageReward_normal[2];
 					}
 					else
 					{
-						num3 = Global.packageReward_Advance[2];
+						coins = Global.packageReward_Advance[2];
 					}
 				}
 				else if (MathHelper.isArrayHaveNum(GameHelper.getRateATeam(), packageResult[indexInPackage - 1]))
 				{
 					if (isNormalPackage)
 					{
-						num3 = Global.packageReward_normal[3];
+						coins = Global.packageReward_normal[3];
 					}
 					else
 					{
-						num3 = Global.packageReward_Advance[3];
+						coins = Global.packageReward_Advance[3];
 					}
 				}
-				labelRate.text = "x" + num3;
-				Instance<UICoinGroup>.instance.reward(num3, CoinType.COIN);
+				labelRate.text = "x" + coins;
+				Instance<UICoinGroup>.instance.reward(coins, CoinType.COIN);
 			}
 			else
 			{
