@@ -883,24 +883,24 @@ public class UIMain : Instance<UIMain>
 				}
 				textureOpenPackageCoin_Advance[i].MakePixelPerfect();
 				textureOpenPackageCoin_Advance[i].transform.localPosition = card_Open2[i].transform.localPosition;
-				TweenPosition component = textureOpenPackageCoin_Advance[i].GetComponent<TweenPosition>();
-				component.enabled = true;
-				component.method = UITweener.Method.EaseOut;
-				component.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
-				component.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
-				component.duration = 0.3f;
-				component.delay = (float)(i % 5) * 0.05f;
-				component.ResetToBeginning();
-				component.PlayForward();
-				TweenScale component2 = textureOpenPackageCoin_Advance[i].GetComponent<TweenScale>();
-				component2.enabled = true;
-				component2.method = UITweener.Method.EaseOut;
-				component2.from = Vector3.one * 0.6f;
-				component2.to = Vector3.one * 0.4f;
-				component2.duration = 0.3f;
-				component2.delay = (float)(i % 5) * 0.05f;
-				component2.ResetToBeginning();
-				component2.PlayForward();
+				TweenPosition tweenPos = textureOpenPackageCoin_Advance[i].GetComponent<TweenPosition>();
+				tweenPos.enabled = true;
+				tweenPos.method = UITweener.Method.EaseOut;
+				tweenPos.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
+				tweenPos.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
+				tweenPos.duration = 0.3f;
+				tweenPos.delay = (float)(i % 5) * 0.05f;
+				tweenPos.ResetToBeginning();
+				tweenPos.PlayForward();
+				TweenScale tweenScale = textureOpenPackageCoin_Advance[i].GetComponent<TweenScale>();
+				tweenScale.enabled = true;
+				tweenScale.method = UITweener.Method.EaseOut;
+				tweenScale.from = Vector3.one * 0.6f;
+				tweenScale.to = Vector3.one * 0.4f;
+				tweenScale.duration = 0.3f;
+				tweenScale.delay = (float)(i % 5) * 0.05f;
+				tweenScale.ResetToBeginning();
+				tweenScale.PlayForward();
 			}
 			indexInPackage = 10;
 			labelPackageRemainCardCount.text = "x" + (10 - indexInPackage);
@@ -1007,22 +1007,22 @@ public class UIMain : Instance<UIMain>
 					Instance<UICoinGroup>.instance.rewardTimeBonusAnimation(new Vector2(0f, -90f), 1000, dialog.transform.parent);
 					labelBonusAdd.gameObject.SetActiveRecursively(true);
 					labelBonusAdd.text = "+1000";
-					TweenPosition component = labelBonusAdd.GetComponent<TweenPosition>();
-					component.enabled = true;
-					component.from = new Vector3(50f, -100f, 0f);
-					component.to = new Vector3(50f, -80f, 0f);
-					component.delay = 0.3f;
-					component.duration = 1f;
-					component.ResetToBeginning();
-					component.PlayForward();
-					TweenAlpha component2 = labelBonusAdd.GetComponent<TweenAlpha>();
-					component2.delay = 0.7f;
-					component2.enabled = true;
-					component2.from = 1f;
-					component2.to = 0f;
-					component2.duration = 0.8f;
-					component2.ResetToBeginning();
-					component2.PlayForward();
+					TweenPosition tweenPos = labelBonusAdd.GetComponent<TweenPosition>();
+					tweenPos.enabled = true;
+					tweenPos.from = new Vector3(50f, -100f, 0f);
+					tweenPos.to = new Vector3(50f, -80f, 0f);
+					tweenPos.delay = 0.3f;
+					tweenPos.duration = 1f;
+					tweenPos.ResetToBeginning();
+					tweenPos.PlayForward();
+					TweenAlpha tweenAlpha = labelBonusAdd.GetComponent<TweenAlpha>();
+					tweenAlpha.delay = 0.7f;
+					tweenAlpha.enabled = true;
+					tweenAlpha.from = 1f;
+					tweenAlpha.to = 0f;
+					tweenAlpha.duration = 0.8f;
+					tweenAlpha.ResetToBeginning();
+					tweenAlpha.PlayForward();
 					if (Platform.isNewMonth())
 					{
 						GameData.CurrentDay = 0;
@@ -1095,22 +1095,22 @@ public class UIMain : Instance<UIMain>
 			spriteTimeBonusDot.gameObject.SetActiveRecursively(false);
 			labelBonusAdd.gameObject.SetActiveRecursively(true);
 			labelBonusAdd.text = "+" + Global.timeBonus[GameData.indexOfTimeBonus];
-			TweenPosition component3 = labelBonusAdd.GetComponent<TweenPosition>();
-			component3.enabled = true;
-			component3.from = new Vector3(-320f, -175f, 0f);
-			component3.to = new Vector3(-320f, -195f, 0f);
-			component3.delay = 0.3f;
-			component3.duration = 1f;
-			component3.ResetToBeginning();
-			component3.PlayForward();
-			TweenAlpha component4 = labelBonusAdd.GetComponent<TweenAlpha>();
-			component4.delay = 0.7f;
-			component4.enabled = true;
-			component4.from = 1f;
-			component4.to = 0f;
-			component4.duration = 0.8f;
-			component4.ResetToBeginning();
-			component4.PlayForward();
+			TweenPosition tweenBonusPos = labelBonusAdd.GetComponent<TweenPosition>();
+			tweenBonusPos.enabled = true;
+			tweenBonusPos.from = new Vector3(-320f, -175f, 0f);
+			tweenBonusPos.to = new Vector3(-320f, -195f, 0f);
+			tweenBonusPos.delay = 0.3f;
+			tweenBonusPos.duration = 1f;
+			tweenBonusPos.ResetToBeginning();
+			tweenBonusPos.PlayForward();
+			TweenAlpha tweenBonusAlpha = labelBonusAdd.GetComponent<TweenAlpha>();
+			tweenBonusAlpha.delay = 0.7f;
+			tweenBonusAlpha.enabled = true;
+			tweenBonusAlpha.from = 1f;
+			tweenBonusAlpha.to = 0f;
+			tweenBonusAlpha.duration = 0.8f;
+			tweenBonusAlpha.ResetToBeginning();
+			tweenBonusAlpha.PlayForward();
 			GameData.indexOfTimeBonus++;
 			Platform.flurryEventTimeBonus(GameData.indexOfTimeBonus);
 			if (GameData.indexOfTimeBonus == Global.timeBonus.Length)
@@ -1212,28 +1212,28 @@ public class UIMain : Instance<UIMain>
 			if (widthAfter < 10f)
 			{
 				Vector3 targetScale = MathHelper.setX(spriteCardCountProgress.transform.localScale, widthAfter / 10f);
-				TweenScale component = spriteCardCountProgress.GetComponent<TweenScale>();
-				component.enabled = true;
-				component.method = UITweener.Method.EaseOut;
-				component.from = spriteCardCountProgress.transform.localScale;
-				component.to = targetScale;
-				component.duration = 0.3f;
-				component.ResetToBeginning();
-				component.PlayForward();
-				component.SetOnFinished(isCanUpgrade);
+				TweenScale tweenScale = spriteCardCountProgress.GetComponent<TweenScale>();
+				tweenScale.enabled = true;
+				tweenScale.method = UITweener.Method.EaseOut;
+				tweenScale.from = spriteCardCountProgress.transform.localScale;
+				tweenScale.to = targetScale;
+				tweenScale.duration = 0.3f;
+				tweenScale.ResetToBeginning();
+				tweenScale.PlayForward();
+				tweenScale.SetOnFinished(isCanUpgrade);
 			}
 			else
 			{
 				spriteCardCountProgress.transform.localScale = Vector3.one;
-				TweenWidth component2 = spriteCardCountProgress.GetComponent<TweenWidth>();
-				component2.enabled = true;
-				component2.method = UITweener.Method.EaseOut;
-				component2.from = spriteCardCountProgress.width;
-				component2.to = (int)widthAfter;
-				component2.duration = 0.3f;
-				component2.ResetToBeginning();
-				component2.PlayForward();
-				component2.SetOnFinished(isCanUpgrade);
+				TweenWidth tweenWidth = spriteCardCountProgress.GetComponent<TweenWidth>();
+				tweenWidth.enabled = true;
+				tweenWidth.method = UITweener.Method.EaseOut;
+				tweenWidth.from = spriteCardCountProgress.width;
+				tweenWidth.to = (int)widthAfter;
+				tweenWidth.duration = 0.3f;
+				tweenWidth.ResetToBeginning();
+				tweenWidth.PlayForward();
+				tweenWidth.SetOnFinished(isCanUpgrade);
 			}
 		}
 		else
@@ -1333,24 +1333,24 @@ public class UIMain : Instance<UIMain>
 	private void playOpen1Animation(GameObject oj, float scale)
 	{
 		hideEffect();
-		TweenScale component = oj.GetComponent<TweenScale>();
-		component.enabled = true;
-		component.method = UITweener.Method.EaseOut;
-		component.from = Vector3.zero;
-		component.to = Vector3.one * scale;
-		component.duration = 0.3f;
-		component.ResetToBeginning();
-		component.PlayForward();
-		TweenPosition component2 = oj.GetComponent<TweenPosition>();
-		component2.enabled = true;
-		component2.method = UITweener.Method.EaseOut;
-		component2.from = MathHelper.setOffestX(Vector3.zero, -260f);
-		component2.to = Vector3.zero;
-		component2.duration = 0.3f;
-		component2.ResetToBeginning();
-		component2.PlayForward();
-		component2.onFinished.Clear();
-		component2.SetOnFinished(showEffect);
+		TweenScale tweenScale = oj.GetComponent<TweenScale>();
+		tweenScale.enabled = true;
+		tweenScale.method = UITweener.Method.EaseOut;
+		tweenScale.from = Vector3.zero;
+		tweenScale.to = Vector3.one * scale;
+		tweenScale.duration = 0.3f;
+		tweenScale.ResetToBeginning();
+		tweenScale.PlayForward();
+		TweenPosition tweenPos = oj.GetComponent<TweenPosition>();
+		tweenPos.enabled = true;
+		tweenPos.method = UITweener.Method.EaseOut;
+		tweenPos.from = MathHelper.setOffestX(Vector3.zero, -260f);
+		tweenPos.to = Vector3.zero;
+		tweenPos.duration = 0.3f;
+		tweenPos.ResetToBeginning();
+		tweenPos.PlayForward();
+		tweenPos.onFinished.Clear();
+		tweenPos.SetOnFinished(showEffect);
 	}
 
 	private void showEffect()
@@ -1411,47 +1411,47 @@ public class UIMain : Instance<UIMain>
 	{
 		for (int i = 0; i < 10; i++)
 		{
-			TweenPosition component = card_Open2[i].GetComponent<TweenPosition>();
-			component.enabled = true;
-			component.method = UITweener.Method.EaseOut;
-			component.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
-			component.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
-			component.duration = 0.3f;
-			component.delay = (float)(i % 5) * 0.05f;
-			component.ResetToBeginning();
-			component.PlayForward();
-			TweenScale component2 = card_Open2[i].GetComponent<TweenScale>();
-			component2.enabled = true;
-			component2.method = UITweener.Method.EaseOut;
-			component2.from = Vector3.one * 0.7f;
-			component2.to = Vector3.one * 0.6f;
-			component2.duration = 0.3f;
-			component2.delay = (float)(i % 5) * 0.05f;
-			component2.ResetToBeginning();
-			component2.PlayForward();
+			TweenPosition tweenPos = card_Open2[i].GetComponent<TweenPosition>();
+			tweenPos.enabled = true;
+			tweenPos.method = UITweener.Method.EaseOut;
+			tweenPos.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
+			tweenPos.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
+			tweenPos.duration = 0.3f;
+			tweenPos.delay = (float)(i % 5) * 0.05f;
+			tweenPos.ResetToBeginning();
+			tweenPos.PlayForward();
+			TweenScale tweenScale = card_Open2[i].GetComponent<TweenScale>();
+			tweenScale.enabled = true;
+			tweenScale.method = UITweener.Method.EaseOut;
+			tweenScale.from = Vector3.one * 0.7f;
+			tweenScale.to = Vector3.one * 0.6f;
+			tweenScale.duration = 0.3f;
+			tweenScale.delay = (float)(i % 5) * 0.05f;
+			tweenScale.ResetToBeginning();
+			tweenScale.PlayForward();
 		}
 	}
 
 	private void playMyPackageAnimation()
 	{
-		TweenScale component = textureTween_My.GetComponent<TweenScale>();
-		component.enabled = true;
-		component.from = Vector3.one;
-		component.to = Vector3.one * 1.2f;
-		component.duration = 0.2f;
-		component.ResetToBeginning();
-		component.PlayForward();
+		TweenScale tweenScale = textureTween_My.GetComponent<TweenScale>();
+		tweenScale.enabled = true;
+		tweenScale.from = Vector3.one;
+		tweenScale.to = Vector3.one * 1.2f;
+		tweenScale.duration = 0.2f;
+		tweenScale.ResetToBeginning();
+		tweenScale.PlayForward();
 	}
 
 	private void playMyPackageAnimation_out()
 	{
-		TweenScale component = labelPackageRemainCardCount.transform.parent.GetComponent<TweenScale>();
-		component.enabled = true;
-		component.from = Vector3.one;
-		component.to = Vector3.one * 0.8f;
-		component.duration = 0.2f;
-		component.ResetToBeginning();
-		component.PlayForward();
+		TweenScale tweenScale = labelPackageRemainCardCount.transform.parent.GetComponent<TweenScale>();
+		tweenScale.enabled = true;
+		tweenScale.from = Vector3.one;
+		tweenScale.to = Vector3.one * 0.8f;
+		tweenScale.duration = 0.2f;
+		tweenScale.ResetToBeginning();
+		tweenScale.PlayForward();
 	}
 
 	private void showTip(bool isNormal)
@@ -1465,25 +1465,25 @@ public class UIMain : Instance<UIMain>
 		{
 			labelTip.text = "You got advance package.";
 		}
-		TweenPosition component = labelTip.GetComponent<TweenPosition>();
-		component.enabled = true;
-		component.from = new Vector3(130f, 130f, 0f);
-		component.to = new Vector3(130f, 160f, 0f);
-		component.method = UITweener.Method.EaseOut;
-		component.duration = 1.3f;
-		component.ResetToBeginning();
-		component.PlayForward();
-		component.onFinished.Clear();
-		component.SetOnFinished(hideTip);
-		TweenAlpha component2 = labelTip.GetComponent<TweenAlpha>();
-		component2.enabled = true;
-		component2.from = 1f;
-		component2.to = 0f;
-		component2.method = UITweener.Method.EaseOut;
-		component2.delay = 0.8f;
-		component2.duration = 0.5f;
-		component2.ResetToBeginning();
-		component2.PlayForward();
+		TweenPosition tweenPos = labelTip.GetComponent<TweenPosition>();
+		tweenPos.enabled = true;
+		tweenPos.from = new Vector3(130f, 130f, 0f);
+		tweenPos.to = new Vector3(130f, 160f, 0f);
+		tweenPos.method = UITweener.Method.EaseOut;
+		tweenPos.duration = 1.3f;
+		tweenPos.ResetToBeginning();
+		tweenPos.PlayForward();
+		tweenPos.onFinished.Clear();
+		tweenPos.SetOnFinished(hideTip);
+		TweenAlpha tweenAlpha = labelTip.GetComponent<TweenAlpha>();
+		tweenAlpha.enabled = true;
+		tweenAlpha.from = 1f;
+		tweenAlpha.to = 0f;
+		tweenAlpha.method = UITweener.Method.EaseOut;
+		tweenAlpha.delay = 0.8f;
+		tweenAlpha.duration = 0.5f;
+		tweenAlpha.ResetToBeginning();
+		tweenAlpha.PlayForward();
 	}
 
 	private void hideTip()
