@@ -305,7 +305,7 @@ public class AchieveItem : MonoBehaviour {
 					setCannotClaim();
 				}
 				
-				int progressWidth = (int)((float)progress / (float)Global.achieve_target[(int)achieveType,GameData.AchieveClaimCount[(int)achieveType]] * 162);
+				int progressWidth = (int)((float)progress / Global.achieve_target[(int)achieveType,GameData.AchieveClaimCount[(int)achieveType]] * 162);
 				progressWidth = progressWidth > 162 ? 162 : progressWidth;
 				
 				if(progressWidth < 10)
@@ -316,7 +316,7 @@ public class AchieveItem : MonoBehaviour {
 				{
 					spriteProgress.transform.localScale = Vector3.one;
 				}
-				spriteProgress.SetDimensions(progressWidth, (int)spriteProgress.height);
+				spriteProgress.SetDimensions(progressWidth, spriteProgress.height);
 				labelTarget.text = Global.achieve_str_target[(int)achieveType,GameData.AchieveClaimCount[(int)achieveType]];
 				labelProgress.text = progress + "/" + Global.achieve_target[(int)achieveType,GameData.AchieveClaimCount[(int)achieveType]];
 				labelReward.text = "" + Global.achieve_reward[(int)achieveType,GameData.AchieveClaimCount[(int)achieveType]];
@@ -343,7 +343,7 @@ public class AchieveItem : MonoBehaviour {
 					setCannotClaim();
 				}
 				
-				int progressWidth = (int)((float)progress / (float)Global.achieve_target[(int)achieveType,GameData.AchieveClaimCount[(int)achieveType]] * 162);
+				int progressWidth = (int)((float)progress / Global.achieve_target[(int)achieveType,GameData.AchieveClaimCount[(int)achieveType]] * 162);
 				progressWidth = progressWidth > 162 ? 162 : progressWidth;
 				
 				if(progressWidth < 10)
@@ -354,7 +354,7 @@ public class AchieveItem : MonoBehaviour {
 				{
 					spriteProgress.transform.localScale = Vector3.one;
 				}
-				spriteProgress.SetDimensions(progressWidth, (int)spriteProgress.height);
+				spriteProgress.SetDimensions(progressWidth, spriteProgress.height);
 				labelTarget.text = Global.achieve_str_target[(int)achieveType,0];
 				labelProgress.text = progress + "/" + Global.achieve_target[(int)achieveType,0];
 				labelReward.text =  "" + Global.achieve_reward[(int)achieveType,0];
@@ -377,7 +377,7 @@ public class AchieveItem : MonoBehaviour {
 	{
 		spriteBtn.normalSprite = "sprite_achievement_btn1";
 		isClickAble = true;
-		spriteProgress.SetDimensions(162, (int)spriteProgress.height);
+		spriteProgress.SetDimensions(162, spriteProgress.height);
 		isNeedClaim = true;
 	}
 	private void setCannotClaim()
@@ -397,7 +397,7 @@ public class AchieveItem : MonoBehaviour {
 		labelReward.transform.localPosition = Vector3.zero;
 		labelReward.text = "COMPLETE";
 		
-		spriteProgress.SetDimensions(162, (int)spriteProgress.height);
+		spriteProgress.SetDimensions(162, spriteProgress.height);
 	}
 	
 	

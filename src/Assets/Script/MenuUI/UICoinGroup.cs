@@ -422,7 +422,7 @@ public class UICoinGroup : Instance<UICoinGroup>
 	{
 		Int32 coinCount = reward/10 > 20 ? 20:reward/10;
 		for(; coinCount > 0; coinCount--)
-			coinAnimation.show_timebonus(parent,(Vector3)startPos,(Vector3)startPos,prefabCoin,true);
+			coinAnimation.show_timebonus(parent,startPos,startPos,prefabCoin,true);
 	}
 		
 

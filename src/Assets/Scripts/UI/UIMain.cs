@@ -889,7 +889,7 @@ public class UIMain : Instance<UIMain>
 				tweenPos.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
 				tweenPos.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
 				tweenPos.duration = 0.3f;
-				tweenPos.delay = (float)(i % 5) * 0.05f;
+				tweenPos.delay = (i % 5) * 0.05f;
 				tweenPos.ResetToBeginning();
 				tweenPos.PlayForward();
 				TweenScale tweenScale = textureOpenPackageCoin_Advance[i].GetComponent<TweenScale>();
@@ -898,7 +898,7 @@ public class UIMain : Instance<UIMain>
 				tweenScale.from = Vector3.one * 0.6f;
 				tweenScale.to = Vector3.one * 0.4f;
 				tweenScale.duration = 0.3f;
-				tweenScale.delay = (float)(i % 5) * 0.05f;
+				tweenScale.delay = (i % 5) * 0.05f;
 				tweenScale.ResetToBeginning();
 				tweenScale.PlayForward();
 			}
@@ -1189,11 +1189,11 @@ public class UIMain : Instance<UIMain>
 			labelRate.text = "Rate " + LoadData.teamDatas[packageResult[indexInPackage - 1]].data_rate;
 			labelLevel.text = "Level " + GameData.TeamLevel[packageResult[indexInPackage - 1]];
 			lableCardCount.text = string.Concat(GameData.CardsCount[packageResult[indexInPackage - 1]], "/", Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
-			float widthBefore = 140f * ((float)(GameData.CardsCount[packageResult[indexInPackage - 1]] - 1) / (float)Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
+			float widthBefore = 140f * ((float)(GameData.CardsCount[packageResult[indexInPackage - 1]] - 1) / Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
 			spriteCardCountProgress.SetDimensions((int)((widthBefore > 140f) ? 140f : widthBefore), 20);
 			if (spriteCardCountProgress.width < 10)
 			{
-				spriteCardCountProgress.transform.localScale = MathHelper.setX(spriteCardCountProgress.transform.localScale, (float)spriteCardCountProgress.width / 10f);
+				spriteCardCountProgress.transform.localScale = MathHelper.setX(spriteCardCountProgress.transform.localScale, spriteCardCountProgress.width / 10f);
 			}
 			else
 			{
@@ -1207,7 +1207,7 @@ public class UIMain : Instance<UIMain>
 			{
 				spriteUpgradeTag.gameObject.SetActiveRecursively(false);
 			}
-			float widthAfter = 140f * ((float)GameData.CardsCount[packageResult[indexInPackage - 1]] / (float)Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
+			float widthAfter = 140f * ((float)GameData.CardsCount[packageResult[indexInPackage - 1]] / Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
 			widthAfter = (int)((widthAfter > 140f) ? 140f : widthAfter);
 			if (widthAfter < 10f)
 			{
@@ -1376,19 +1376,19 @@ public class UIMain : Instance<UIMain>
 		{
 			if (packageResult[indexInPackage - 1] >= 30)
 			{
-				ojEffect_OpenPackage = (UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_rateS", typeof(GameObject)) as GameObject) as GameObject);
+				ojEffect_OpenPackage = UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_rateS", typeof(GameObject))) as GameObject;
 			}
 			else if (LoadData.teamDatas[packageResult[indexInPackage - 1]].data_type == 1)
 			{
-				ojEffect_OpenPackage = (UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_offense", typeof(GameObject)) as GameObject) as GameObject);
+				ojEffect_OpenPackage = UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_offense", typeof(GameObject))) as GameObject;
 			}
 			else if (LoadData.teamDatas[packageResult[indexInPackage - 1]].data_type == 2)
 			{
-				ojEffect_OpenPackage = (UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_control", typeof(GameObject)) as GameObject) as GameObject);
+				ojEffect_OpenPackage = UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_control", typeof(GameObject))) as GameObject;
 			}
 			else if (LoadData.teamDatas[packageResult[indexInPackage - 1]].data_type == 3)
 			{
-				ojEffect_OpenPackage = (UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_balance", typeof(GameObject)) as GameObject) as GameObject);
+				ojEffect_OpenPackage = UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_balance", typeof(GameObject))) as GameObject;
 			}
 			ojEffect_OpenPackage.transform.position = new Vector3(0.01f * MyScreen.factor, 1.2f, -6.7f);
 			ojEffect_OpenPackage.transform.localScale = new Vector3(1.15f * MyScreen.factor, 1f, 1f);
@@ -1417,7 +1417,7 @@ public class UIMain : Instance<UIMain>
 			tweenPos.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
 			tweenPos.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
 			tweenPos.duration = 0.3f;
-			tweenPos.delay = (float)(i % 5) * 0.05f;
+			tweenPos.delay = (i % 5) * 0.05f;
 			tweenPos.ResetToBeginning();
 			tweenPos.PlayForward();
 			TweenScale tweenScale = card_Open2[i].GetComponent<TweenScale>();
@@ -1426,7 +1426,7 @@ public class UIMain : Instance<UIMain>
 			tweenScale.from = Vector3.one * 0.7f;
 			tweenScale.to = Vector3.one * 0.6f;
 			tweenScale.duration = 0.3f;
-			tweenScale.delay = (float)(i % 5) * 0.05f;
+			tweenScale.delay = (i % 5) * 0.05f;
 			tweenScale.ResetToBeginning();
 			tweenScale.PlayForward();
 		}
