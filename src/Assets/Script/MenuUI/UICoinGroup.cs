@@ -508,10 +508,10 @@ public class UICoinGroup : Instance<UICoinGroup>
 		dialog.showOk();
 	}
 	
-	public void MyChangeShowTwo (string String)
+	public void MyChangeShowTwo (string content)
 	{
 		dialog.show();
-		dialog.setContent(String);
+		dialog.setContent(content);
 		dialog.setTitle("Tips");
 		dialog.showOk();
 		dialog.transform.localScale = new Vector3(0.65f,1,1);
