@@ -108,7 +108,7 @@ public class UICoinGroup : Instance<UICoinGroup>
 	//根据数量多少来确定速度
 	int getSpeed(int d)
 	{
-		if(Application.loadedLevel == 4)
+		if(Application.loadedLevel == Global.sceneGame)
 		{
 			if(d>1000)
 				return 10;
@@ -405,7 +405,7 @@ public class UICoinGroup : Instance<UICoinGroup>
 		}
 	}
 
-	public void costHeartAniamtion()
+	public void costHeartAnimation()
 	{
 		Transform backupParent = spriteHeart.transform.parent;
 		spriteHeart.transform.parent = transform.parent;
@@ -418,11 +418,11 @@ public class UICoinGroup : Instance<UICoinGroup>
 	}
 	
 	//timebonus 动画
-	public void rewardTimeBonusAniamtion(Vector2 startPos, Int32 reward, Transform  parent)
+	public void rewardTimeBonusAnimation(Vector2 startPos, Int32 reward, Transform  parent)
 	{
 		Int32 coinCount = reward/10 > 20 ? 20:reward/10;
 		for(; coinCount > 0; coinCount--)
-			coinAnimation.show_timebonus(parent,(Vector3)startPos,(Vector3)startPos,prefabCoin,true);
+			coinAnimation.show_timebonus(parent,startPos,startPos,prefabCoin,true);
 	}
 		
 
@@ -508,10 +508,10 @@ public class UICoinGroup : Instance<UICoinGroup>
 		dialog.showOk();
 	}
 	
-	public void MyChangeShowTwo (string String)
+	public void MyChangeShowTwo (string content)
 	{
 		dialog.show();
-		dialog.setContent(String);
+		dialog.setContent(content);
 		dialog.setTitle("Tips");
 		dialog.showOk();
 		dialog.transform.localScale = new Vector3(0.65f,1,1);

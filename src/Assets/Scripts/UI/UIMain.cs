@@ -616,14 +616,14 @@ public class UIMain : Instance<UIMain>
 		switch (id)
 		{
 		case ButtonID.BTN_UIMAINMENU_QUICKPLAY:
-			SceneController.loadNextScene(2);
+			SceneController.loadNextScene(Global.sceneChooseTeam);
 			break;
 		case ButtonID.BTN_UIMAINMENU_CHAMPIONSHIP:
 			if (UIChooseMode.gameMode == GameMode.QUICKPLAY || UIChooseMode.gameMode == GameMode.LEVELMODE)
 			{
 				UIChooseMode.gameMode = GameMode.SHORTSEASON;
 			}
-			SceneController.loadNextScene(5);
+			SceneController.loadNextScene(Global.sceneChooseMode);
 			break;
 		case ButtonID.BTN_UIMAINMENU_MOREGAME:
 			spriteMoreGamesDot.gameObject.SetActiveRecursively(false);
@@ -631,10 +631,10 @@ public class UIMain : Instance<UIMain>
 			Platform.moreGame();
 			break;
 		case ButtonID.BTN_UIMAINMENU_TEAMMANAGE:
-			SceneController.loadNextScene(6);
+			SceneController.loadNextScene(Global.sceneTeamManage);
 			break;
 		case ButtonID.BTN_UIMAINMENU_LEVEL:
-			SceneController.loadNextScene(8);
+			SceneController.loadNextScene(Global.sceneChooseLevel);
 			break;
 		case ButtonID.BTN_UIMAINMENU_ARCHIEVEMENT:
 			show_achievement();
@@ -681,7 +681,7 @@ public class UIMain : Instance<UIMain>
 			show_package();
 			if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
 			{
-				setAcceptID(56);
+				setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGE_BUY_NORMAL);
 				ojHand.gameObject.SetActiveRecursively(true);
 				ojHand.transform.localPosition = new Vector3(80f, -150f, 0f);
 				MathHelper.fitXPos(ojHand);
@@ -750,7 +750,7 @@ public class UIMain : Instance<UIMain>
 			}
 			if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
 			{
-				setAcceptID(58);
+				setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGE_OPEN_NORMAL);
 				ojHand.gameObject.SetActiveRecursively(true);
 				ojHand.transform.localPosition = new Vector3(-220f, -150f, 0f);
 				MathHelper.fitXPos(ojHand);
@@ -764,7 +764,7 @@ public class UIMain : Instance<UIMain>
 				show_package_open();
 				if (!GameData.IsFinishTutorial)
 				{
-					setAcceptID(61);
+					setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGE_OPEN_NEXT);
 				}
 				GameData.Achieve_OpenPackage++;
 				GameData.CountOpenPackage++;
@@ -821,56 +821,56 @@ public class UIMain : Instance<UIMain>
 				if (packageResult[i] < 30)
 				{
 					textureOpenPackageCoin_Advance[i].mainTexture = Resources.Load("Coin/texture_shop_coin5", typeof(Texture)) as Texture;
-					int num = 0;
+					int coins = 0;
 					if (MathHelper.isArrayHaveNum(GameHelper.getRateDTeam(), packageResult[i]))
 					{
 						if (isNormalPackage)
 						{
-							num = Global.packageReward_normal[0];
+							coins = Global.packageReward_normal[0];
 						}
 						else
 						{
-							num = Global.packageReward_Advance[0];
+							coins = Global.packageReward_Advance[0];
 						}
 					}
 					else if (MathHelper.isArrayHaveNum(GameHelper.getRateCTeam(), packageResult[i]))
 					{
 						if (isNormalPackage)
 						{
-							num = Global.packageReward_normal[1];
+							coins = Global.packageReward_normal[1];
 						}
 						else
 						{
-							num = Global.packageReward_Advance[1];
+							coins = Global.packageReward_Advance[1];
 						}
 					}
 					else if (MathHelper.isArrayHaveNum(GameHelper.getRateBTeam(), packageResult[i]))
 					{
 						if (isNormalPackage)
 						{
-							num = Global.packageReward_normal[2];
+							coins = Global.packageReward_normal[2];
 						}
 						else
 						{
-							num = Global.packageReward_Advance[2];
+							coins = Global.packageReward_Advance[2];
 						}
 					}
 					else if (MathHelper.isArrayHaveNum(GameHelper.getRateATeam(), packageResult[i]))
 					{
 						if (isNormalPackage)
 						{
-							num = Global.packageReward_normal[3];
+							coins = Global.packageReward_normal[3];
 						}
 						else
 						{
-							num = Global.packageReward_Advance[3];
+							coins = Global.packageReward_Advance[3];
 						}
 					}
 					if (i >= indexInPackage)
 					{
-						Instance<UICoinGroup>.instance.reward(num, CoinType.COIN);
+						Instance<UICoinGroup>.instance.reward(coins, CoinType.COIN);
 					}
-					labelOpenPackageCoin[i].text = "x" + num;
+					labelOpenPackageCoin[i].text = "x" + coins;
 				}
 				else
 				{
@@ -883,24 +883,24 @@ public class UIMain : Instance<UIMain>
 				}
 				textureOpenPackageCoin_Advance[i].MakePixelPerfect();
 				textureOpenPackageCoin_Advance[i].transform.localPosition = card_Open2[i].transform.localPosition;
-				TweenPosition component = textureOpenPackageCoin_Advance[i].GetComponent<TweenPosition>();
-				component.enabled = true;
-				component.method = UITweener.Method.EaseOut;
-				component.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
-				component.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
-				component.duration = 0.3f;
-				component.delay = (float)(i % 5) * 0.05f;
-				component.ResetToBeginning();
-				component.PlayForward();
-				TweenScale component2 = textureOpenPackageCoin_Advance[i].GetComponent<TweenScale>();
-				component2.enabled = true;
-				component2.method = UITweener.Method.EaseOut;
-				component2.from = Vector3.one * 0.6f;
-				component2.to = Vector3.one * 0.4f;
-				component2.duration = 0.3f;
-				component2.delay = (float)(i % 5) * 0.05f;
-				component2.ResetToBeginning();
-				component2.PlayForward();
+				TweenPosition tweenPos = textureOpenPackageCoin_Advance[i].GetComponent<TweenPosition>();
+				tweenPos.enabled = true;
+				tweenPos.method = UITweener.Method.EaseOut;
+				tweenPos.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
+				tweenPos.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
+				tweenPos.duration = 0.3f;
+				tweenPos.delay = (i % 5) * 0.05f;
+				tweenPos.ResetToBeginning();
+				tweenPos.PlayForward();
+				TweenScale tweenScale = textureOpenPackageCoin_Advance[i].GetComponent<TweenScale>();
+				tweenScale.enabled = true;
+				tweenScale.method = UITweener.Method.EaseOut;
+				tweenScale.from = Vector3.one * 0.6f;
+				tweenScale.to = Vector3.one * 0.4f;
+				tweenScale.duration = 0.3f;
+				tweenScale.delay = (i % 5) * 0.05f;
+				tweenScale.ResetToBeginning();
+				tweenScale.PlayForward();
 			}
 			indexInPackage = 10;
 			labelPackageRemainCardCount.text = "x" + (10 - indexInPackage);
@@ -911,7 +911,7 @@ public class UIMain : Instance<UIMain>
 				show_package();
 				if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
 				{
-					setAcceptID(133);
+					setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGEBACK);
 					ojHand.gameObject.SetActiveRecursively(true);
 					ojHand.transform.localPosition = new Vector3(330f, -230f, 0f);
 					MathHelper.fitXPos(ojHand);
@@ -924,7 +924,7 @@ public class UIMain : Instance<UIMain>
 			init_package_open();
 			break;
 		case ButtonID.BTN_UIMAINMENU_SHOP:
-			SceneController.loadNextScene(7);
+			SceneController.loadNextScene(Global.sceneShop);
 			break;
 		case ButtonID.BTN_UIMAIN_DAILYBONUS_BACK:
 			GameHelper.DismissDialog(widgetDailyBonus);
@@ -975,13 +975,13 @@ public class UIMain : Instance<UIMain>
 				if (TutorialController.preTutorialType == TutorialType.Main_Welcome)
 				{
 					UIChooseMode.gameMode = GameMode.QUICKPLAY;
-					SceneController.loadNextScene(4);
+					SceneController.loadNextScene(Global.sceneGame);
 					break;
 				}
 				if (TutorialController.preTutorialType == TutorialType.Game_RealGame)
 				{
 					dialog.close();
-					setAcceptID(1);
+					setAcceptID((int)ButtonID.BTN_UIMAINMENU_QUICKPLAY);
 					ojHand.gameObject.SetActiveRecursively(true);
 					ojHand.transform.localPosition = new Vector3(190f, -20f, 0f);
 					break;
@@ -989,7 +989,7 @@ public class UIMain : Instance<UIMain>
 				if (TutorialController.preTutorialType == TutorialType.Main_GetCard)
 				{
 					dialog.close();
-					setAcceptID(54);
+					setAcceptID((int)ButtonID.BTN_UIMAINMENU_PACKAGE);
 					ojHand.gameObject.SetActiveRecursively(true);
 					ojHand.transform.localPosition = new Vector3(-340f, -6f, 0f);
 					break;
@@ -1004,25 +1004,25 @@ public class UIMain : Instance<UIMain>
 					GameData.CardsCount[7] = 0;
 					Instance<UICoinGroup>.instance.reward(1000, CoinType.COIN);
 					Platform.flurryTutorial(15);
-					Instance<UICoinGroup>.instance.rewardTimeBonusAniamtion(new Vector2(0f, -90f), 1000, dialog.transform.parent);
+					Instance<UICoinGroup>.instance.rewardTimeBonusAnimation(new Vector2(0f, -90f), 1000, dialog.transform.parent);
 					labelBonusAdd.gameObject.SetActiveRecursively(true);
 					labelBonusAdd.text = "+1000";
-					TweenPosition component = labelBonusAdd.GetComponent<TweenPosition>();
-					component.enabled = true;
-					component.from = new Vector3(50f, -100f, 0f);
-					component.to = new Vector3(50f, -80f, 0f);
-					component.delay = 0.3f;
-					component.duration = 1f;
-					component.ResetToBeginning();
-					component.PlayForward();
-					TweenAlpha component2 = labelBonusAdd.GetComponent<TweenAlpha>();
-					component2.delay = 0.7f;
-					component2.enabled = true;
-					component2.from = 1f;
-					component2.to = 0f;
-					component2.duration = 0.8f;
-					component2.ResetToBeginning();
-					component2.PlayForward();
+					TweenPosition tweenPos = labelBonusAdd.GetComponent<TweenPosition>();
+					tweenPos.enabled = true;
+					tweenPos.from = new Vector3(50f, -100f, 0f);
+					tweenPos.to = new Vector3(50f, -80f, 0f);
+					tweenPos.delay = 0.3f;
+					tweenPos.duration = 1f;
+					tweenPos.ResetToBeginning();
+					tweenPos.PlayForward();
+					TweenAlpha tweenAlpha = labelBonusAdd.GetComponent<TweenAlpha>();
+					tweenAlpha.delay = 0.7f;
+					tweenAlpha.enabled = true;
+					tweenAlpha.from = 1f;
+					tweenAlpha.to = 0f;
+					tweenAlpha.duration = 0.8f;
+					tweenAlpha.ResetToBeginning();
+					tweenAlpha.PlayForward();
 					if (Platform.isNewMonth())
 					{
 						GameData.CurrentDay = 0;
@@ -1088,29 +1088,29 @@ public class UIMain : Instance<UIMain>
 				break;
 			}
 			Instance<UICoinGroup>.instance.reward(Global.timeBonus[GameData.indexOfTimeBonus], CoinType.COIN);
-			Instance<UICoinGroup>.instance.rewardTimeBonusAniamtion(MathHelper.setOffestY(labelTimeBonus.transform.localPosition, 50f), Global.timeBonus[GameData.indexOfTimeBonus], spriteTimeBonusCoin.transform.parent);
+			Instance<UICoinGroup>.instance.rewardTimeBonusAnimation(MathHelper.setOffestY(labelTimeBonus.transform.localPosition, 50f), Global.timeBonus[GameData.indexOfTimeBonus], spriteTimeBonusCoin.transform.parent);
 			GameData.IsTimeBonusWaitClaim = false;
 			Platform.timeBonusTime = Time.realtimeSinceStartup;
 			spriteTimeBonusCoin.gameObject.SetActiveRecursively(false);
 			spriteTimeBonusDot.gameObject.SetActiveRecursively(false);
 			labelBonusAdd.gameObject.SetActiveRecursively(true);
 			labelBonusAdd.text = "+" + Global.timeBonus[GameData.indexOfTimeBonus];
-			TweenPosition component3 = labelBonusAdd.GetComponent<TweenPosition>();
-			component3.enabled = true;
-			component3.from = new Vector3(-320f, -175f, 0f);
-			component3.to = new Vector3(-320f, -195f, 0f);
-			component3.delay = 0.3f;
-			component3.duration = 1f;
-			component3.ResetToBeginning();
-			component3.PlayForward();
-			TweenAlpha component4 = labelBonusAdd.GetComponent<TweenAlpha>();
-			component4.delay = 0.7f;
-			component4.enabled = true;
-			component4.from = 1f;
-			component4.to = 0f;
-			component4.duration = 0.8f;
-			component4.ResetToBeginning();
-			component4.PlayForward();
+			TweenPosition tweenBonusPos = labelBonusAdd.GetComponent<TweenPosition>();
+			tweenBonusPos.enabled = true;
+			tweenBonusPos.from = new Vector3(-320f, -175f, 0f);
+			tweenBonusPos.to = new Vector3(-320f, -195f, 0f);
+			tweenBonusPos.delay = 0.3f;
+			tweenBonusPos.duration = 1f;
+			tweenBonusPos.ResetToBeginning();
+			tweenBonusPos.PlayForward();
+			TweenAlpha tweenBonusAlpha = labelBonusAdd.GetComponent<TweenAlpha>();
+			tweenBonusAlpha.delay = 0.7f;
+			tweenBonusAlpha.enabled = true;
+			tweenBonusAlpha.from = 1f;
+			tweenBonusAlpha.to = 0f;
+			tweenBonusAlpha.duration = 0.8f;
+			tweenBonusAlpha.ResetToBeginning();
+			tweenBonusAlpha.PlayForward();
 			GameData.indexOfTimeBonus++;
 			Platform.flurryEventTimeBonus(GameData.indexOfTimeBonus);
 			if (GameData.indexOfTimeBonus == Global.timeBonus.Length)
@@ -1137,7 +1137,7 @@ public class UIMain : Instance<UIMain>
 			}
 			if (isPackageBackToTeamManage)
 			{
-				SceneController.loadNextScene(6);
+				SceneController.loadNextScene(Global.sceneTeamManage);
 			}
 			else
 			{
@@ -1189,11 +1189,11 @@ public class UIMain : Instance<UIMain>
 			labelRate.text = "Rate " + LoadData.teamDatas[packageResult[indexInPackage - 1]].data_rate;
 			labelLevel.text = "Level " + GameData.TeamLevel[packageResult[indexInPackage - 1]];
 			lableCardCount.text = string.Concat(GameData.CardsCount[packageResult[indexInPackage - 1]], "/", Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
-			float num = 140f * ((float)(GameData.CardsCount[packageResult[indexInPackage - 1]] - 1) / (float)Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
-			spriteCardCountProgress.SetDimensions((int)((num > 140f) ? 140f : num), 20);
+			float widthBefore = 140f * ((float)(GameData.CardsCount[packageResult[indexInPackage - 1]] - 1) / Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
+			spriteCardCountProgress.SetDimensions((int)((widthBefore > 140f) ? 140f : widthBefore), 20);
 			if (spriteCardCountProgress.width < 10)
 			{
-				spriteCardCountProgress.transform.localScale = MathHelper.setX(spriteCardCountProgress.transform.localScale, (float)spriteCardCountProgress.width / 10f);
+				spriteCardCountProgress.transform.localScale = MathHelper.setX(spriteCardCountProgress.transform.localScale, spriteCardCountProgress.width / 10f);
 			}
 			else
 			{
@@ -1207,33 +1207,33 @@ public class UIMain : Instance<UIMain>
 			{
 				spriteUpgradeTag.gameObject.SetActiveRecursively(false);
 			}
-			float num2 = 140f * ((float)GameData.CardsCount[packageResult[indexInPackage - 1]] / (float)Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
-			num2 = (int)((num2 > 140f) ? 140f : num2);
-			if (num2 < 10f)
+			float widthAfter = 140f * ((float)GameData.CardsCount[packageResult[indexInPackage - 1]] / Global.card_upgrade_total[GameData.TeamLevel[packageResult[indexInPackage - 1]] - 1]);
+			widthAfter = (int)((widthAfter > 140f) ? 140f : widthAfter);
+			if (widthAfter < 10f)
 			{
-				Vector3 vector = MathHelper.setX(spriteCardCountProgress.transform.localScale, num2 / 10f);
-				TweenScale component = spriteCardCountProgress.GetComponent<TweenScale>();
-				component.enabled = true;
-				component.method = UITweener.Method.EaseOut;
-				component.from = spriteCardCountProgress.transform.localScale;
-				component.to = vector;
-				component.duration = 0.3f;
-				component.ResetToBeginning();
-				component.PlayForward();
-				component.SetOnFinished(isCanUpgrade);
+				Vector3 targetScale = MathHelper.setX(spriteCardCountProgress.transform.localScale, widthAfter / 10f);
+				TweenScale tweenScale = spriteCardCountProgress.GetComponent<TweenScale>();
+				tweenScale.enabled = true;
+				tweenScale.method = UITweener.Method.EaseOut;
+				tweenScale.from = spriteCardCountProgress.transform.localScale;
+				tweenScale.to = targetScale;
+				tweenScale.duration = 0.3f;
+				tweenScale.ResetToBeginning();
+				tweenScale.PlayForward();
+				tweenScale.SetOnFinished(isCanUpgrade);
 			}
 			else
 			{
 				spriteCardCountProgress.transform.localScale = Vector3.one;
-				TweenWidth component2 = spriteCardCountProgress.GetComponent<TweenWidth>();
-				component2.enabled = true;
-				component2.method = UITweener.Method.EaseOut;
-				component2.from = spriteCardCountProgress.width;
-				component2.to = (int)num2;
-				component2.duration = 0.3f;
-				component2.ResetToBeginning();
-				component2.PlayForward();
-				component2.SetOnFinished(isCanUpgrade);
+				TweenWidth tweenWidth = spriteCardCountProgress.GetComponent<TweenWidth>();
+				tweenWidth.enabled = true;
+				tweenWidth.method = UITweener.Method.EaseOut;
+				tweenWidth.from = spriteCardCountProgress.width;
+				tweenWidth.to = (int)widthAfter;
+				tweenWidth.duration = 0.3f;
+				tweenWidth.ResetToBeginning();
+				tweenWidth.PlayForward();
+				tweenWidth.SetOnFinished(isCanUpgrade);
 			}
 		}
 		else
@@ -1247,53 +1247,53 @@ public class UIMain : Instance<UIMain>
 			{
 				textureOpenPackageCoin.mainTexture = Resources.Load("Coin/texture_shop_coin5", typeof(Texture)) as Texture;
 				labelName.text = "COINS";
-				int num3 = 0;
+				int coins = 0;
 				if (MathHelper.isArrayHaveNum(GameHelper.getRateDTeam(), packageResult[indexInPackage - 1]))
 				{
 					if (isNormalPackage)
 					{
-						num3 = Global.packageReward_normal[0];
+						coins = Global.packageReward_normal[0];
 					}
 					else
 					{
-						num3 = Global.packageReward_Advance[0];
+						coins = Global.packageReward_Advance[0];
 					}
 				}
 				else if (MathHelper.isArrayHaveNum(GameHelper.getRateCTeam(), packageResult[indexInPackage - 1]))
 				{
 					if (isNormalPackage)
 					{
-						num3 = Global.packageReward_normal[1];
+						coins = Global.packageReward_normal[1];
 					}
 					else
 					{
-						num3 = Global.packageReward_Advance[1];
+						coins = Global.packageReward_Advance[1];
 					}
 				}
 				else if (MathHelper.isArrayHaveNum(GameHelper.getRateBTeam(), packageResult[indexInPackage - 1]))
 				{
 					if (isNormalPackage)
 					{
-						num3 = Global.packageReward_normal[2];
+						coins = Global.packageReward_normal[2];
 					}
 					else
 					{
-						num3 = Global.packageReward_Advance[2];
+						coins = Global.packageReward_Advance[2];
 					}
 				}
 				else if (MathHelper.isArrayHaveNum(GameHelper.getRateATeam(), packageResult[indexInPackage - 1]))
 				{
 					if (isNormalPackage)
 					{
-						num3 = Global.packageReward_normal[3];
+						coins = Global.packageReward_normal[3];
 					}
 					else
 					{
-						num3 = Global.packageReward_Advance[3];
+						coins = Global.packageReward_Advance[3];
 					}
 				}
-				labelRate.text = "x" + num3;
-				Instance<UICoinGroup>.instance.reward(num3, CoinType.COIN);
+				labelRate.text = "x" + coins;
+				Instance<UICoinGroup>.instance.reward(coins, CoinType.COIN);
 			}
 			else
 			{
@@ -1333,24 +1333,24 @@ public class UIMain : Instance<UIMain>
 	private void playOpen1Animation(GameObject oj, float scale)
 	{
 		hideEffect();
-		TweenScale component = oj.GetComponent<TweenScale>();
-		component.enabled = true;
-		component.method = UITweener.Method.EaseOut;
-		component.from = Vector3.zero;
-		component.to = Vector3.one * scale;
-		component.duration = 0.3f;
-		component.ResetToBeginning();
-		component.PlayForward();
-		TweenPosition component2 = oj.GetComponent<TweenPosition>();
-		component2.enabled = true;
-		component2.method = UITweener.Method.EaseOut;
-		component2.from = MathHelper.setOffestX(Vector3.zero, -260f);
-		component2.to = Vector3.zero;
-		component2.duration = 0.3f;
-		component2.ResetToBeginning();
-		component2.PlayForward();
-		component2.onFinished.Clear();
-		component2.SetOnFinished(showEffect);
+		TweenScale tweenScale = oj.GetComponent<TweenScale>();
+		tweenScale.enabled = true;
+		tweenScale.method = UITweener.Method.EaseOut;
+		tweenScale.from = Vector3.zero;
+		tweenScale.to = Vector3.one * scale;
+		tweenScale.duration = 0.3f;
+		tweenScale.ResetToBeginning();
+		tweenScale.PlayForward();
+		TweenPosition tweenPos = oj.GetComponent<TweenPosition>();
+		tweenPos.enabled = true;
+		tweenPos.method = UITweener.Method.EaseOut;
+		tweenPos.from = MathHelper.setOffestX(Vector3.zero, -260f);
+		tweenPos.to = Vector3.zero;
+		tweenPos.duration = 0.3f;
+		tweenPos.ResetToBeginning();
+		tweenPos.PlayForward();
+		tweenPos.onFinished.Clear();
+		tweenPos.SetOnFinished(showEffect);
 	}
 
 	private void showEffect()
@@ -1372,23 +1372,23 @@ public class UIMain : Instance<UIMain>
 		{
 			textureOpenPackageEffect.color = new Color(1f, 0.6862745f, 0.4117647f, 1f);
 		}
-		if ((int)MyScreen.phoneType != 0 && !GameHelper.isCardTooMuch(GameData.CardsCount[packageResult[indexInPackage - 1]], packageResult[indexInPackage - 1]) && (MathHelper.isArrayHaveNum(GameHelper.getRateATeam(), packageResult[indexInPackage - 1]) || MathHelper.isArrayHaveNum(GameHelper.getRateSTeam(), packageResult[indexInPackage - 1])))
+		if (MyScreen.phoneType != PhoneType.LOW && !GameHelper.isCardTooMuch(GameData.CardsCount[packageResult[indexInPackage - 1]], packageResult[indexInPackage - 1]) && (MathHelper.isArrayHaveNum(GameHelper.getRateATeam(), packageResult[indexInPackage - 1]) || MathHelper.isArrayHaveNum(GameHelper.getRateSTeam(), packageResult[indexInPackage - 1])))
 		{
 			if (packageResult[indexInPackage - 1] >= 30)
 			{
-				ojEffect_OpenPackage = (UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_rateS", typeof(GameObject)) as GameObject) as GameObject);
+				ojEffect_OpenPackage = UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_rateS", typeof(GameObject))) as GameObject;
 			}
 			else if (LoadData.teamDatas[packageResult[indexInPackage - 1]].data_type == 1)
 			{
-				ojEffect_OpenPackage = (UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_offense", typeof(GameObject)) as GameObject) as GameObject);
+				ojEffect_OpenPackage = UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_offense", typeof(GameObject))) as GameObject;
 			}
 			else if (LoadData.teamDatas[packageResult[indexInPackage - 1]].data_type == 2)
 			{
-				ojEffect_OpenPackage = (UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_control", typeof(GameObject)) as GameObject) as GameObject);
+				ojEffect_OpenPackage = UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_control", typeof(GameObject))) as GameObject;
 			}
 			else if (LoadData.teamDatas[packageResult[indexInPackage - 1]].data_type == 3)
 			{
-				ojEffect_OpenPackage = (UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_balance", typeof(GameObject)) as GameObject) as GameObject);
+				ojEffect_OpenPackage = UnityEngine.Object.Instantiate(Resources.Load("Effect/partical_team_balance", typeof(GameObject))) as GameObject;
 			}
 			ojEffect_OpenPackage.transform.position = new Vector3(0.01f * MyScreen.factor, 1.2f, -6.7f);
 			ojEffect_OpenPackage.transform.localScale = new Vector3(1.15f * MyScreen.factor, 1f, 1f);
@@ -1411,47 +1411,47 @@ public class UIMain : Instance<UIMain>
 	{
 		for (int i = 0; i < 10; i++)
 		{
-			TweenPosition component = card_Open2[i].GetComponent<TweenPosition>();
-			component.enabled = true;
-			component.method = UITweener.Method.EaseOut;
-			component.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
-			component.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
-			component.duration = 0.3f;
-			component.delay = (float)(i % 5) * 0.05f;
-			component.ResetToBeginning();
-			component.PlayForward();
-			TweenScale component2 = card_Open2[i].GetComponent<TweenScale>();
-			component2.enabled = true;
-			component2.method = UITweener.Method.EaseOut;
-			component2.from = Vector3.one * 0.7f;
-			component2.to = Vector3.one * 0.6f;
-			component2.duration = 0.3f;
-			component2.delay = (float)(i % 5) * 0.05f;
-			component2.ResetToBeginning();
-			component2.PlayForward();
+			TweenPosition tweenPos = card_Open2[i].GetComponent<TweenPosition>();
+			tweenPos.enabled = true;
+			tweenPos.method = UITweener.Method.EaseOut;
+			tweenPos.from = MathHelper.setOffsetXYZ(new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5)), -10f, 10f, 0f);
+			tweenPos.to = new Vector3(-80 + 100 * (i % 5), 50 - 100 * (i / 5));
+			tweenPos.duration = 0.3f;
+			tweenPos.delay = (i % 5) * 0.05f;
+			tweenPos.ResetToBeginning();
+			tweenPos.PlayForward();
+			TweenScale tweenScale = card_Open2[i].GetComponent<TweenScale>();
+			tweenScale.enabled = true;
+			tweenScale.method = UITweener.Method.EaseOut;
+			tweenScale.from = Vector3.one * 0.7f;
+			tweenScale.to = Vector3.one * 0.6f;
+			tweenScale.duration = 0.3f;
+			tweenScale.delay = (i % 5) * 0.05f;
+			tweenScale.ResetToBeginning();
+			tweenScale.PlayForward();
 		}
 	}
 
 	private void playMyPackageAnimation()
 	{
-		TweenScale component = textureTween_My.GetComponent<TweenScale>();
-		component.enabled = true;
-		component.from = Vector3.one;
-		component.to = Vector3.one * 1.2f;
-		component.duration = 0.2f;
-		component.ResetToBeginning();
-		component.PlayForward();
+		TweenScale tweenScale = textureTween_My.GetComponent<TweenScale>();
+		tweenScale.enabled = true;
+		tweenScale.from = Vector3.one;
+		tweenScale.to = Vector3.one * 1.2f;
+		tweenScale.duration = 0.2f;
+		tweenScale.ResetToBeginning();
+		tweenScale.PlayForward();
 	}
 
 	private void playMyPackageAnimation_out()
 	{
-		TweenScale component = labelPackageRemainCardCount.transform.parent.GetComponent<TweenScale>();
-		component.enabled = true;
-		component.from = Vector3.one;
-		component.to = Vector3.one * 0.8f;
-		component.duration = 0.2f;
-		component.ResetToBeginning();
-		component.PlayForward();
+		TweenScale tweenScale = labelPackageRemainCardCount.transform.parent.GetComponent<TweenScale>();
+		tweenScale.enabled = true;
+		tweenScale.from = Vector3.one;
+		tweenScale.to = Vector3.one * 0.8f;
+		tweenScale.duration = 0.2f;
+		tweenScale.ResetToBeginning();
+		tweenScale.PlayForward();
 	}
 
 	private void showTip(bool isNormal)
@@ -1465,25 +1465,25 @@ public class UIMain : Instance<UIMain>
 		{
 			labelTip.text = "You got advance package.";
 		}
-		TweenPosition component = labelTip.GetComponent<TweenPosition>();
-		component.enabled = true;
-		component.from = new Vector3(130f, 130f, 0f);
-		component.to = new Vector3(130f, 160f, 0f);
-		component.method = UITweener.Method.EaseOut;
-		component.duration = 1.3f;
-		component.ResetToBeginning();
-		component.PlayForward();
-		component.onFinished.Clear();
-		component.SetOnFinished(hideTip);
-		TweenAlpha component2 = labelTip.GetComponent<TweenAlpha>();
-		component2.enabled = true;
-		component2.from = 1f;
-		component2.to = 0f;
-		component2.method = UITweener.Method.EaseOut;
-		component2.delay = 0.8f;
-		component2.duration = 0.5f;
-		component2.ResetToBeginning();
-		component2.PlayForward();
+		TweenPosition tweenPos = labelTip.GetComponent<TweenPosition>();
+		tweenPos.enabled = true;
+		tweenPos.from = new Vector3(130f, 130f, 0f);
+		tweenPos.to = new Vector3(130f, 160f, 0f);
+		tweenPos.method = UITweener.Method.EaseOut;
+		tweenPos.duration = 1.3f;
+		tweenPos.ResetToBeginning();
+		tweenPos.PlayForward();
+		tweenPos.onFinished.Clear();
+		tweenPos.SetOnFinished(hideTip);
+		TweenAlpha tweenAlpha = labelTip.GetComponent<TweenAlpha>();
+		tweenAlpha.enabled = true;
+		tweenAlpha.from = 1f;
+		tweenAlpha.to = 0f;
+		tweenAlpha.method = UITweener.Method.EaseOut;
+		tweenAlpha.delay = 0.8f;
+		tweenAlpha.duration = 0.5f;
+		tweenAlpha.ResetToBeginning();
+		tweenAlpha.PlayForward();
 	}
 
 	private void hideTip()
