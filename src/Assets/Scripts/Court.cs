@@ -389,7 +389,7 @@ public class Court : Instance<Court>
 		TweenPosition tweenMove = labelShootPerecnt.GetComponent<TweenPosition>();
 		tweenMove.enabled = true;
 		tweenMove.from = Instance<Court>.instance.labelShootPerecnt.transform.localPosition;
-		tweenMove.to = MathHelper.setOffestY(Instance<Court>.instance.labelShootPerecnt.transform.localPosition,15);
+		tweenMove.to = MathHelper.setOffsetY(Instance<Court>.instance.labelShootPerecnt.transform.localPosition,15);
 		tweenMove.duration = 1;
 		tweenMove.ResetToBeginning();
 		tweenMove.PlayForward();

@@ -114,7 +114,7 @@ public class TutorialController : MonoBehaviour {
                 {
                     Instance<Court>.instance.ojTutorialCircleTip =
                         GameObject.Instantiate(Resources.Load("Effect/PlaneTutorialCircle", typeof(GameObject)) ) as GameObject;
-                    Instance<Court>.instance.ojTutorialCircleTip.transform.position = MathHelper.setOffestZ(Instance<Court>.instance.teamComputer.getPlayer_ControlBall().getPosition(),1.0f);
+                    Instance<Court>.instance.ojTutorialCircleTip.transform.position = MathHelper.setOffsetZ(Instance<Court>.instance.teamComputer.getPlayer_ControlBall().getPosition(),1.0f);
                 }
                 Platform.flurryTutorial(6);
 

@@ -331,11 +331,11 @@ public class Global {
 	
 	public static UnityEngine.Vector3 posBallIn_Left_Basketry = new UnityEngine.Vector3(0,3.05f,12.325f);
 	public static UnityEngine.Vector3 posBallIn_Left_Ground = Global.posBallIn_Left_Basketry.setY(0);
-	public static UnityEngine.Vector3 posBallIn_Left_Backboard =  posBallIn_Left_Basketry.setOffestZ(0.675f);
+	public static UnityEngine.Vector3 posBallIn_Left_Backboard =  posBallIn_Left_Basketry.setOffsetZ(0.675f);
 	
 	public static UnityEngine.Vector3 posBallIn_Right_Basketry = posBallIn_Left_Basketry.setZ(-posBallIn_Left_Basketry.z);
 	public static UnityEngine.Vector3 posBallIn_Right_Ground = posBallIn_Right_Basketry.setY(0);
-	public static UnityEngine.Vector3 posBallIn_Right_Backboard = posBallIn_Right_Basketry.setOffestZ(-0.675f);
+	public static UnityEngine.Vector3 posBallIn_Right_Backboard = posBallIn_Right_Basketry.setOffsetZ(-0.675f);
 	
 	public static int speed_ball_pass = 13;
 	

@@ -76,12 +76,12 @@ public class BallState_Shoot : AbstractBallState {
 							owner.isFreeThrow);
 		if(owner.isWillScore){
 			posTarget = owner.isShootLeft ? 
-						MathHelper.setOffestY(Global.posBallIn_Left_Basketry,-0.1f) :
-						MathHelper.setOffestY(Global.posBallIn_Right_Basketry,-0.1f);
+						MathHelper.setOffsetY(Global.posBallIn_Left_Basketry,-0.1f) :
+						MathHelper.setOffsetY(Global.posBallIn_Right_Basketry,-0.1f);
 			if(owner.isLayUp && MathHelper.isInPercent(30)){
 				posTarget = owner.isShootLeft ? 
-							MathHelper.setOffestY(Global.posBallIn_Left_Backboard,-0.1f) :
-							MathHelper.setOffestY(Global.posBallIn_Right_Backboard,-0.1f);
+							MathHelper.setOffsetY(Global.posBallIn_Left_Backboard,-0.1f) :
+							MathHelper.setOffsetY(Global.posBallIn_Right_Backboard,-0.1f);
 			}
 		}
 		else{
@@ -102,7 +102,7 @@ public class BallState_Shoot : AbstractBallState {
 		TweenPosition t1 = Instance<Court>.instance.labelShootPerecnt.GetComponent<TweenPosition>();
 		t1.enabled= true;
 		t1.from = Instance<Court>.instance.labelShootPerecnt.transform.localPosition;
-		t1.to = MathHelper.setOffestY(Instance<Court>.instance.labelShootPerecnt.transform.localPosition,15);
+		t1.to = MathHelper.setOffsetY(Instance<Court>.instance.labelShootPerecnt.transform.localPosition,15);
 		t1.duration = 1f;
 		t1.ResetToBeginning();
 		t1.PlayForward();
@@ -122,7 +122,7 @@ public class BallState_Shoot : AbstractBallState {
 		float horizD = Vector3.Distance(MathHelper.setY(posTarget,0),MathHelper.setY(owner.getPosition(),0));
 		float vertD = posTarget.y - owner.getPosition().y;
 		float S_rate = 2*vertD/horizD + 1;
-		Vector3 goalPos = MathHelper.setOffestY(posTarget,horizD * S_rate - vertD);
+		Vector3 goalPos = MathHelper.setOffsetY(posTarget,horizD * S_rate - vertD);
 		
 		//---------  2. calculate value with formula -------
 		float g = 9.8f;

@@ -58,19 +58,19 @@ public static class MathHelper
 		return new Vector3( vec3.x, vec3.y, z );
 	}
 
-	public static Vector3 setOffestX( Vector3 vec3, float x )
+	public static Vector3 setOffsetX( Vector3 vec3, float x )
 	{
 		return new Vector3( vec3.x + x, vec3.y, vec3.z );
 	}
 
 
-	public static Vector3 setOffestY( this Vector3 vec3, float y )
+	public static Vector3 setOffsetY( this Vector3 vec3, float y )
 	{
 		return new Vector3( vec3.x, vec3.y + y, vec3.z );
 	}
 
 
-	public static Vector3 setOffestZ( this Vector3 vec3, float z )
+	public static Vector3 setOffsetZ( this Vector3 vec3, float z )
 	{
 		return new Vector3( vec3.x, vec3.y, vec3.z + z );
 	}

@@ -627,13 +627,13 @@ public class UIGame : Instance<UIGame>
         Vector2 pos_left2 = textureLogo_User_QuarterEnd.transform.localPosition;
         Vector2 pos_left3 = labelName_User_QuarterEnd.transform.localPosition;
 
-        ChangeOffenseDirection(labelScore_Com_QuarterEnd.gameObject, MathHelper.setOffestY(pos_right1, 100));
-        ChangeOffenseDirection(textureLogo_Com_QuarterEnd.gameObject, MathHelper.setOffestY(pos_right2, 100));
-        ChangeOffenseDirection(labelName_Com_QuarterEnd.gameObject, MathHelper.setOffestY(pos_right3, 100));
+        ChangeOffenseDirection(labelScore_Com_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_right1, 100));
+        ChangeOffenseDirection(textureLogo_Com_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_right2, 100));
+        ChangeOffenseDirection(labelName_Com_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_right3, 100));
 
-        ChangeOffenseDirection(labelScore_User_QuarterEnd.gameObject, MathHelper.setOffestY(pos_left1, -100));
-        ChangeOffenseDirection(textureLogo_User_QuarterEnd.gameObject, MathHelper.setOffestY(pos_left2, -100));
-        ChangeOffenseDirection(labelName_User_QuarterEnd.gameObject, MathHelper.setOffestY(pos_left3, -100));
+        ChangeOffenseDirection(labelScore_User_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_left1, -100));
+        ChangeOffenseDirection(textureLogo_User_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_left2, -100));
+        ChangeOffenseDirection(labelName_User_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_left3, -100));
 
         yield return new WaitForSeconds(0.5f);
         Transform transParentLeft = labelScore_User_QuarterEnd.transform.parent;
@@ -647,13 +647,13 @@ public class UIGame : Instance<UIGame>
         textureLogo_User_QuarterEnd.transform.parent = transParentRight;
         labelName_User_QuarterEnd.transform.parent = transParentRight;
 
-        ChangeOffenseDirection(labelScore_Com_QuarterEnd.gameObject, MathHelper.setOffestY(pos_left1, 100));
-        ChangeOffenseDirection(textureLogo_Com_QuarterEnd.gameObject, MathHelper.setOffestY(pos_left2, 100));
-        ChangeOffenseDirection(labelName_Com_QuarterEnd.gameObject, MathHelper.setOffestY(pos_left3, 100));
+        ChangeOffenseDirection(labelScore_Com_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_left1, 100));
+        ChangeOffenseDirection(textureLogo_Com_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_left2, 100));
+        ChangeOffenseDirection(labelName_Com_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_left3, 100));
 
-        ChangeOffenseDirection(labelScore_User_QuarterEnd.gameObject, MathHelper.setOffestY(pos_right1, -100));
-        ChangeOffenseDirection(textureLogo_User_QuarterEnd.gameObject, MathHelper.setOffestY(pos_right2, -100));
-        ChangeOffenseDirection(labelName_User_QuarterEnd.gameObject, MathHelper.setOffestY(pos_right3, -100));
+        ChangeOffenseDirection(labelScore_User_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_right1, -100));
+        ChangeOffenseDirection(textureLogo_User_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_right2, -100));
+        ChangeOffenseDirection(labelName_User_QuarterEnd.gameObject, MathHelper.setOffsetY(pos_right3, -100));
 
         yield return new WaitForSeconds(0.5f);
         ChangeOffenseDirection(labelScore_Com_QuarterEnd.gameObject, pos_left1);

@@ -1088,7 +1088,7 @@ public class UIMain : Instance<UIMain>
 				break;
 			}
 			Instance<UICoinGroup>.instance.reward(Global.timeBonus[GameData.indexOfTimeBonus], CoinType.COIN);
-			Instance<UICoinGroup>.instance.rewardTimeBonusAniamtion(MathHelper.setOffestY(labelTimeBonus.transform.localPosition, 50f), Global.timeBonus[GameData.indexOfTimeBonus], spriteTimeBonusCoin.transform.parent);
+			Instance<UICoinGroup>.instance.rewardTimeBonusAniamtion(MathHelper.setOffsetY(labelTimeBonus.transform.localPosition, 50f), Global.timeBonus[GameData.indexOfTimeBonus], spriteTimeBonusCoin.transform.parent);
 			GameData.IsTimeBonusWaitClaim = false;
 			Platform.timeBonusTime = Time.realtimeSinceStartup;
 			spriteTimeBonusCoin.gameObject.SetActiveRecursively(false);
@@ -1344,7 +1344,7 @@ public class UIMain : Instance<UIMain>
 		TweenPosition component2 = oj.GetComponent<TweenPosition>();
 		component2.enabled = true;
 		component2.method = UITweener.Method.EaseOut;
-		component2.from = MathHelper.setOffestX(Vector3.zero, -260f);
+		component2.from = MathHelper.setOffsetX(Vector3.zero, -260f);
 		component2.to = Vector3.zero;
 		component2.duration = 0.3f;
 		component2.ResetToBeginning();

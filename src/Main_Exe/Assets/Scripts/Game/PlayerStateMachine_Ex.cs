@@ -428,20 +428,20 @@ public class PlayerAIState_AcceptBaseLineBall : State<PlayerAI>
 			if (GameHelper.MoveTo(owner.player, owner.player.acceptbasslineball_targetPos, owner.player.getMoveSpeed(), false))
 			{
 				owner.player.do_idle();
-				owner.player.LookAtSmooth(Instance<Ball>.instance.getPosition().setOffestY(0));
+				owner.player.LookAtSmooth(Instance<Ball>.instance.getPosition().setOffsetY(0));
 			}
 			else
 			{
 				owner.player.do_run();
 			}
-			owner.player.LookAtSmooth(Instance<Ball>.instance.getPosition().setOffestY(0));
+			owner.player.LookAtSmooth(Instance<Ball>.instance.getPosition().setOffsetY(0));
 		}
 		else
 		{
 			if (GameHelper.MoveTo(owner.player, owner.player.acceptbasslineball_targetPos, owner.player.getMoveSpeed()))
 			{
 				owner.player.do_idle();
-				owner.player.LookAtSmooth(Instance<Ball>.instance.getPosition().setOffestY(0));
+				owner.player.LookAtSmooth(Instance<Ball>.instance.getPosition().setOffsetY(0));
 			}
 			else
 			{

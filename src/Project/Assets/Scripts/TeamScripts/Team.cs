@@ -206,7 +206,7 @@ public class Team : MonoBehaviour{
 				if(ojPlayEffect.transform.parent != getPlayerGetBallInHand ().trans_RootBone){
 					ojPlayEffect.transform.parent = null;
 					ojPlayEffect.transform.position = getPlayerGetBallInHand ().getPosition ();
-					ojPlayEffect.transform.eulerAngles = MathHelper.setOffestX (getPlayerGetBallInHand ().getEulerAngles (), -90f);
+					ojPlayEffect.transform.eulerAngles = MathHelper.setOffsetX (getPlayerGetBallInHand ().getEulerAngles (), -90f);
 					ojPlayEffect.transform.parent = getPlayerGetBallInHand ().trans_RootBone;
 				}
 				if (!ojPlayEffect.active) {
