@@ -124,13 +124,13 @@ public static class MathHelper
 	/// </summary>
 	/// <param name="direction"></param>
 	/// <returns></returns>
-	public static Vector3 geDirectionRightNormal( Vector3 direction )
+	public static Vector3 getDirectionRightNormal( Vector3 direction )
 	{
 		Vector3 right = new Vector3( direction.z, 0, -direction.x ).normalized;
 		return right;
 	}
 
-	public static Vector2 geDirectionRightNormal( Vector2 direction )
+	public static Vector2 getDirectionRightNormal( Vector2 direction )
 	{
 		Vector2 right = new Vector2( direction.y, -direction.x ).normalized;
 		return right;
@@ -142,7 +142,7 @@ public static class MathHelper
 	/// <param name="me"></param>
 	/// <param name="other"></param>
 	/// <returns></returns>
-	public static bool isDirectionAtDirecitonRight( Vector2 me, Vector2 other )
+	public static bool isDirectionAtDirectionRight( Vector2 me, Vector2 other )
 	{
 
 		Vector2 v = new Vector2( me.y, -me.x );
@@ -155,7 +155,7 @@ public static class MathHelper
 	/// <param name="me"></param>
 	/// <param name="other"></param>
 	/// <returns></returns>
-	public static bool isDirectionAtDirecitonRight( Vector3 me, Vector3 other )
+	public static bool isDirectionAtDirectionRight( Vector3 me, Vector3 other )
 	{
 		Vector2 v = new Vector2( me.z, -me.x );
 		return Vector2.Dot( v, vector3To2( other ) ) > 0;
@@ -224,7 +224,7 @@ public static class MathHelper
 	/// <param name="me"></param>
 	/// <param name="other"></param>
 	/// <returns></returns>
-	public static bool isTransfromAtTransformFront( Transform me, Transform other )
+	public static bool isTransformAtTransformFront( Transform me, Transform other )
 	{
 		Vector3 otherDir = other.position - me.position;
 		return Vector3.Dot( otherDir, me.forward ) > 0;
@@ -241,14 +241,14 @@ public static class MathHelper
 		{
 			if( i == vecs.Length - 1 )
 			{
-				if( !isDirectionAtDirecitonRight( vecs[0] - vecs[i], pos - vecs[i] ) )
+				if( !isDirectionAtDirectionRight( vecs[0] - vecs[i], pos - vecs[i] ) )
 				{
 					return false;
 				}
 			}
 			else
 			{
-				if( !isDirectionAtDirecitonRight( vecs[i + 1] - vecs[i], pos - vecs[i] ) )
+				if( !isDirectionAtDirectionRight( vecs[i + 1] - vecs[i], pos - vecs[i] ) )
 				{
 					return false;
 				}
@@ -556,11 +556,11 @@ public static class MathHelper
 				if (Array[j] < Array[j + 1])
 				{
 					int temp;
-					temp = (int)Array[j];
+					temp = Array[j];
 					Array[j] = Array[j + 1];
 					Array[j + 1] = temp;
 
-					temp = (int)intNum[j];
+					temp = intNum[j];
 					intNum[j] = intNum[j + 1];
 					intNum[j + 1] = temp;
 				}
