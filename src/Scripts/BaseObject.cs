@@ -57,7 +57,7 @@ public class BaseObject : MonoBehaviour
     public virtual void show() {
         gameObject.SetActiveRecursively(true);
     }
-    public virtual void setPositon(Vector3 pos) {
+    public virtual void setPosition(Vector3 pos) {
         myTransform.position = pos;
     }
 

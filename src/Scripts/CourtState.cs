@@ -70,7 +70,7 @@ public class CourtStateJumpBall : AbstractCourtState
         base.enter(owner);
         Instance<UIGame>.instance.show_countdown();
         Instance<CameraController>.instance.stopAnimation();
-        Instance<CameraController>.instance.setPositon(Vector3.zero);
+        Instance<CameraController>.instance.setPosition(Vector3.zero);
         Instance<CameraController>.instance.cameraMain.fieldOfView = Global.cameraFieldOfView;
 
         if (owner.textureTeamComLogo.color.r == 1) {
@@ -81,7 +81,7 @@ public class CourtStateJumpBall : AbstractCourtState
 
         for (int i = 0; i < 5; i++)
         {
-            owner.teamUser.getPlayer(i).setPositon(Global.posJumpBall_Left[i]);
+            owner.teamUser.getPlayer(i).setPosition(Global.posJumpBall_Left[i]);
             if (owner.teamUser.getPlayer(i).playerType != PlayerType.CENTER)
             {
                 owner.teamUser.getPlayer(i).LookAt(Vector3.zero);
@@ -92,7 +92,7 @@ public class CourtStateJumpBall : AbstractCourtState
         }
         for (int i = 0; i < 5; i++)
         {
-            owner.teamComputer.getPlayer(i).setPositon(Global.posJumpBall_Right[i]);
+            owner.teamComputer.getPlayer(i).setPosition(Global.posJumpBall_Right[i]);
             if (owner.teamComputer.getPlayer(i).playerType != PlayerType.CENTER)
             {
                 owner.teamComputer.getPlayer(i).LookAt(Vector3.zero);
@@ -362,7 +362,7 @@ public class CourtStateQuarterEnd : AbstractCourtState
         }
         if (owner.stateMachine.timeInState > 10f) {
             if (Instance<Ball>.instance.getPosition().y > 0.4f) {
-                Instance<Ball>.instance.setPositon(MathHelper.setY(Instance<Ball>.instance.getPosition(), 0.1f));
+                Instance<Ball>.instance.setPosition(MathHelper.setY(Instance<Ball>.instance.getPosition(), 0.1f));
             }
         }
 
@@ -387,7 +387,7 @@ public class CourtStateQuarterEnd : AbstractCourtState
             owner.do_foul(FoulType.OUTSIDE, TeamType.USER);
             for (int i = 0; i < Team.PlayerCount; i++) {
                 if (owner.teamComputer.getPlayer(i).AI.isInState(PlayerAIState_BaseLine.getInstance())) {
-                    owner.teamComputer.getPlayer(i).setPositon(owner.teamComputer.getPlayer(i).bassline_targetPos);
+                    owner.teamComputer.getPlayer(i).setPosition(owner.teamComputer.getPlayer(i).bassline_targetPos);
                     owner.teamComputer.getPlayer(i).getBallInHand();
                     owner.teamComputer.getPlayer(i).do_dribble_run();
                     owner.teamComputer.getPlayer(i).LookAt(owner.teamComputer.getPlayer_AcceptBaseLine().getPosition());
@@ -410,7 +410,7 @@ public class CourtStateQuarterEnd : AbstractCourtState
             owner.do_foul(FoulType.OUTSIDE, TeamType.COMPUTER);
             for (int i = 0; i < Team.PlayerCount; i++) {
                 if (owner.teamUser.getPlayer(i).AI.isInState(PlayerAIState_BaseLine.getInstance())) {
-                    owner.teamUser.getPlayer(i).setPositon(owner.teamUser.getPlayer(i).bassline_targetPos);
+                    owner.teamUser.getPlayer(i).setPosition(owner.teamUser.getPlayer(i).bassline_targetPos);
                     owner.teamUser.getPlayer(i).getBallInHand();
                     owner.teamUser.getPlayer(i).do_dribble_run();
                     owner.teamUser.getPlayer(i).LookAt(owner.teamUser.getPlayer_AcceptBaseLine().getPosition());

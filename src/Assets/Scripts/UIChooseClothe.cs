@@ -88,7 +88,7 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
         player_User.setNum(teamDatas_User.data_player_number[teamDatas_User.data_star - 1], LoadData.numberTextureIndex[LoadData.teamDatas[UIChooseTeam.indexInTeamData_User].data_player_number[LoadData.teamDatas[UIChooseTeam.indexInTeamData_User].data_star - 1]]);
         player_User.setEulerAngles(new Vector3(15f, 170f, 0f));
         player_User.heightType = HeightType.NORMAL;
-        player_User.setPositon(new Vector3(-1.9f * MyScreen.factor, -1.02f, 8.6f));
+        player_User.setPosition(new Vector3(-1.9f * MyScreen.factor, -1.02f, 8.6f));
         player_User.playAnimation(AnimationName.player_idle_hand, 1f, 0.8f);
 
         TeamData teamDatas_Com = LoadData.teamDatas[UIChooseTeam.indexInTeamData_Com];
@@ -108,7 +108,7 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
         player_Com.setNum(teamDatas_Com.data_player_number[teamDatas_Com.data_star - 1], LoadData.numberTextureIndex[LoadData.teamDatas[UIChooseTeam.indexInTeamData_Com].data_player_number[LoadData.teamDatas[UIChooseTeam.indexInTeamData_Com].data_star - 1]]);
         player_Com.heightType = HeightType.NORMAL;
         player_Com.setEulerAngles(new Vector3(15f, 195f, 0f));
-        player_Com.setPositon(new Vector3(2.1f * MyScreen.factor, -1.02f, 8.53f));
+        player_Com.setPosition(new Vector3(2.1f * MyScreen.factor, -1.02f, 8.53f));
         player_Com.playAnimation(AnimationName.player_idle_hand, 1f, 0.8f);
 	}
 

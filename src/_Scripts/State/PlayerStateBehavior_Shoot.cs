@@ -177,7 +177,7 @@ public class PlayerStateBehavior_Shoot : AbstractPlayerStateBehavior
 				owner.ojShadow.transform.localPosition = Vector3.zero;
 		}
 
-		owner.setPositon (MathHelper.setY (owner.trans_RootBone.position , 0f));
+		owner.setPosition (MathHelper.setY (owner.trans_RootBone.position , 0f));
 		owner.LookAt ((owner.getOffenseDirection () == OffenseDirection.LEFT) ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground);
 
 		owner.setNormalAnimation ();

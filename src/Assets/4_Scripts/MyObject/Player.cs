@@ -332,7 +332,7 @@ public class Player : BaseObject
         }
     }
 
-    public override void setPositon(Vector3 pos)
+    public override void setPosition(Vector3 pos)
     {
         if (this.heightType == HeightType.BIG)
         {
@@ -342,7 +342,7 @@ public class Player : BaseObject
         {
             pos = MathHelper.setY(pos, -Global.HeightOffest_Small);
         }
-        base.setPositon(pos);
+        base.setPosition(pos);
     }
 
     public override void LookAt(Vector3 pos)

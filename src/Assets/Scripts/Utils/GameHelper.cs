@@ -193,11 +193,11 @@ public class GameHelper
 			//标准化自己的移动目标
 			if (!MathHelper.isVector3Equal(targetPos, player.bassline_targetPos) && MathHelper.getSqrDistance_vec2(Instance<Ball>.instance.getPosition(), targetPos) > 0.1f)
 				StandardPlayerPos(ref targetPos);
-			player.setPositon(Vector3.MoveTowards(player.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));	
+			player.setPosition(Vector3.MoveTowards(player.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));	
 		}
 		else
 		{
-			player.setPositon(Vector3.MoveTowards(player.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));
+			player.setPosition(Vector3.MoveTowards(player.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));
 		}
 		return false;
 	}
@@ -220,7 +220,7 @@ public class GameHelper
 		}
 		if (isLookAtTargetPos)
 			referee.LookAt(targetPos);
-		referee.setPositon(Vector3.MoveTowards(referee.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));
+		referee.setPosition(Vector3.MoveTowards(referee.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));
 		return false;
 	}
 

@@ -204,7 +204,7 @@ public class TeamUser : Team {
 				player_control.paraPlayer.do_defense_back();
 			}
 			player_control.dribblerun_is_charging=true;
-			player_control.setPositon(playerPosBackup);
+			player_control.setPosition(playerPosBackup);
 		}else
 		{
 			if(player_control.paraPlayer!=null)

@@ -184,7 +184,7 @@ public class UITeamManage : Instance<UITeamManage>
         player_User.setNum(td.data_player_number[td.data_star - 1], LoadData.numberTextureIndex[LoadData.teamDatas[currentSelectTeamIndex].data_player_number[LoadData.teamDatas[currentSelectTeamIndex].data_star - 1]]);
 
         player_User.setEulerAngles(new Vector3(12, 205, 0));
-        player_User.setPositon(new Vector3(2.7f * MyScreen.factor, 0.001f, -2.5f));
+        player_User.setPosition(new Vector3(2.7f * MyScreen.factor, 0.001f, -2.5f));
         player_User.show();
 
         player_User.playAnimation(AnimationName.player_idle_hand, 1, 0.8f);
@@ -913,7 +913,7 @@ public class UITeamManage : Instance<UITeamManage>
 
         currentSelectTeamIndex = 30;
         player_showPlayer(false);
-        player_User.setPositon(new Vector3(4.72f * MyScreen.factor, -0.6f, 6));
+        player_User.setPosition(new Vector3(4.72f * MyScreen.factor, -0.6f, 6));
 
         if (ball == null)
         {
@@ -1105,7 +1105,7 @@ public class UITeamManage : Instance<UITeamManage>
 
         currentSelectTeamIndex = 30;
         player_showPlayer(false);
-        player_User.setPositon(new Vector3(2f * MyScreen.factor, -0.15f, -2));
+        player_User.setPosition(new Vector3(2f * MyScreen.factor, -0.15f, -2));
 
         if (ball != null)
         {
@@ -1269,7 +1269,7 @@ public class UITeamManage : Instance<UITeamManage>
 
         currentSelectTeamIndex = 30;
         player_showPlayer(false);
-        player_User.setPositon(new Vector3(2f * MyScreen.factor, -0.15f, -2));
+        player_User.setPosition(new Vector3(2f * MyScreen.factor, -0.15f, -2));
         if (ball == null)
         {
             GameObject newBall = Instantiate(prefabBall) as GameObject;

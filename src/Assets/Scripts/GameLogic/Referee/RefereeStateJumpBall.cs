@@ -21,7 +21,7 @@ public class RefereeStateJumpBall : State<Referee>
 	{
 		base.enter(owner);
 
-		owner.setPositon(Global.pos_JumpBall);
+		owner.setPosition(Global.pos_JumpBall);
 		owner.LookAt(-Vector3.right);
 
 		owner.playAnimation(AnimationName.referee_jumpball, 1f, -1f);

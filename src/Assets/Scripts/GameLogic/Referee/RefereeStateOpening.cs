@@ -21,7 +21,7 @@ public class RefereeStateOpening : State<Referee>
 	{
 		base.enter(owner);
 
-		owner.setPositon(Global.pos_JumpBall);
+		owner.setPosition(Global.pos_JumpBall);
 
 		owner.animation[AnimationName.referee_jumpball].time = 
 			0.01f;

@@ -437,9 +437,9 @@ public class Team : MonoBehaviour{
 		for (int i = 0; i < PlayerCount; i++) {
 			// 设置位置
 				if(offenseDirection == OffenseDirection.RIGHT){
-					getPlayer(i).setPositon(Global.posOpening_Left[i]);
+					getPlayer(i).setPosition(Global.posOpening_Left[i]);
 				}else{
-					getPlayer(i).setPositon(Global.posOpening_Right[i]);
+					getPlayer(i).setPosition(Global.posOpening_Right[i]);
 				}
 			// 看向中间
 			getPlayer(i).LookAt (MathHelper.setX (getPlayer (i).getPosition (), 0));
@@ -561,7 +561,7 @@ public class Team : MonoBehaviour{
 			if(player.paraPlayer == Instance<Court>.instance.teamUser.player_control){
 				player = getPlayer_ClosestTeammate(player);
 			}
-			player.paraPlayer.setPositon (DSS.GetDefensePos(player.getPosition(), player.getOffenseDirection() == OffenseDirection.LEFT));
+			player.paraPlayer.setPosition (DSS.GetDefensePos(player.getPosition(), player.getOffenseDirection() == OffenseDirection.LEFT));
 			return player;
 		}
 
