@@ -81,7 +81,7 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
         if (teamDatas_User.data_player_hair[teamDatas_User.data_star - 1] != 0)
         {
             ojHairUser = Instantiate(prefabHair[teamDatas_User.data_player_hair[teamDatas_User.data_star - 1] - 1]) as GameObject;
-            player_User.setHair(ojHairUser.transform, Global.posHairOffest[(int)player_User.heightType][teamDatas_User.data_player_hair[teamDatas_User.data_star - 1] - 1]);
+            player_User.setHair(ojHairUser.transform, Global.posHairOffset[(int)player_User.heightType][teamDatas_User.data_player_hair[teamDatas_User.data_star - 1] - 1]);
             ojHairUser.renderer.material.shader = Shader.Find("Unlit/Texture");
         }
         player_User.setSkin(teamDatas_User.data_player_skin[teamDatas_User.data_star - 1]);
@@ -101,7 +101,7 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
         if (teamDatas_Com.data_player_hair[teamDatas_Com.data_star - 1] != 0)
         {
             ojHairCom = Instantiate(prefabHair[teamDatas_Com.data_player_hair[teamDatas_Com.data_star - 1] - 1]) as GameObject;
-            player_Com.setHair(ojHairCom.transform, Global.posHairOffest[(int)player_User.heightType][teamDatas_Com.data_player_hair[teamDatas_Com.data_star - 1] - 1]);
+            player_Com.setHair(ojHairCom.transform, Global.posHairOffset[(int)player_User.heightType][teamDatas_Com.data_player_hair[teamDatas_Com.data_star - 1] - 1]);
             ojHairCom.renderer.material.shader = Shader.Find("Unlit/Texture");
         }
         player_Com.setSkin(teamDatas_Com.data_player_skin[teamDatas_Com.data_star - 1]);

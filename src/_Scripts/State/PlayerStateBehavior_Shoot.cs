@@ -130,10 +130,10 @@ public class PlayerStateBehavior_Shoot : AbstractPlayerStateBehavior
 			if (owner.heightType == HeightType.BIG) {
 
 				if (Instance<Ball>.instance.isInState (BallState_Shoot.getInstance ())) {
-					if(owner.myTransform.position.y > -Global.HeightOffest_Big)
+					if(owner.myTransform.position.y > -Global.HeightOffset_Big)
 						owner.myTransform.position = MathHelper.setOffsetY(owner.getPosition(),-0.02f);
 				} else {
-					if(owner.myTransform.position.y < Global.HeightOffest_Big){
+					if(owner.myTransform.position.y < Global.HeightOffset_Big){
 						if(owner.trans_RightHand.position.y < Global.posBallIn_Left_Basketry.y - 0.2f){
 							owner.myTransform.position = MathHelper.setOffsetY(owner.getPosition(),.02f);
 						}
@@ -141,11 +141,11 @@ public class PlayerStateBehavior_Shoot : AbstractPlayerStateBehavior
 				}
 			} else if (owner.heightType == HeightType.SMALL) {
 				if (Instance<Ball>.instance.isInState (BallState_Shoot.getInstance ())) {
-					if(owner.myTransform.position.y < Global.HeightOffest_Small)
+					if(owner.myTransform.position.y < Global.HeightOffset_Small)
 						owner.myTransform.position = MathHelper.setOffsetY(owner.getPosition(), .02f);							
 				} else {
 					//还没过篮筐位置
-					if(owner.myTransform.position.y > -Global.HeightOffest_Small){
+					if(owner.myTransform.position.y > -Global.HeightOffset_Small){
 						if(owner.trans_RightHand.position.y < Global.posBallIn_Left_Basketry.y - 0.2f){
 							owner.myTransform.position = MathHelper.setOffsetY(owner.getPosition(), -0.02f);							
 						}

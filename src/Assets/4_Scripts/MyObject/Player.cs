@@ -336,11 +336,11 @@ public class Player : BaseObject
     {
         if (this.heightType == HeightType.BIG)
         {
-            pos = MathHelper.setY(pos, Global.HeightOffest_Big);
+            pos = MathHelper.setY(pos, Global.HeightOffset_Big);
         }
         else if (this.heightType == HeightType.SMALL)
         {
-            pos = MathHelper.setY(pos, -Global.HeightOffest_Small);
+            pos = MathHelper.setY(pos, -Global.HeightOffset_Small);
         }
         base.setPosition(pos);
     }

@@ -360,7 +360,7 @@ public class Global {
 	
 	public static float NormalMoveSpeed_Player = 5.0f;
 	public static float NormalWalkSpeed_Player = 2.3f;
-	public static UnityEngine.Vector3[][] posHairOffest = new UnityEngine.Vector3[][]{new UnityEngine.Vector3[6]{
+	public static UnityEngine.Vector3[][] posHairOffset = new UnityEngine.Vector3[][]{new UnityEngine.Vector3[6]{
 			new UnityEngine.Vector3(0f, 1.72f, -0.012f),
 			new UnityEngine.Vector3(0f, 1.7f, -0.008f),
 			new UnityEngine.Vector3(0f, 1.69f, -0.01f),
@@ -384,8 +384,8 @@ public class Global {
 			new UnityEngine.Vector3(0f, 2.18f, 0f),
 			new UnityEngine.Vector3(0f, 2.16f, 0f),
 			}, };
-	public static float HeightOffest_Small = 0.113812f;
-	public static float HeightOffest_Big = 0.106485f;
+	public static float HeightOffset_Small = 0.113812f;
+	public static float HeightOffset_Big = 0.106485f;
 	
 	public static float MaxMoveSpeed_Referee = 4.0f;
 	public static UnityEngine.Vector3 pos_JumpBall = new UnityEngine.Vector3(0.3568422f, 0, -0.2533908f);

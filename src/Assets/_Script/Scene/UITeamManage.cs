@@ -172,7 +172,7 @@ public class UITeamManage : Instance<UITeamManage>
             for (int i = 0; i < prefabHair.Length; i++)
             {
                 ojHair[i] = Instantiate(prefabHair[i]) as GameObject;
-                player_User.setHair(ojHair[i].transform, Global.posHairOffest[(int)player_User.heightType][i]);
+                player_User.setHair(ojHair[i].transform, Global.posHairOffset[(int)player_User.heightType][i]);
                 ojHair[i].renderer.material.shader = Shader.Find("Unlit/Texture");
             }
         }

@@ -350,7 +350,7 @@ public class Team : MonoBehaviour{
 			if (data.data_player_hair [i] != 0) {
 				ojHair = Instantiate(prefabHair[data.data_player_hair[i] - 1]) as GameObject;
 				// 设定头发
-				getPlayer (i).setHair (ojHair.transform, Global.posHairOffest[(int)getPlayer(i).heightType][data.data_player_hair[i]-1]);
+				getPlayer (i).setHair (ojHair.transform, Global.posHairOffset[(int)getPlayer(i).heightType][data.data_player_hair[i]-1]);
 			}
 
 			// 设定肤色
