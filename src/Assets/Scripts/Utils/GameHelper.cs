@@ -72,21 +72,21 @@ public class GameHelper
 	}
 
 	//世界位置转网格位置
-	public static Vector2 WorldPosToGirdPos(Vector3 pos)
+	public static Vector2 WorldPosToGridPos(Vector3 pos)
 	{
 		return new Vector2(13f - Mathf.Floor(pos.z), (int)(6.5f - Mathf.Floor(pos.x)));
 	}
 
 	//网格位置转世界位置
-	public static Vector3 GirdPosToWorldPos(Vector2 pos)
+	public static Vector3 GridPosToWorldPos(Vector2 pos)
 	{
 		return new Vector3(7.5f - pos.y, 0, 14f - pos.x);
 	}
 
 	//判断2个网格在不在同一网格中
-	public static bool IsInSameGird(Vector3 pos1, Vector3 pos2)
+	public static bool IsInSameGrid(Vector3 pos1, Vector3 pos2)
 	{
-		return MathHelper.isVector2Equal(GameHelper.WorldPosToGirdPos(pos1), GameHelper.WorldPosToGirdPos(pos2));
+		return MathHelper.isVector2Equal(GameHelper.WorldPosToGridPos(pos1), GameHelper.WorldPosToGridPos(pos2));
 	}
 
 	public static void checkUnlockClothe()
@@ -778,24 +778,24 @@ public class GameHelper
 				indexs[8] = indexInData;
 				indexs[9] = indexInData;
 
-				bool diao = false;
-				bool zhi = false;
+				bool hasEastTeam = false;
+				bool hasWestTeam = false;
 				for(int i = 0; i < 10; i++)
 				{
 					if(indexs[i] < 15)
 					{
-						diao = true;
-						if(zhi)
+						hasEastTeam = true;
+						if(hasWestTeam)
 							break;
 					}
 					else if(indexs[i] >= 15 && indexs[i] < 30)
 					{
-						zhi = true;
-						if(diao)
+						hasWestTeam = true;
+						if(hasEastTeam)
 							break;
 					}
 				}
-				if(diao && zhi && indexs[8] == 0)
+				if(hasEastTeam && hasWestTeam && indexs[8] == 0)
 					break;
 			}
 			return MathHelper.setArrayToRandomOrder(indexs);
@@ -1686,7 +1686,7 @@ public class GameHelper
 	{
 		return System.DateTime.Now.DayOfWeek == DayOfWeek.Sunday;
 	}
-	public static bool isYestaodayWeekend_Shop()
+	public static bool isYesterdayWeekend_Shop()
 	{
 		return System.DateTime.Now.DayOfWeek == DayOfWeek.Monday;
 	}
@@ -1731,11 +1731,11 @@ public class GameHelper
 			return;
 		}
 		
-		DialogDismissListener dmissListener = go.GetComponent<DialogDismissListener>();
+		DialogDismissListener dismissListener = go.GetComponent<DialogDismissListener>();
 		
-		if (dmissListener != null && !dmissListener.IsDismissing()) {
-			dmissListener.enabled = true;
-			dmissListener.Dismiss();
+		if (dismissListener != null && !dismissListener.IsDismissing()) {
+			dismissListener.enabled = true;
+			dismissListener.Dismiss();
 		}
 	}
 }

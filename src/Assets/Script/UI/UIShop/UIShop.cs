@@ -173,7 +173,7 @@ public partial class UIShop : Instance<UIShop>
             }
 
             //the day before is sat or sun, will append 2 day.
-            if (GameHelper.isYestaodayWeekend_Shop())
+            if (GameHelper.isYesterdayWeekend_Shop())
             {
                 GameData.indexInRateA++;
                 GameData.indexInRateB++;
