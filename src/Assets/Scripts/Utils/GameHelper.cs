@@ -609,9 +609,8 @@ public class GameHelper
 				datas[3] ++;
 			}
 		}
-		int[] datas2 = new int[8] {(int)Mathf.Round(datas[0]), (int)Mathf.Round(datas[1]), (int)Mathf.Round(datas[2]), (int)Mathf.Round(datas[3]), (int)Mathf.Round(datas[4]),
+		return new int[8] {(int)Mathf.Round(datas[0]), (int)Mathf.Round(datas[1]), (int)Mathf.Round(datas[2]), (int)Mathf.Round(datas[3]), (int)Mathf.Round(datas[4]),
 			(int)Mathf.Round(datas[5]), (int)Mathf.Round(datas[6]), (int)Mathf.Round(datas[7])};
-		return datas2;
 	}
 		
 
@@ -635,7 +634,7 @@ public class GameHelper
 	public static int getMaxLevel_OffensiveTeam()
 	{
 		int maxLevel = 1;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i) && LoadData.teamDatas[i].data_type == 1 && GameData.TeamLevel[i] > maxLevel)
 			{
@@ -647,7 +646,7 @@ public class GameHelper
 	public static int getMaxLevel_ControlTeam()
 	{
 		int maxLevel = 1;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i) && LoadData.teamDatas[i].data_type == 2 && GameData.TeamLevel[i] > maxLevel)
 			{
@@ -659,7 +658,7 @@ public class GameHelper
 	public static int getMaxLevel_BalanceTeam()
 	{
 		int maxLevel = 1;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i) && LoadData.teamDatas[i].data_type == 3 && GameData.TeamLevel[i] > maxLevel)
 			{
@@ -679,7 +678,7 @@ public class GameHelper
 		indexHaveTeam_East.Clear();
 		indexHaveTeam_West.Clear();
 
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i))
 			{
@@ -1047,7 +1046,7 @@ public class GameHelper
 	public static int getUserHaveTeamCount()
 	{
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i))
 			{
@@ -1057,7 +1056,7 @@ public class GameHelper
 		return count;
 	}
 
-	public static int[] quickplay_para_level = new int[32];
+	public static int[] quickplay_para_level = new int[Global.TeamCount];
 	public static int[] setParaTeam_QuickPlay(int userLevel)
 	{
 		for(int i = 0; i < quickplay_para_level.Length; i++)
@@ -1489,7 +1488,7 @@ public class GameHelper
 			return rateA_IndexInTeamData;
 		rateA_IndexInTeamData = new int[6];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "A")
 			{
@@ -1506,7 +1505,7 @@ public class GameHelper
 			return rateB_IndexInTeamData;
 		rateB_IndexInTeamData = new int[7];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "B")
 			{
@@ -1523,7 +1522,7 @@ public class GameHelper
 			return rateC_IndexInTeamData;
 		rateC_IndexInTeamData = new int[8];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "C")
 			{
@@ -1540,7 +1539,7 @@ public class GameHelper
 			return rateD_IndexInTeamData;
 		rateD_IndexInTeamData = new int[9];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "D")
 			{
@@ -1557,7 +1556,7 @@ public class GameHelper
 			return rateS_IndexInTeamData;
 		rateS_IndexInTeamData = new int[2];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "S")
 			{
