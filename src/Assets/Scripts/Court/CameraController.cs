@@ -3,9 +3,9 @@ using UnityEngine;
 public class CameraController : Instance<CameraController> { 
     public  Camera cameraMain;
 	private float speed;
-	private Vector3 tem;
-	private float tem2;
-	private Vector3 tem3;
+	private Vector3 velocityAngleY;
+	private float velocityFieldOfView;
+	private Vector3 velocityAngleX;
 	public static float timeMoveCamera = 0.8f;
 	
 	private Transform transCamera;
@@ -25,12 +25,12 @@ public class CameraController : Instance<CameraController> {
 		if(Instance<Ball>.instance.getPosition().x < -7){
 			if(Instance<Ball>.instance.getPosition().z > 13){
 				transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,55),ref tem,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,55),ref velocityAngleY,timeMoveCamera));
 				return;
 			}
 			else if(Instance<Ball>.instance.getPosition().z < -13){
 				transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,125),ref tem,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,125),ref velocityAngleY,timeMoveCamera));
 				return;
 			}
 		}
@@ -67,50 +67,50 @@ public class CameraController : Instance<CameraController> {
 		//tilt with court
 		if(Instance<Ball>.instance.getPosition().z > 0){
 			if(Instance<Ball>.instance.getPosition().z > 3){
-				int tilteRate = (int)((Instance<Ball>.instance.getPosition().z - 3)*2 *0.333f);
-				tilteRate = Mathf.Clamp(tilteRate,0,4);
+				int tiltRate = (int)((Instance<Ball>.instance.getPosition().z - 3)*2 *0.333f);
+				tiltRate = Mathf.Clamp(tiltRate,0,4);
 				transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,80-tilteRate*5),ref tem,timeMoveCamera));
-				cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,30,ref tem2,timeMoveCamera);
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,80-tiltRate*5),ref velocityAngleY,timeMoveCamera));
+				cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,30,ref velocityFieldOfView,timeMoveCamera);
 			}
 			else{
 				transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,90),ref tem,timeMoveCamera));
-				cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,35,ref tem2,timeMoveCamera);
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,90),ref velocityAngleY,timeMoveCamera));
+				cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,35,ref velocityFieldOfView,timeMoveCamera);
 			}
 		}
 		else if(Instance<Ball>.instance.getPosition().z < -3){
-			int tilteRate = (int)((-Instance<Ball>.instance.getPosition().z - 3)*2 *0.333f);
-			tilteRate = Mathf.Clamp(tilteRate,0,4);
+			int tiltRate = (int)((-Instance<Ball>.instance.getPosition().z - 3)*2 *0.333f);
+			tiltRate = Mathf.Clamp(tiltRate,0,4);
 			transCamera.rotation = Quaternion.Euler(
-				Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,100+tilteRate*5),ref tem,timeMoveCamera));
-			cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,30,ref tem2,timeMoveCamera);
+				Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,100+tiltRate*5),ref velocityAngleY,timeMoveCamera));
+			cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,30,ref velocityFieldOfView,timeMoveCamera);
 		}
 		else{
 			transCamera.rotation = Quaternion.Euler(
-				Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,90),ref tem,timeMoveCamera));
-				cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,35,ref tem2,timeMoveCamera);
+				Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setY(transCamera.eulerAngles,90),ref velocityAngleY,timeMoveCamera));
+				cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,35,ref velocityFieldOfView,timeMoveCamera);
 		}
 		
 		//tilt with basketball
 		if(Instance<Ball>.instance.isInState(BallState_Shoot.getInstance())){
 			if(Instance<Ball>.instance.isDunk || Instance<Ball>.instance.isLayUp){
-				cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,20,ref tem2,timeMoveCamera);
+				cameraMain.fieldOfView = Mathf.SmoothDamp(cameraMain.fieldOfView,20,ref velocityFieldOfView,timeMoveCamera);
 				transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,18),ref tem3,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,18),ref velocityAngleX,timeMoveCamera));
 			}
 			else if(Instance<Ball>.instance.isShooting){
 				transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,16),ref tem3,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,16),ref velocityAngleX,timeMoveCamera));
 			}
 		}
 		else if(Instance<Ball>.instance.getPosition().x > -6){
 			transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,20),ref tem3,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,20),ref velocityAngleX,timeMoveCamera));
 		}
 		else{
 			transCamera.rotation = Quaternion.Euler(
-					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,24),ref tem3,timeMoveCamera));
+					Vector3.SmoothDamp(transCamera.eulerAngles,MathHelper.setX(transCamera.eulerAngles,24),ref velocityAngleX,timeMoveCamera));
 		}
 	}
 	
