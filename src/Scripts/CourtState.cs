@@ -334,7 +334,7 @@ public class CourtStateQuarterEnd : AbstractCourtState
                     owner.do_over();
                 }else {
                     if (!owner.isShowedQuarterEnd) {
-                        Instance<UIGame>.instance.show_quaterend();
+                        Instance<UIGame>.instance.show_quarterend();
                         owner.isShowedQuarterEnd = true;
                     }
                 }

@@ -171,7 +171,7 @@ public class AudioController : Instance<AudioController>
 					source.Play();
 				}
 			} else {
-				if (Application.loadedLevel == 4 && MyScreen.isSuperLowPhone) {
+				if (Application.loadedLevel == Global.sceneGame && MyScreen.isSuperLowPhone) {
 					return;
 				}
 				if (GameData.isSoundOn)

@@ -200,7 +200,7 @@ public class UIGame : Instance<UIGame>
         Platform.closeFeatureView();
     }
 
-    public void show_quaterend()
+    public void show_quarterend()
     {
         if (currentWidget == widgetQuarterEnd)
             return;
@@ -1458,7 +1458,7 @@ public class UIGame : Instance<UIGame>
         }
     }
 
-    private void OutUIGame(bool isPuaseOut)
+    private void OutUIGame(bool isPauseOut)
     {
         if (UIChooseMode.gameMode != GameMode.QUICKPLAY)
         {
@@ -1466,7 +1466,7 @@ public class UIGame : Instance<UIGame>
             {
                 UIChooseLevel.willShowWidgetType = WidgetType_Level.QUEST;
 
-                if (isPuaseOut)
+                if (isPauseOut)
                 {
                     UIChooseLevel.isEndGame = false;
                 }
@@ -1486,23 +1486,23 @@ public class UIGame : Instance<UIGame>
                         }
                     }
                 }
-                SceneController.loadNextScene(8);
+                SceneController.loadNextScene(Global.sceneChooseLevel);
 
             }
             else
             {
-                SceneController.loadNextScene(5);
+                SceneController.loadNextScene(Global.sceneChooseMode);
             }
         }
         else
         {
             if (!GameData.IsFinishTutorial)
             {
-                SceneController.loadNextScene(1);
+                SceneController.loadNextScene(Global.sceneMainmenu);
             }
             else
             {
-                SceneController.loadNextScene(2);
+                SceneController.loadNextScene(Global.sceneChooseTeam);
             }
         }
 
