@@ -79,7 +79,7 @@ public class CourtStateJumpBall : AbstractCourtState
         }
 
 
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < Team.PlayerCount; i++)
         {
             owner.teamUser.getPlayer(i).setPosition(Global.posJumpBall_Left[i]);
             if (owner.teamUser.getPlayer(i).playerType != PlayerType.CENTER)
@@ -90,7 +90,7 @@ public class CourtStateJumpBall : AbstractCourtState
                 owner.teamUser.getPlayer(i).LookAt(MathHelper.setY(Instance<CameraController>.instance.getCameraPos(),0));
             }
         }
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < Team.PlayerCount; i++)
         {
             owner.teamComputer.getPlayer(i).setPosition(Global.posJumpBall_Right[i]);
             if (owner.teamComputer.getPlayer(i).playerType != PlayerType.CENTER)
@@ -382,7 +382,7 @@ public class CourtStateQuarterEnd : AbstractCourtState
         Instance<UIGame>.instance.isCountingDown = false;
         Instance<UIGame>.instance.show_playing();
         if (owner.isUserGetJumpBall && owner.quarter_num%2==0 || !owner.isUserGetJumpBall && owner.quarter_num%2==1) {
-            Instance<Ball>.instance.pos_Out = ((int)owner.teamComputer.offenseDirection == 0)?Global.posBaseLineRight : Global.posBaseLineLeft;
+            Instance<Ball>.instance.pos_Out = (owner.teamComputer.offenseDirection == OffenseDirection.LEFT)?Global.posBaseLineRight : Global.posBaseLineLeft;
             Instance<Ball>.instance.pos_Out = MathHelper.setY(Instance<Ball>.instance.pos_Out, 0);
             owner.do_foul(FoulType.OUTSIDE, TeamType.USER);
             for (int i = 0; i < Team.PlayerCount; i++) {
@@ -405,7 +405,7 @@ public class CourtStateQuarterEnd : AbstractCourtState
                 }
             }
         }else {
-            Instance<Ball>.instance.pos_Out = ((int)owner.teamUser.offenseDirection == 0)?Global.posBaseLineRight : Global.posBaseLineLeft;
+            Instance<Ball>.instance.pos_Out = (owner.teamUser.offenseDirection == OffenseDirection.LEFT)?Global.posBaseLineRight : Global.posBaseLineLeft;
             Instance<Ball>.instance.pos_Out = MathHelper.setY(Instance<Ball>.instance.pos_Out, 0);
             owner.do_foul(FoulType.OUTSIDE, TeamType.COMPUTER);
             for (int i = 0; i < Team.PlayerCount; i++) {
@@ -448,7 +448,7 @@ public class CourtStateOver : AbstractCourtState
     public override void enter(Court owner) {
         base.enter(owner);
         owner.teamUser.setIsAllAI(true);
-        for (int i = 0; i < 5; i++) {
+        for (int i = 0; i < Team.PlayerCount; i++) {
             owner.teamUser.getPlayer(i).AI.do_quarterend();
             owner.teamComputer.getPlayer(i).AI.do_quarterend();
         }

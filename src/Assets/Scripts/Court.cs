@@ -316,7 +316,7 @@ public class Court : Instance<Court>
 
 		teamComputer.OnLoadedData(UIChooseTeam.comLevel);
 
-		for(int i=0;i<5;i++){
+		for(int i=0;i<Team.PlayerCount;i++){
 			teamUser.getPlayer(i).paraPlayer = teamComputer.getPlayer(i);
 			teamComputer.getPlayer(i).paraPlayer = teamUser.getPlayer(i);
 		}
@@ -432,7 +432,7 @@ public class Court : Instance<Court>
 
 		labelQuarterTime.text = MathHelper.floatToClockFormat(quarter_timeRemaining);
 
-		lableOffenseTime.text = 15.ToString ();
+		lableOffenseTime.text = Global.OffenseTime_Max.ToString ();
 
 		lableOffenseTime.enabled = true;
 
@@ -680,13 +680,13 @@ public class Court : Instance<Court>
 				if(count_PauseData_User[0] == 0){
 					return "0%";
 				}else{
-					return (int)(((float)count_PauseData_User[(int)pauseDataType]/(float)count_PauseData_User[0])*100)+"%";
+					return (int)(((float)count_PauseData_User[(int)pauseDataType]/count_PauseData_User[0])*100)+"%";
 				}
 			}else{
 				if(count_PauseData_Com[0] == 0){
 					return "0%";
 				}else{
-					return (int)(((float)count_PauseData_Com[(int)pauseDataType]/(float)count_PauseData_Com[0])*100)+"%";
+					return (int)(((float)count_PauseData_Com[(int)pauseDataType]/count_PauseData_Com[0])*100)+"%";
 				}
 			}
 		}else if(pauseDataType == PauseDataType.PASSES){
@@ -694,13 +694,13 @@ public class Court : Instance<Court>
 				if(count_pauseData_PassTotal_User == 0){
 					return "0%";
 				}else{
-					return (int)(((float)count_PauseData_User[(int)pauseDataType]/(float)count_pauseData_PassTotal_User)*100)+"%";
+					return (int)(((float)count_PauseData_User[(int)pauseDataType]/count_pauseData_PassTotal_User)*100)+"%";
 				}
 			}else{
 				if(count_pauseData_PassTotal_Com == 0){
 					return "0%";
 				}else{
-					return (int)(((float)count_PauseData_Com[(int)pauseDataType]/(float)count_pauseData_PassTotal_Com)*100)+"%";
+					return (int)(((float)count_PauseData_Com[(int)pauseDataType]/count_pauseData_PassTotal_Com)*100)+"%";
 				}
 			}
 		}else{
@@ -781,7 +781,7 @@ public class Court : Instance<Court>
 
 	public void showGameOver(){
 		Instance<UIGame>.instance.show_gameover();
-		for(int i=0;i<5;i++){
+		for(int i=0;i<Team.PlayerCount;i++){
 			teamUser.getPlayer(i).hide();
 			teamComputer.getPlayer(i).hide();
 		}
