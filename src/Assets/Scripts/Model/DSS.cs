@@ -25,7 +25,7 @@ public class DSS
 	public const float NPC_Dunk_BACK_SqrDistance_Max = 27.300625f;
 	
 	public const float NPC_Dunk_CrossLeg2_SqrDistance_Min = 15.405624f;
-	public const float NPC_Dunk_CrossLeg2_SqrDistance_Max = 20.25f*20.25f/20.25f;
+	public const float NPC_Dunk_CrossLeg2_SqrDistance_Max = 20.25f;
 	
 	public const float NPC_Dunk_FarOneHand_SqrDistance_Min = 11.055625f;
 	public const float NPC_Dunk_FarOneHand_SqrDistance_Max = 16;
@@ -265,11 +265,11 @@ public class DSS
 	{
 		if(isLeft)
 		{
-			return DefenseArea_Angle - MathHelper.getSqrDistance(pos, Global.posBallIn_Left_Ground);
+			return 50 - MathHelper.getSqrDistance(pos, Global.posBallIn_Left_Ground);
 		}
 		else
 		{
-			return DefenseArea_Angle - MathHelper.getSqrDistance(pos, Global.posBallIn_Right_Ground);
+			return 50 - MathHelper.getSqrDistance(pos, Global.posBallIn_Right_Ground);
 		}
 	}
 
@@ -303,9 +303,9 @@ public class DSS
 		}
 		
 		
-		float threePointArea = GameHelper.shootDistancePercent[GameHelper.getShootDistanceArea(Vector3.Distance(player.getPosition(), player.getOffenseDirection() == OffenseDirection.LEFT ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground)) - 1];
+		float distancePercent = GameHelper.shootDistancePercent[GameHelper.getShootDistanceArea(Vector3.Distance(player.getPosition(), player.getOffenseDirection() == OffenseDirection.LEFT ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground)) - 1];
 		float per = 0;
-		per += threePointArea;
+		per += distancePercent;
 		
 		if(isFreeThrow)
 		{
@@ -473,7 +473,7 @@ public class DSS
 			randomNum += 5;
 		}
 		
-		randomNum = Mathf.Clamp(randomNum, NPC_LayUp_Throw_SqrDistance_Min, 45);
+		randomNum = Mathf.Clamp(randomNum, 25, 45);
 		return MathHelper.isInPercent(randomNum);
 	}
 
