@@ -33,7 +33,7 @@ public class MyJoystick : MonoBehaviour {
 		originPos = transform.localPosition;
 
 		//得到当前屏幕 和设计分辨率的 比例
-		screenScale = new Vector2 ((float)Screen.width / 800f, (float)Screen.height / 480f);
+		screenScale = new Vector2 (Screen.width / Global.SCREEN_WIDTH, Screen.height / Global.SCREEN_HEIGHT);
 		inverseScreenScale.x = 1f / screenScale.x;
 		inverseScreenScale.y = 1f / screenScale.y;
 
@@ -93,8 +93,8 @@ public class MyJoystick : MonoBehaviour {
 
 		if (currentDistance > radius * radius) {
 			temPos -= originPos;
-			Vector3 directionNormailze = temPos.normalized;
-			transform.localPosition = directionNormailze * radius + originPos;
+			Vector3 directionNormalized = temPos.normalized;
+			transform.localPosition = directionNormalized * radius + originPos;
 		} else {
 			transform.localPosition = temPos;
 		}
@@ -141,8 +141,8 @@ public class MyJoystick : MonoBehaviour {
 
 			if (currentDistance > radius * radius) {
 				temPos -= originPos;
-				Vector3 directionNormailze = temPos.normalized;
-				transform.localPosition = directionNormailze * radius + originPos;
+				Vector3 directionNormalized = temPos.normalized;
+				transform.localPosition = directionNormalized * radius + originPos;
 			} else {
 				transform.localPosition = temPos;
 			}
@@ -163,8 +163,8 @@ public class MyJoystick : MonoBehaviour {
 			
 			if (currentDistance > radius * radius) {
 				temPos -= originPos;
-				Vector3 directionNormailze = temPos.normalized;
-				transform.localPosition = directionNormailze * radius + originPos;
+				Vector3 directionNormalized = temPos.normalized;
+				transform.localPosition = directionNormalized * radius + originPos;
 			} else {
 				transform.localPosition = temPos;
 			}
@@ -185,8 +185,8 @@ public class MyJoystick : MonoBehaviour {
 			
 			if (currentDistance > radius * radius) {
 				temPos -= originPos;
-				Vector3 directionNormailze = temPos.normalized;
-				transform.localPosition = directionNormailze * radius + originPos;
+				Vector3 directionNormalized = temPos.normalized;
+				transform.localPosition = directionNormalized * radius + originPos;
 			} else {
 				transform.localPosition = temPos;
 			}
@@ -206,8 +206,8 @@ public class MyJoystick : MonoBehaviour {
 			currentDistance = Vector2.SqrMagnitude (temPos - originPos);
 			if (currentDistance > radius * radius) {
 				temPos -= originPos;
-				Vector3 directionNormailze = temPos.normalized;
-					transform.localPosition = directionNormailze * radius + originPos;
+				Vector3 directionNormalized = temPos.normalized;
+					transform.localPosition = directionNormalized * radius + originPos;
 			} else {
 				transform.localPosition = temPos;
 			}
