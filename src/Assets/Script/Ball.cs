@@ -350,8 +350,7 @@ public class Ball : Instance<Ball>
 	{
 		isRerferPass = _isRerferPass;
 		isPassSuccess = DSS.IsPassSuccess(Vector3.Distance(getPosition(), pass_player_catch_ball.getPosition()), pass_player_catch_ball.getData_Pass());
-		int foulPercent = Random.Range(0, 2);
-		if (foulPercent == 0) {
+		if (Random.Range(0, 2) == 0) {
 			pass_wrong_direction = (pass_player_catch_ball.getPosition() + pass_player_catch_ball.myTransform.right - getPosition()).normalized;
 		} else {
 			pass_wrong_direction = (pass_player_catch_ball.getPosition() - pass_player_catch_ball.myTransform.right - getPosition()).normalized;

@@ -28,7 +28,7 @@ public class BallState_BaseLine : AbstractBallState
 	{
 		base.fixedUpdate(owner);
 		if(!owner.isInSomeOneHand){
-			GameHelper.MoveTo(owner.myTransform, MathHelper.setY(owner.pass_player_catch_ball.getPosition(), 0.8F), (float)Global.speed_ball_pass);
+			GameHelper.MoveTo(owner.myTransform, MathHelper.setY(owner.pass_player_catch_ball.getPosition(), 0.8F), Global.speed_ball_pass);
 
 			if (MathHelper.getSqrDistance(MathHelper.setY(owner.getPosition(), 0), owner.pass_player_catch_ball.getPosition()) <= 4F) {
 				Instance<Court>.instance.do_playing();

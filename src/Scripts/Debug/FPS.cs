@@ -60,9 +60,9 @@ public class FPS : MonoBehaviour
 		this.timeleft -= Time.deltaTime;
 		this.accum += Time.timeScale / Time.deltaTime;
 		this.frames++;
-		if ((double)this.timeleft <= 0.0)
+		if (this.timeleft <= 0f)
 		{
-			float averageFps = this.accum / (float)this.frames;
+			float averageFps = this.accum / this.frames;
 			this.setFpsText(averageFps);
 			if (averageFps < 20f)
 			{
