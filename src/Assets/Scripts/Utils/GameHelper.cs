@@ -247,7 +247,7 @@ public class GameHelper
 
 	public static int getShootDistanceArea(float distance)
 	{
-		if(distance > 5f && distance <= 7.25f)
+		if(distance > 5f && distance <= Global.ThreePointRadius)
 		{
 			return 1;
 		}
@@ -259,7 +259,7 @@ public class GameHelper
 		{
 			return 3;
 		}
-		else if(distance > 7.25f && distance <= 9f)
+		else if(distance > Global.ThreePointRadius && distance <= 9f)
 		{
 			return 4;
 		}
