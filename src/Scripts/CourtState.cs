@@ -70,7 +70,7 @@ public class CourtStateJumpBall : AbstractCourtState
         base.enter(owner);
         Instance<UIGame>.instance.show_countdown();
         Instance<CameraController>.instance.stopAnimation();
-        Instance<CameraController>.instance.setPositon(Vector3.zero);
+        Instance<CameraController>.instance.setPosition(Vector3.zero);
         Instance<CameraController>.instance.cameraMain.fieldOfView = Global.cameraFieldOfView;
 
         if (owner.textureTeamComLogo.color.r == 1) {
@@ -79,9 +79,9 @@ public class CourtStateJumpBall : AbstractCourtState
         }
 
 
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < Team.PlayerCount; i++)
         {
-            owner.teamUser.getPlayer(i).setPositon(Global.posJumpBall_Left[i]);
+            owner.teamUser.getPlayer(i).setPosition(Global.posJumpBall_Left[i]);
             if (owner.teamUser.getPlayer(i).playerType != PlayerType.CENTER)
             {
                 owner.teamUser.getPlayer(i).LookAt(Vector3.zero);
@@ -90,9 +90,9 @@ public class CourtStateJumpBall : AbstractCourtState
                 owner.teamUser.getPlayer(i).LookAt(MathHelper.setY(Instance<CameraController>.instance.getCameraPos(),0));
             }
         }
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < Team.PlayerCount; i++)
         {
-            owner.teamComputer.getPlayer(i).setPositon(Global.posJumpBall_Right[i]);
+            owner.teamComputer.getPlayer(i).setPosition(Global.posJumpBall_Right[i]);
             if (owner.teamComputer.getPlayer(i).playerType != PlayerType.CENTER)
             {
                 owner.teamComputer.getPlayer(i).LookAt(Vector3.zero);
@@ -334,7 +334,7 @@ public class CourtStateQuarterEnd : AbstractCourtState
                     owner.do_over();
                 }else {
                     if (!owner.isShowedQuarterEnd) {
-                        Instance<UIGame>.instance.show_quaterend();
+                        Instance<UIGame>.instance.show_quarterend();
                         owner.isShowedQuarterEnd = true;
                     }
                 }
@@ -362,7 +362,7 @@ public class CourtStateQuarterEnd : AbstractCourtState
         }
         if (owner.stateMachine.timeInState > 10f) {
             if (Instance<Ball>.instance.getPosition().y > 0.4f) {
-                Instance<Ball>.instance.setPositon(MathHelper.setY(Instance<Ball>.instance.getPosition(), 0.1f));
+                Instance<Ball>.instance.setPosition(MathHelper.setY(Instance<Ball>.instance.getPosition(), 0.1f));
             }
         }
 
@@ -382,12 +382,12 @@ public class CourtStateQuarterEnd : AbstractCourtState
         Instance<UIGame>.instance.isCountingDown = false;
         Instance<UIGame>.instance.show_playing();
         if (owner.isUserGetJumpBall && owner.quarter_num%2==0 || !owner.isUserGetJumpBall && owner.quarter_num%2==1) {
-            Instance<Ball>.instance.pos_Out = ((int)owner.teamComputer.offenseDirection == 0)?Global.posBaseLineRight : Global.posBaseLineLeft;
+            Instance<Ball>.instance.pos_Out = (owner.teamComputer.offenseDirection == OffenseDirection.LEFT)?Global.posBaseLineRight : Global.posBaseLineLeft;
             Instance<Ball>.instance.pos_Out = MathHelper.setY(Instance<Ball>.instance.pos_Out, 0);
             owner.do_foul(FoulType.OUTSIDE, TeamType.USER);
             for (int i = 0; i < Team.PlayerCount; i++) {
                 if (owner.teamComputer.getPlayer(i).AI.isInState(PlayerAIState_BaseLine.getInstance())) {
-                    owner.teamComputer.getPlayer(i).setPositon(owner.teamComputer.getPlayer(i).bassline_targetPos);
+                    owner.teamComputer.getPlayer(i).setPosition(owner.teamComputer.getPlayer(i).bassline_targetPos);
                     owner.teamComputer.getPlayer(i).getBallInHand();
                     owner.teamComputer.getPlayer(i).do_dribble_run();
                     owner.teamComputer.getPlayer(i).LookAt(owner.teamComputer.getPlayer_AcceptBaseLine().getPosition());
@@ -405,12 +405,12 @@ public class CourtStateQuarterEnd : AbstractCourtState
                 }
             }
         }else {
-            Instance<Ball>.instance.pos_Out = ((int)owner.teamUser.offenseDirection == 0)?Global.posBaseLineRight : Global.posBaseLineLeft;
+            Instance<Ball>.instance.pos_Out = (owner.teamUser.offenseDirection == OffenseDirection.LEFT)?Global.posBaseLineRight : Global.posBaseLineLeft;
             Instance<Ball>.instance.pos_Out = MathHelper.setY(Instance<Ball>.instance.pos_Out, 0);
             owner.do_foul(FoulType.OUTSIDE, TeamType.COMPUTER);
             for (int i = 0; i < Team.PlayerCount; i++) {
                 if (owner.teamUser.getPlayer(i).AI.isInState(PlayerAIState_BaseLine.getInstance())) {
-                    owner.teamUser.getPlayer(i).setPositon(owner.teamUser.getPlayer(i).bassline_targetPos);
+                    owner.teamUser.getPlayer(i).setPosition(owner.teamUser.getPlayer(i).bassline_targetPos);
                     owner.teamUser.getPlayer(i).getBallInHand();
                     owner.teamUser.getPlayer(i).do_dribble_run();
                     owner.teamUser.getPlayer(i).LookAt(owner.teamUser.getPlayer_AcceptBaseLine().getPosition());
@@ -448,7 +448,7 @@ public class CourtStateOver : AbstractCourtState
     public override void enter(Court owner) {
         base.enter(owner);
         owner.teamUser.setIsAllAI(true);
-        for (int i = 0; i < 5; i++) {
+        for (int i = 0; i < Team.PlayerCount; i++) {
             owner.teamUser.getPlayer(i).AI.do_quarterend();
             owner.teamComputer.getPlayer(i).AI.do_quarterend();
         }

@@ -81,14 +81,14 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
         if (teamDatas_User.data_player_hair[teamDatas_User.data_star - 1] != 0)
         {
             ojHairUser = Instantiate(prefabHair[teamDatas_User.data_player_hair[teamDatas_User.data_star - 1] - 1]) as GameObject;
-            player_User.setHair(ojHairUser.transform, Global.posHairOffest[(int)player_User.heightType][teamDatas_User.data_player_hair[teamDatas_User.data_star - 1] - 1]);
+            player_User.setHair(ojHairUser.transform, Global.posHairOffset[(int)player_User.heightType][teamDatas_User.data_player_hair[teamDatas_User.data_star - 1] - 1]);
             ojHairUser.renderer.material.shader = Shader.Find("Unlit/Texture");
         }
         player_User.setSkin(teamDatas_User.data_player_skin[teamDatas_User.data_star - 1]);
         player_User.setNum(teamDatas_User.data_player_number[teamDatas_User.data_star - 1], LoadData.numberTextureIndex[LoadData.teamDatas[UIChooseTeam.indexInTeamData_User].data_player_number[LoadData.teamDatas[UIChooseTeam.indexInTeamData_User].data_star - 1]]);
         player_User.setEulerAngles(new Vector3(15f, 170f, 0f));
         player_User.heightType = HeightType.NORMAL;
-        player_User.setPositon(new Vector3(-1.9f * MyScreen.factor, -1.02f, 8.6f));
+        player_User.setPosition(new Vector3(-1.9f * MyScreen.factor, -1.02f, 8.6f));
         player_User.playAnimation(AnimationName.player_idle_hand, 1f, 0.8f);
 
         TeamData teamDatas_Com = LoadData.teamDatas[UIChooseTeam.indexInTeamData_Com];
@@ -101,14 +101,14 @@ public class UIChooseClothe : Instance<UIChooseClothe> {
         if (teamDatas_Com.data_player_hair[teamDatas_Com.data_star - 1] != 0)
         {
             ojHairCom = Instantiate(prefabHair[teamDatas_Com.data_player_hair[teamDatas_Com.data_star - 1] - 1]) as GameObject;
-            player_Com.setHair(ojHairCom.transform, Global.posHairOffest[(int)player_User.heightType][teamDatas_Com.data_player_hair[teamDatas_Com.data_star - 1] - 1]);
+            player_Com.setHair(ojHairCom.transform, Global.posHairOffset[(int)player_User.heightType][teamDatas_Com.data_player_hair[teamDatas_Com.data_star - 1] - 1]);
             ojHairCom.renderer.material.shader = Shader.Find("Unlit/Texture");
         }
         player_Com.setSkin(teamDatas_Com.data_player_skin[teamDatas_Com.data_star - 1]);
         player_Com.setNum(teamDatas_Com.data_player_number[teamDatas_Com.data_star - 1], LoadData.numberTextureIndex[LoadData.teamDatas[UIChooseTeam.indexInTeamData_Com].data_player_number[LoadData.teamDatas[UIChooseTeam.indexInTeamData_Com].data_star - 1]]);
         player_Com.heightType = HeightType.NORMAL;
         player_Com.setEulerAngles(new Vector3(15f, 195f, 0f));
-        player_Com.setPositon(new Vector3(2.1f * MyScreen.factor, -1.02f, 8.53f));
+        player_Com.setPosition(new Vector3(2.1f * MyScreen.factor, -1.02f, 8.53f));
         player_Com.playAnimation(AnimationName.player_idle_hand, 1f, 0.8f);
 	}
 

@@ -130,24 +130,24 @@ public class PlayerStateBehavior_Shoot : AbstractPlayerStateBehavior
 			if (owner.heightType == HeightType.BIG) {
 
 				if (Instance<Ball>.instance.isInState (BallState_Shoot.getInstance ())) {
-					if(owner.myTransform.position.y > -Global.HeightOffest_Big)
-						owner.myTransform.position = MathHelper.setOffestY(owner.getPosition(),-0.02f);
+					if(owner.myTransform.position.y > -Global.HeightOffset_Big)
+						owner.myTransform.position = MathHelper.setOffsetY(owner.getPosition(),-0.02f);
 				} else {
-					if(owner.myTransform.position.y < Global.HeightOffest_Big){
+					if(owner.myTransform.position.y < Global.HeightOffset_Big){
 						if(owner.trans_RightHand.position.y < Global.posBallIn_Left_Basketry.y - 0.2f){
-							owner.myTransform.position = MathHelper.setOffestY(owner.getPosition(),.02f);
+							owner.myTransform.position = MathHelper.setOffsetY(owner.getPosition(),.02f);
 						}
 					}
 				}
 			} else if (owner.heightType == HeightType.SMALL) {
 				if (Instance<Ball>.instance.isInState (BallState_Shoot.getInstance ())) {
-					if(owner.myTransform.position.y < Global.HeightOffest_Small)
-						owner.myTransform.position = MathHelper.setOffestY(owner.getPosition(), .02f);							
+					if(owner.myTransform.position.y < Global.HeightOffset_Small)
+						owner.myTransform.position = MathHelper.setOffsetY(owner.getPosition(), .02f);							
 				} else {
 					//还没过篮筐位置
-					if(owner.myTransform.position.y > -Global.HeightOffest_Small){
+					if(owner.myTransform.position.y > -Global.HeightOffset_Small){
 						if(owner.trans_RightHand.position.y < Global.posBallIn_Left_Basketry.y - 0.2f){
-							owner.myTransform.position = MathHelper.setOffestY(owner.getPosition(), -0.02f);							
+							owner.myTransform.position = MathHelper.setOffsetY(owner.getPosition(), -0.02f);							
 						}
 					}
 				}
@@ -177,7 +177,7 @@ public class PlayerStateBehavior_Shoot : AbstractPlayerStateBehavior
 				owner.ojShadow.transform.localPosition = Vector3.zero;
 		}
 
-		owner.setPositon (MathHelper.setY (owner.trans_RootBone.position , 0f));
+		owner.setPosition (MathHelper.setY (owner.trans_RootBone.position , 0f));
 		owner.LookAt ((owner.getOffenseDirection () == OffenseDirection.LEFT) ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground);
 
 		owner.setNormalAnimation ();

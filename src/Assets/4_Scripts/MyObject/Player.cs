@@ -332,17 +332,17 @@ public class Player : BaseObject
         }
     }
 
-    public override void setPositon(Vector3 pos)
+    public override void setPosition(Vector3 pos)
     {
         if (this.heightType == HeightType.BIG)
         {
-            pos = MathHelper.setY(pos, Global.HeightOffest_Big);
+            pos = MathHelper.setY(pos, Global.HeightOffset_Big);
         }
         else if (this.heightType == HeightType.SMALL)
         {
-            pos = MathHelper.setY(pos, -Global.HeightOffest_Small);
+            pos = MathHelper.setY(pos, -Global.HeightOffset_Small);
         }
-        base.setPositon(pos);
+        base.setPosition(pos);
     }
 
     public override void LookAt(Vector3 pos)

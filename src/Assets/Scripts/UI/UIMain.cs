@@ -1088,7 +1088,7 @@ public class UIMain : Instance<UIMain>
 				break;
 			}
 			Instance<UICoinGroup>.instance.reward(Global.timeBonus[GameData.indexOfTimeBonus], CoinType.COIN);
-			Instance<UICoinGroup>.instance.rewardTimeBonusAnimation(MathHelper.setOffestY(labelTimeBonus.transform.localPosition, 50f), Global.timeBonus[GameData.indexOfTimeBonus], spriteTimeBonusCoin.transform.parent);
+			Instance<UICoinGroup>.instance.rewardTimeBonusAnimation(MathHelper.setOffsetY(labelTimeBonus.transform.localPosition, 50f), Global.timeBonus[GameData.indexOfTimeBonus], spriteTimeBonusCoin.transform.parent);
 			GameData.IsTimeBonusWaitClaim = false;
 			Platform.timeBonusTime = Time.realtimeSinceStartup;
 			spriteTimeBonusCoin.gameObject.SetActiveRecursively(false);
@@ -1344,7 +1344,7 @@ public class UIMain : Instance<UIMain>
 		TweenPosition tweenPos = oj.GetComponent<TweenPosition>();
 		tweenPos.enabled = true;
 		tweenPos.method = UITweener.Method.EaseOut;
-		tweenPos.from = MathHelper.setOffestX(Vector3.zero, -260f);
+		tweenPos.from = MathHelper.setOffsetX(Vector3.zero, -260f);
 		tweenPos.to = Vector3.zero;
 		tweenPos.duration = 0.3f;
 		tweenPos.ResetToBeginning();

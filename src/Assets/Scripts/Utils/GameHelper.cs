@@ -72,21 +72,21 @@ public class GameHelper
 	}
 
 	//世界位置转网格位置
-	public static Vector2 WorldPosToGirdPos(Vector3 pos)
+	public static Vector2 WorldPosToGridPos(Vector3 pos)
 	{
 		return new Vector2(13f - Mathf.Floor(pos.z), (int)(6.5f - Mathf.Floor(pos.x)));
 	}
 
 	//网格位置转世界位置
-	public static Vector3 GirdPosToWorldPos(Vector2 pos)
+	public static Vector3 GridPosToWorldPos(Vector2 pos)
 	{
 		return new Vector3(7.5f - pos.y, 0, 14f - pos.x);
 	}
 
 	//判断2个网格在不在同一网格中
-	public static bool IsInSameGird(Vector3 pos1, Vector3 pos2)
+	public static bool IsInSameGrid(Vector3 pos1, Vector3 pos2)
 	{
-		return MathHelper.isVector2Equal(GameHelper.WorldPosToGirdPos(pos1), GameHelper.WorldPosToGirdPos(pos2));
+		return MathHelper.isVector2Equal(GameHelper.WorldPosToGridPos(pos1), GameHelper.WorldPosToGridPos(pos2));
 	}
 
 	public static void checkUnlockClothe()
@@ -193,11 +193,11 @@ public class GameHelper
 			//标准化自己的移动目标
 			if (!MathHelper.isVector3Equal(targetPos, player.bassline_targetPos) && MathHelper.getSqrDistance_vec2(Instance<Ball>.instance.getPosition(), targetPos) > 0.1f)
 				StandardPlayerPos(ref targetPos);
-			player.setPositon(Vector3.MoveTowards(player.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));	
+			player.setPosition(Vector3.MoveTowards(player.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));	
 		}
 		else
 		{
-			player.setPositon(Vector3.MoveTowards(player.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));
+			player.setPosition(Vector3.MoveTowards(player.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));
 		}
 		return false;
 	}
@@ -220,7 +220,7 @@ public class GameHelper
 		}
 		if (isLookAtTargetPos)
 			referee.LookAt(targetPos);
-		referee.setPositon(Vector3.MoveTowards(referee.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));
+		referee.setPosition(Vector3.MoveTowards(referee.getPosition(), targetPos, (Time.fixedDeltaTime * speed)));
 		return false;
 	}
 
@@ -247,7 +247,7 @@ public class GameHelper
 
 	public static int getShootDistanceArea(float distance)
 	{
-		if(distance > 5f && distance <= 7.25f)
+		if(distance > 5f && distance <= Global.ThreePointRadius)
 		{
 			return 1;
 		}
@@ -259,7 +259,7 @@ public class GameHelper
 		{
 			return 3;
 		}
-		else if(distance > 7.25f && distance <= 9f)
+		else if(distance > Global.ThreePointRadius && distance <= 9f)
 		{
 			return 4;
 		}
@@ -609,9 +609,8 @@ public class GameHelper
 				datas[3] ++;
 			}
 		}
-		int[] datas2 = new int[8] {(int)Mathf.Round(datas[0]), (int)Mathf.Round(datas[1]), (int)Mathf.Round(datas[2]), (int)Mathf.Round(datas[3]), (int)Mathf.Round(datas[4]),
+		return new int[8] {(int)Mathf.Round(datas[0]), (int)Mathf.Round(datas[1]), (int)Mathf.Round(datas[2]), (int)Mathf.Round(datas[3]), (int)Mathf.Round(datas[4]),
 			(int)Mathf.Round(datas[5]), (int)Mathf.Round(datas[6]), (int)Mathf.Round(datas[7])};
-		return datas2;
 	}
 		
 
@@ -635,7 +634,7 @@ public class GameHelper
 	public static int getMaxLevel_OffensiveTeam()
 	{
 		int maxLevel = 1;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i) && LoadData.teamDatas[i].data_type == 1 && GameData.TeamLevel[i] > maxLevel)
 			{
@@ -647,7 +646,7 @@ public class GameHelper
 	public static int getMaxLevel_ControlTeam()
 	{
 		int maxLevel = 1;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i) && LoadData.teamDatas[i].data_type == 2 && GameData.TeamLevel[i] > maxLevel)
 			{
@@ -659,7 +658,7 @@ public class GameHelper
 	public static int getMaxLevel_BalanceTeam()
 	{
 		int maxLevel = 1;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i) && LoadData.teamDatas[i].data_type == 3 && GameData.TeamLevel[i] > maxLevel)
 			{
@@ -679,7 +678,7 @@ public class GameHelper
 		indexHaveTeam_East.Clear();
 		indexHaveTeam_West.Clear();
 
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i))
 			{
@@ -778,24 +777,24 @@ public class GameHelper
 				indexs[8] = indexInData;
 				indexs[9] = indexInData;
 
-				bool diao = false;
-				bool zhi = false;
+				bool hasEastTeam = false;
+				bool hasWestTeam = false;
 				for(int i = 0; i < 10; i++)
 				{
 					if(indexs[i] < 15)
 					{
-						diao = true;
-						if(zhi)
+						hasEastTeam = true;
+						if(hasWestTeam)
 							break;
 					}
 					else if(indexs[i] >= 15 && indexs[i] < 30)
 					{
-						zhi = true;
-						if(diao)
+						hasWestTeam = true;
+						if(hasEastTeam)
 							break;
 					}
 				}
-				if(diao && zhi && indexs[8] == 0)
+				if(hasEastTeam && hasWestTeam && indexs[8] == 0)
 					break;
 			}
 			return MathHelper.setArrayToRandomOrder(indexs);
@@ -1047,7 +1046,7 @@ public class GameHelper
 	public static int getUserHaveTeamCount()
 	{
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(isUserHaveTeam(i))
 			{
@@ -1057,7 +1056,7 @@ public class GameHelper
 		return count;
 	}
 
-	public static int[] quickplay_para_level = new int[32];
+	public static int[] quickplay_para_level = new int[Global.TeamCount];
 	public static int[] setParaTeam_QuickPlay(int userLevel)
 	{
 		for(int i = 0; i < quickplay_para_level.Length; i++)
@@ -1489,7 +1488,7 @@ public class GameHelper
 			return rateA_IndexInTeamData;
 		rateA_IndexInTeamData = new int[6];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "A")
 			{
@@ -1506,7 +1505,7 @@ public class GameHelper
 			return rateB_IndexInTeamData;
 		rateB_IndexInTeamData = new int[7];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "B")
 			{
@@ -1523,7 +1522,7 @@ public class GameHelper
 			return rateC_IndexInTeamData;
 		rateC_IndexInTeamData = new int[8];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "C")
 			{
@@ -1540,7 +1539,7 @@ public class GameHelper
 			return rateD_IndexInTeamData;
 		rateD_IndexInTeamData = new int[9];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "D")
 			{
@@ -1557,7 +1556,7 @@ public class GameHelper
 			return rateS_IndexInTeamData;
 		rateS_IndexInTeamData = new int[2];
 		int count = 0;
-		for(int i = 0; i < 32; i++)
+		for(int i = 0; i < Global.TeamCount; i++)
 		{
 			if(LoadData.teamDatas[i].data_rate == "S")
 			{
@@ -1686,7 +1685,7 @@ public class GameHelper
 	{
 		return System.DateTime.Now.DayOfWeek == DayOfWeek.Sunday;
 	}
-	public static bool isYestaodayWeekend_Shop()
+	public static bool isYesterdayWeekend_Shop()
 	{
 		return System.DateTime.Now.DayOfWeek == DayOfWeek.Monday;
 	}
@@ -1731,11 +1730,11 @@ public class GameHelper
 			return;
 		}
 		
-		DialogDismissListener dmissListener = go.GetComponent<DialogDismissListener>();
+		DialogDismissListener dismissListener = go.GetComponent<DialogDismissListener>();
 		
-		if (dmissListener != null && !dmissListener.IsDismissing()) {
-			dmissListener.enabled = true;
-			dmissListener.Dismiss();
+		if (dismissListener != null && !dismissListener.IsDismissing()) {
+			dismissListener.enabled = true;
+			dismissListener.Dismiss();
 		}
 	}
 }
