@@ -773,7 +773,7 @@ public class PlayerAIState_Defense_Defense : State<PlayerAI>
 	}
 
 	void defense(PlayerAI owner) {
-		if (GameHelper.IsInThreePointArea(owner.player.getParaPlayerPositon(), owner.player.getOffenseDirection() == OffenseDirection.RIGHT)) {
+		if (GameHelper.IsInThreePointArea(owner.player.getParaPlayerPosition(), owner.player.getOffenseDirection() == OffenseDirection.RIGHT)) {
 			getDefensePosInThree (owner);
 		} else {
 			getDefensePosInTwo (owner);
@@ -784,7 +784,7 @@ public class PlayerAIState_Defense_Defense : State<PlayerAI>
                 if (owner.player.team.is_to_defensepos_when_para_closer_to_basketry)
                 {
                     if (MathHelper.getSqrDistance(owner.player.getPosition(), owner.player.getDefenseBasketPos())
-                        > MathHelper.getSqrDistance(owner.player.getParaPlayerPositon(), owner.player.getDefenseBasketPos()))
+                        > MathHelper.getSqrDistance(owner.player.getParaPlayerPosition(), owner.player.getDefenseBasketPos()))
                     {
                         owner.time_Stop = 0;
                     }
@@ -811,7 +811,7 @@ public class PlayerAIState_Defense_Defense : State<PlayerAI>
 			owner.player.do_defense ();
 
 			if (owner.player.paraPlayer.isControlBall) {
-				if (GameHelper.IsInThreePointArea(owner.player.getParaPlayerPositon(), owner.player.getOffenseDirection() == OffenseDirection.RIGHT)) {
+				if (GameHelper.IsInThreePointArea(owner.player.getParaPlayerPosition(), owner.player.getOffenseDirection() == OffenseDirection.RIGHT)) {
 					if (owner.defense_defense_time_chase >= owner.player.team.time_out_three_to_steal) {
 						owner.defense_defense_time_steal += Time.fixedDeltaTime;
 					}
@@ -836,20 +836,20 @@ public class PlayerAIState_Defense_Defense : State<PlayerAI>
 		}
 
 		if (owner.defense_defense_time_chase >= owner.player.team.time_out_three_to_steal) {
-			owner.defense_defense_pos_target = DSS.GetDefensePos (owner.player.getParaPlayerPositon().setY (0), owner.player.getOffenseDirection () == OffenseDirection.RIGHT);
+			owner.defense_defense_pos_target = DSS.GetDefensePos (owner.player.getParaPlayerPosition().setY (0), owner.player.getOffenseDirection () == OffenseDirection.RIGHT);
 		} else {
-			float paraZ = owner.player.getDefenseBasketPos ().z + 7.25f * (owner.player.getParaPlayerPositon ().z - owner.player.getDefenseBasketPos ().z) / Mathf.Sqrt (owner.player.getParaPlayerPositon ().x * owner.player.getParaPlayerPositon ().x + (owner.player.getParaPlayerPositon ().z - owner.player.getDefenseBasketPos ().z) * (owner.player.getParaPlayerPositon ().z - owner.player.getDefenseBasketPos ().z));
-			float paraX = owner.player.getParaPlayerPositon ().x * (paraZ - owner.player.getDefenseBasketPos ().z) / (owner.player.getParaPlayerPositon ().z - owner.player.getDefenseBasketPos ().z);
+			float paraZ = owner.player.getDefenseBasketPos ().z + 7.25f * (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z) / Mathf.Sqrt (owner.player.getParaPlayerPosition ().x * owner.player.getParaPlayerPosition ().x + (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z) * (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z));
+			float paraX = owner.player.getParaPlayerPosition ().x * (paraZ - owner.player.getDefenseBasketPos ().z) / (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z);
 			
 			owner.defense_defense_pos_target = new Vector3 (paraX, 0, paraZ);
-			if (Vector3.SqrMagnitude(owner.defense_defense_pos_target - owner.player.getParaPlayerPositon()) < 1) {
-				owner.defense_defense_pos_target = DSS.GetDefensePos (owner.player.getParaPlayerPositon().setY (0), owner.player.getOffenseDirection () == OffenseDirection.RIGHT);
+			if (Vector3.SqrMagnitude(owner.defense_defense_pos_target - owner.player.getParaPlayerPosition()) < 1) {
+				owner.defense_defense_pos_target = DSS.GetDefensePos (owner.player.getParaPlayerPosition().setY (0), owner.player.getOffenseDirection () == OffenseDirection.RIGHT);
 			}
 		}
 	}
 
 	void getDefensePosInTwo(PlayerAI owner) {
-		owner.defense_defense_pos_target = DSS.GetDefensePos (owner.player.getParaPlayerPositon().setY (0), owner.player.getOffenseDirection () == OffenseDirection.RIGHT);
+		owner.defense_defense_pos_target = DSS.GetDefensePos (owner.player.getParaPlayerPosition().setY (0), owner.player.getOffenseDirection () == OffenseDirection.RIGHT);
 		owner.defense_defense_time_chase = 0;
 	}
 }

@@ -410,7 +410,7 @@ public class PlayerAIState_AcceptBaseLineBall : State<PlayerAI>
 		{
 			while (MathHelper.getSqrDistance(owner.player.acceptbasslineball_targetPos, owner.player.getParaTeam().getPlayer_ControlBall().getPosition()) < 2)
 			{
-				owner.player.acceptbasslineball_targetPos = owner.player.team.getAccetpBaseLineBallPos(Global.posBaseLineRight);
+				owner.player.acceptbasslineball_targetPos = owner.player.team.getAcceptBaseLineBallPos(Global.posBaseLineRight);
 			}
 		}
 	}

@@ -239,9 +239,9 @@ public class Player : BaseObject
         }
     }
 
-    public void setHair(Transform _transform, Vector3 offest)
+    public void setHair(Transform _transform, Vector3 offset)
     {
-        _transform.position = MathHelper.setOffsetXYZ(this.getPosition(), offest.x, offest.y, offest.z);
+        _transform.position = MathHelper.setOffsetXYZ(this.getPosition(), offset.x, offset.y, offset.z);
         _transform.parent = this.trans_Head;
         this.trans_hair = _transform;
     }
@@ -850,7 +850,7 @@ public class Player : BaseObject
         return UIChooseTeam.comLevel;
     }
 
-    public Vector3 getParaPlayerPositon()
+    public Vector3 getParaPlayerPosition()
     {
         return this.paraPlayer.getPosition();
     }

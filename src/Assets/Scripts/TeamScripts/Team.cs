@@ -749,7 +749,7 @@ public class Team : MonoBehaviour{
 		return (int)listAvailableList [Random.Range (0, listAvailableList.Count)];
 	}
 
-	public Vector3 getAccetpBaseLineBallPos(Vector3 posBaseline){
+	public Vector3 getAcceptBaseLineBallPos(Vector3 posBaseline){
 		Vector3 posTarget = Vector3.zero;
 		if (Mathf.Abs (posBaseline.x) >= 7.5f) {
 			if(posBaseline.x > 0){

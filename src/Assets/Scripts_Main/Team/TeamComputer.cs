@@ -46,7 +46,7 @@ public class TeamComputer : Team
 		}
 		
 		p3.AI.do_baseline(targetPos);
-		p1.acceptbasslineball_targetPos=getAccetpBaseLineBallPos(targetPos);
+		p1.acceptbasslineball_targetPos=getAcceptBaseLineBallPos(targetPos);
 		p1.AI.do_acceptbaselineball();
 
 		for (int i=0; i<Team.PlayerCount; i++) {

@@ -381,7 +381,7 @@ public class TeamUser : Team {
 			p1=getPlayer(PlayerType.POWERFORWARD);
 		
 		p1.AI.do_baseline(targetPos);
-		p3.acceptbasslineball_targetPos=getAccetpBaseLineBallPos(targetPos);
+		p3.acceptbasslineball_targetPos=getAcceptBaseLineBallPos(targetPos);
 		p3.AI.do_acceptbaselineball();
 	
 		for (int i=0; i<Team.PlayerCount; i++) {

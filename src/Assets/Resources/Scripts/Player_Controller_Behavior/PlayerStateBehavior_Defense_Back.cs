@@ -34,7 +34,7 @@ public class PlayerStateBehavior_Defense_Back : AbstractPlayerStateBehavior
 			owner.defense_is_handuped = false;
 		}
 		
-		owner.LookAt(MathHelper.setY(owner.getParaPlayerPositon(), 0));
+		owner.LookAt(MathHelper.setY(owner.getParaPlayerPosition(), 0));
 
 		//判断犯规
 		if(DSS.IsChargingFoul(owner.paraPlayer, owner))

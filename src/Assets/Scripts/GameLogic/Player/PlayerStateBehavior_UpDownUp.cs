@@ -77,7 +77,7 @@ public class PlayerStateBehavior_UpDownUp : AbstractPlayerStateBehavior
 				else
 				{
 					if (Vector3.Cross(owner.getPosition(), 
-					                  owner.getParaPlayerPositon()).y > 0)	//围绕Y轴顺时针
+					                  owner.getParaPlayerPosition()).y > 0)	//围绕Y轴顺时针
 					{
 						owner.setNormalAnimation();
 					}
@@ -100,7 +100,7 @@ public class PlayerStateBehavior_UpDownUp : AbstractPlayerStateBehavior
 				else
 				{
 					if (Vector3.Cross(owner.getPosition(), 
-					                  owner.getParaPlayerPositon()).y > 0)
+					                  owner.getParaPlayerPosition()).y > 0)
 					{
 						owner.setNormalAnimation();
 					}
