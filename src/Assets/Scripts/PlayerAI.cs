@@ -551,9 +551,9 @@ public class PlayerAIState_Offense_GrabRebound : State<PlayerAI>
 				} else if (Instance<Ball>.instance.getPosition().y < 1.8f) {
 					onSuccess(owner);
 					if (owner.player.teamType == TeamType.USER) {
-						Instance<Court>.instance.count_PauseData_User[7]++;
+						Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.REBOUNDS]++;
 					} else {
-						Instance<Court>.instance.count_PauseData_Com[7]++;
+						Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.REBOUNDS]++;
 					}
 				}
 			} else {
@@ -838,7 +838,7 @@ public class PlayerAIState_Defense_Defense : State<PlayerAI>
 		if (owner.defense_defense_time_chase >= owner.player.team.time_out_three_to_steal) {
 			owner.defense_defense_pos_target = DSS.GetDefensePos (owner.player.getParaPlayerPosition().setY (0), owner.player.getOffenseDirection () == OffenseDirection.RIGHT);
 		} else {
-			float paraZ = owner.player.getDefenseBasketPos ().z + 7.25f * (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z) / Mathf.Sqrt (owner.player.getParaPlayerPosition ().x * owner.player.getParaPlayerPosition ().x + (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z) * (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z));
+			float paraZ = owner.player.getDefenseBasketPos ().z + Global.ThreePointRadius * (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z) / Mathf.Sqrt (owner.player.getParaPlayerPosition ().x * owner.player.getParaPlayerPosition ().x + (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z) * (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z));
 			float paraX = owner.player.getParaPlayerPosition ().x * (paraZ - owner.player.getDefenseBasketPos ().z) / (owner.player.getParaPlayerPosition ().z - owner.player.getDefenseBasketPos ().z);
 			
 			owner.defense_defense_pos_target = new Vector3 (paraX, 0, paraZ);

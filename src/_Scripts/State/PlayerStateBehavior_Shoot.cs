@@ -25,9 +25,9 @@ public class PlayerStateBehavior_Shoot : AbstractPlayerStateBehavior
 		owner.shoot_is_layup = false;
 
 		if (owner.teamType == TeamType.USER) {
-			Instance<Court>.instance.count_PauseData_User [0]++;
+			Instance<Court>.instance.count_PauseData_User [(int)PauseDataType.SHOOTATTEMPTS]++;
 		} else {
-			Instance<Court>.instance.count_PauseData_Com [0]++;
+			Instance<Court>.instance.count_PauseData_Com [(int)PauseDataType.SHOOTATTEMPTS]++;
 		}
 
 		if (!DSS.IsCanDunk (owner) && !DSS.IsCanLayUp (owner)) {//只能投篮

@@ -88,7 +88,7 @@ public class PlayerStateBehavior_BaseLineThrow : AbstractPlayerStateBehavior
 
 		if (owner.teamType == TeamType.COMPUTER)
 		{
-			for (int i = 0; i < 5; ++i)
+			for (int i = 0; i < Team.PlayerCount; ++i)
 			{
 				if (owner.team.getPlayer(i).AI.isInState(PlayerAIState_AcceptBaseLineBall.getInstance()))
 				{
@@ -102,7 +102,7 @@ public class PlayerStateBehavior_BaseLineThrow : AbstractPlayerStateBehavior
 			Instance<Ball>.instance.pass_player_catch_ball = owner.team.getPlayer_ClosestTeammate(owner);
 			if (Instance<Ball>.instance.pass_player_catch_ball == owner.team.getPlayer_ControlBall())
 			{
-				for (int i = 0; i < 5; ++i)
+				for (int i = 0; i < Team.PlayerCount; ++i)
 				{
 					if (owner.team.getPlayer(i).AI.isInState(PlayerAIState_AcceptBaseLineBall.getInstance())
 					    && owner.team.getPlayer(i) != owner.team.getPlayer_ControlBall())

@@ -108,7 +108,7 @@ public class Player : BaseObject
 
     public void getEffect(bool isIce, bool IsFire, bool isLight)
     {
-        if (MyScreen.phoneType == PhoneType.LOW || MyScreen.phoneType == PhoneType.MIDDLE || Application.loadedLevel == 4)
+        if (MyScreen.phoneType == PhoneType.LOW || MyScreen.phoneType == PhoneType.MIDDLE || Application.loadedLevel == Global.sceneGame)
         {
             return;
         }
@@ -548,7 +548,7 @@ public class Player : BaseObject
         {
             if (this.getPosition().z < Global.posBallIn_Left_Ground.z)
             {
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < Team.PlayerCount; i++)
                 {
                     if (this.team.getPlayer(i).playerType != this.playerType)
                     {
@@ -566,7 +566,7 @@ public class Player : BaseObject
         }
         else if (this.getPosition().z > Global.posBallIn_Right_Ground.z)
         {
-            for (int j = 0; j < 5; j++)
+            for (int j = 0; j < Team.PlayerCount; j++)
             {
                 if (this.team.getPlayer(j).playerType != this.playerType)
                 {
@@ -924,7 +924,7 @@ public class Player : BaseObject
 
     public void getBallOutHand()
     {
-        if (Application.loadedLevel != 4)
+        if (Application.loadedLevel != Global.sceneGame)
         {
             return;
         }

@@ -291,7 +291,7 @@ public class Team : MonoBehaviour{
 				durationWait += Time.deltaTime;
 			}
 			if(isOffense){
-				Player player = getPlayer (UnityEngine.Random.Range (0, 5));
+				Player player = getPlayer (UnityEngine.Random.Range (0, PlayerCount));
 				if(teamType != TeamType.USER || player != getPlayer_ControlBall()){
 					if(player.AI.isInState (PlayerAIState_Offense_GetLoose.getInstance ()) && !player.IsBeingDefense () && MathHelper.isInPercent (70)){
 						player.do_callball ();
@@ -536,7 +536,7 @@ public class Team : MonoBehaviour{
 	}
 
 	public virtual Player getPlayer_AcceptBaseLine(){
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < PlayerCount; i++) {
 			if(getPlayer(i).AI.isInState (PlayerAIState_AcceptBaseLineBall.getInstance ())){
 				return getPlayer(i);
 			}
@@ -699,7 +699,7 @@ public class Team : MonoBehaviour{
 	public virtual void setIsOffense(bool _isOffense){
 		isOffense = _isOffense;
 		if (isOffense) {
-			time_offense = 15f;
+			time_offense = Global.OffenseTime_Max;
 			StartCoroutine ("checkIsCanCallBall");
 		} else {
 			StopCoroutine("checkIsCanCallBall");

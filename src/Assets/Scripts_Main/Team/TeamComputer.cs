@@ -25,7 +25,7 @@ public class TeamComputer : Team
 
 		
 		Player playerTumble =null;		
-		for(int i=0;i<5;i++)
+		for(int i=0;i<Team.PlayerCount;i++)
 		{
 			if(getPlayer(i).AI.isInState(PlayerAIState_Tumble.getInstance()))
 			{

@@ -19,10 +19,10 @@ public class TeamData
 	public  int data_star;
 	public  int data_type;
 	
-	public  int[] data_player_number=new int[5];
-	public  int[] data_player_hair=new int[5];
-	public  int[] data_player_skin=new int[5];
-	public  int[] data_player_height=new int[5];
+	public  int[] data_player_number=new int[Team.PlayerCount];
+	public  int[] data_player_hair=new int[Team.PlayerCount];
+	public  int[] data_player_skin=new int[Team.PlayerCount];
+	public  int[] data_player_height=new int[Team.PlayerCount];
 	
 	public TeamData()
 	{

@@ -589,7 +589,7 @@ public class TeamUser : Team {
 	{
 		if(Instance<Court>.instance.isInState(CourtStateFreeThrow.getInstance()))
 		{
-			return getPlayer(((int)player_control.playerType+1)%5);
+			return getPlayer(((int)player_control.playerType+1)%Team.PlayerCount);
 		}else
 		{
 			

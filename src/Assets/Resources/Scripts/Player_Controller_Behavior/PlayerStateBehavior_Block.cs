@@ -159,7 +159,7 @@ public class PlayerStateBehavior_Block : AbstractPlayerStateBehavior
 						if(owner.team.getPlayer_ClosestTeammate(owner).isInState(PlayerStateBehavior_Rebound.getInstance()))
 						{
 							// not closestteammate chase ball
-							for(int i = 0; i < 5; i++)
+							for(int i = 0; i < Team.PlayerCount; i++)
 							{
 								if(owner.team.getPlayer(i) != owner && !owner.team.getPlayer(i).isInState(PlayerStateBehavior_Rebound.getInstance()))
 								{
@@ -180,7 +180,7 @@ public class PlayerStateBehavior_Block : AbstractPlayerStateBehavior
 							tempPlayer = owner.getParaTeam().getPlayer_ClosestTeammate(owner.paraPlayer);
 						}
 						tempPlayer.AI.do_chase_ball();
-						for(int i = 0; i < 5; i++)
+						for(int i = 0; i < Team.PlayerCount; i++)
 						{
 							if(owner.getParaTeam().getPlayer(i) != tempPlayer&&
 							   owner.getParaTeam().getPlayer(i) != Instance<Ball>.instance.shoot_player&&

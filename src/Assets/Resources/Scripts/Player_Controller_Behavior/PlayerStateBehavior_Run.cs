@@ -59,7 +59,7 @@ public class PlayerStateBehavior_Run : AbstractPlayerStateBehavior
 			if(Instance<Ball>.instance.getPosition().y < 1.8f && !Instance<Court>.instance.isInState(CourtStateFreeThrow.getInstance()) && owner.teamType == TeamType.USER)
 			{
 				Instance<Court>.instance.OnGrabedRebound(owner);
-				Instance<Court>.instance.count_PauseData_User[7]++;
+				Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.REBOUNDS]++;
 			}
 		}
 	}

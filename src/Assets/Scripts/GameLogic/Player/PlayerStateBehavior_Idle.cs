@@ -59,7 +59,7 @@ public class PlayerStateBehavior_Idle : AbstractPlayerStateBehavior
 			    owner.teamType == TeamType.USER)
 			{
 				Instance<Court>.instance.OnGrabedRebound(owner);
-				Instance<Court>.instance.count_PauseData_User[7]++;
+				Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.REBOUNDS]++;
 			}
 		}
 	}

@@ -44,7 +44,7 @@ public class PlayerStateBehavior_Rebound : AbstractPlayerStateBehavior
 
 		Player paraPlayer = null;
 
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < Team.PlayerCount; i++)
 		{
 			if (owner.getParaTeam().getPlayer(i)
 				.isInState(getInstance()))
@@ -110,11 +110,11 @@ public class PlayerStateBehavior_Rebound : AbstractPlayerStateBehavior
 			//UI - data
 			if (owner.teamType == TeamType.USER)
 			{
-				Instance<Court>.instance.count_PauseData_User[7]++;
+				Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.REBOUNDS]++;
 			}
 			else
 			{
-				Instance<Court>.instance.count_PauseData_Com[7]++;
+				Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.REBOUNDS]++;
 			}
 			
 			Instance<AudioController>.instance.play(AudioType.Sound_catch);
