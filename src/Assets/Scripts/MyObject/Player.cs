@@ -128,7 +128,7 @@ public class Player : BaseObject
         {
             if (this.ojEffect_Ice == null)
             {
-                this.ojEffect_Ice = (UnityEngine.Object.Instantiate(Resources.Load("Effect/2", typeof(GameObject)) as GameObject) as GameObject);
+                this.ojEffect_Ice = UnityEngine.Object.Instantiate(Resources.Load("Effect/2", typeof(GameObject))) as GameObject;
             }
             this.ojEffect_Ice.gameObject.SetActiveRecursively(true);
             this.ojEffect = this.ojEffect_Ice;
@@ -139,7 +139,7 @@ public class Player : BaseObject
         {
             if (this.ojEffect_Fire == null)
             {
-                this.ojEffect_Fire = (UnityEngine.Object.Instantiate(Resources.Load("Effect/1", typeof(GameObject)) as GameObject) as GameObject);
+                this.ojEffect_Fire = UnityEngine.Object.Instantiate(Resources.Load("Effect/1", typeof(GameObject))) as GameObject;
             }
             this.ojEffect_Fire.gameObject.SetActiveRecursively(true);
             this.ojEffect = this.ojEffect_Fire;
@@ -150,7 +150,7 @@ public class Player : BaseObject
         {
             if (this.ojEffect_Light == null)
             {
-                this.ojEffect_Light = (UnityEngine.Object.Instantiate(Resources.Load("Effect/0", typeof(GameObject)) as GameObject) as GameObject);
+                this.ojEffect_Light = UnityEngine.Object.Instantiate(Resources.Load("Effect/0", typeof(GameObject))) as GameObject;
             }
             this.ojEffect_Light.gameObject.SetActiveRecursively(true);
             this.ojEffect = this.ojEffect_Light;
@@ -909,15 +909,15 @@ public class Player : BaseObject
         float num = 0f;
         if (this.heightType == HeightType.BIG)
         {
-            num = 4.3f + ((float)this.getData_Speed() - 6f) * 0.4f;
+            num = 4.3f + (this.getData_Speed() - 6f) * 0.4f;
         }
         else if (this.heightType == HeightType.SMALL)
         {
-            num = 4.7f + ((float)this.getData_Speed() - 6f) * 0.4f;
+            num = 4.7f + (this.getData_Speed() - 6f) * 0.4f;
         }
         else
         {
-            num = 4.5f + ((float)this.getData_Speed() - 6f) * 0.4f;
+            num = 4.5f + (this.getData_Speed() - 6f) * 0.4f;
         }
         return num;
     }

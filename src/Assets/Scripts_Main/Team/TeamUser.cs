@@ -50,13 +50,13 @@ public class TeamUser : Team {
         if (screen_pos.x < 0 && Instance<UIGame>.instance.currentWidget==Instance<UIGame>.instance.widgetPlaying) {
             if (!this.spriteArrow.gameObject.active)
                 this.spriteArrow.gameObject.SetActiveRecursively(true);
-            this.spriteArrow.transform.localPosition = new Vector3((float)-370 * MyScreen.factor, Mathf.Clamp(screen_pos.y - (float)Screen.height * 0.5f, -20.0F, (float)Screen.height * 0.5f - 20.0F), 0.0F);
+            this.spriteArrow.transform.localPosition = new Vector3(-370 * MyScreen.factor, Mathf.Clamp(screen_pos.y - Screen.height * 0.5f, -20.0F, Screen.height * 0.5f - 20.0F), 0.0F);
             this.spriteArrow.flip = UISprite.Flip.Nothing;
-        } else if (screen_pos.x > (float)Screen.width && Instance<UIGame>.instance.currentWidget==Instance<UIGame>.instance.widgetPlaying) {
+        } else if (screen_pos.x > Screen.width && Instance<UIGame>.instance.currentWidget==Instance<UIGame>.instance.widgetPlaying) {
             if (!this.spriteArrow.gameObject.active)
                 this.spriteArrow.gameObject.SetActiveRecursively(true);
             this.spriteArrow.flip = UISprite.Flip.Horizontally;
-            this.spriteArrow.transform.localPosition = new Vector3((float)370 * MyScreen.factor, Mathf.Clamp(screen_pos.y - (float)Screen.height * 0.5f, (float)-20, (float)Screen.height * 0.5f - (float)20), 0.0F);
+            this.spriteArrow.transform.localPosition = new Vector3(370 * MyScreen.factor, Mathf.Clamp(screen_pos.y - Screen.height * 0.5f, -20, Screen.height * 0.5f - 20), 0.0F);
         } else if (this.spriteArrow.gameObject.active) {
             this.spriteArrow.gameObject.SetActiveRecursively(false);
         }

@@ -66,7 +66,7 @@ public class PlayerStateBehavior_Rebound : AbstractPlayerStateBehavior
 			{
 				owner.rebound_is_success = MathHelper.isInPercent(
 					(float) owner.getData_Rebound() /
-					(float) (owner.getData_Rebound() + 
+					(owner.getData_Rebound() + 
 					  paraPlayer.getData_Rebound()) * 100);
 				if (owner.rebound_is_success)
 				{
