@@ -101,8 +101,7 @@ public class Player : BaseObject
                     break;
                 }
             }
-            SkinnedMeshRenderer componentInChildren = base.GetComponentInChildren<SkinnedMeshRenderer>();
-            componentInChildren.materials = materials;
+            base.GetComponentInChildren<SkinnedMeshRenderer>().materials = materials;
         }
     }
 
@@ -522,8 +521,7 @@ public class Player : BaseObject
 
     public bool IsBeingDefense()
     {
-        Player closestToTarget = this.getParaTeam().getPlayer_ClosestToTarget(this.getPosition());
-        return DSS.IsBeingDefense(this, closestToTarget.getPosition());
+        return DSS.IsBeingDefense(this, this.getParaTeam().getPlayer_ClosestToTarget(this.getPosition()).getPosition());
     }
 
     public bool IsTeamCrossHalfCourt()

@@ -604,8 +604,7 @@ public class Team : MonoBehaviour{
 	}
 
 	public virtual Player getPlayer_MaxThreaten(){
-		float[] temp = new float[]{playerPG.getThreaten (), playerSG.getThreaten (), playerSF.getThreaten (), playerPF.getThreaten (), playerC.getThreaten ()};
-		return getPlayer (MathHelper.getMaxValueIndexInArray (temp));
+		return getPlayer (MathHelper.getMaxValueIndexInArray (new float[]{playerPG.getThreaten (), playerSG.getThreaten (), playerSF.getThreaten (), playerPF.getThreaten (), playerC.getThreaten ()}));
 	}
 
 	public virtual Player getPlayer_ClosestToTarget(Vector3 target){

@@ -101,9 +101,7 @@ public class TeamComputer : Team
 		
 		if(Instance<Court>.instance.isInState(CourtStateFreeThrow.getInstance()))
 		{
-			Vector3 t_pos = offenseDirection==OffenseDirection.LEFT?Global.posBallIn_Left_Ground:Global.posBallIn_Right_Ground;
-			Player tp=getPlayer_ClosestToTarget(t_pos);
-			tp.AI.do_offense_grabrebound();
+			getPlayer_ClosestToTarget(offenseDirection==OffenseDirection.LEFT?Global.posBallIn_Left_Ground:Global.posBallIn_Right_Ground).AI.do_offense_grabrebound();
 		}
 		
 		Vector3 team_pos = offenseDirection == OffenseDirection.RIGHT ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground;

@@ -84,9 +84,7 @@ public class PlayerStateBehavior_Steal : AbstractPlayerStateBehavior
 			}
 			else
 			{
-				Player tempPlayer = owner.getParaTeam().getPlayer_ControlBall();
-				
-				tempPlayer.do_tumble();
+				owner.getParaTeam().getPlayer_ControlBall().do_tumble();
 				// 数据面板
 				Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.STEALS]++;
 			}
