@@ -702,65 +702,65 @@ public class Player : BaseObject
 
     public int getData_Pass()
     {
-        int num = 0;
+        int pass = 0;
         if (this.teamType == TeamType.USER)
         {
-            num = Instance<Court>.instance.teamUserData[2] + GameData.CoachAdd[(int)this.playerType, 2];
+            pass = Instance<Court>.instance.teamUserData[2] + GameData.CoachAdd[(int)this.playerType, 2];
         }
         else
         {
-            num = Instance<Court>.instance.teamComData[2];
+            pass = Instance<Court>.instance.teamComData[2];
         }
         if (this.heightType == HeightType.NORMAL)
         {
-            num += 10;
+            pass += 10;
         }
-        return num;
+        return pass;
     }
 
-    public int getData_Shoot(int i)
+    public int getData_Shoot(int points)
     {
-        int num = 0;
+        int starBonus = 0;
         if (this.team.indexInTeamData == 30 || this.team.indexInTeamData == 31 || this.playerType == (PlayerType)(this.team.data.data_star - 1))
         {
-            num = 15;
+            starBonus = 15;
         }
         if (this.teamType == TeamType.USER)
         {
-            if (i == 2 || i == 1)
+            if (points == 2 || points == 1)
             {
                 if (this.heightType == HeightType.NORMAL)
                 {
-                    return Instance<Court>.instance.teamUserData[0] + 10 + GameData.CoachAdd[(int)this.playerType, 0] + num;
+                    return Instance<Court>.instance.teamUserData[0] + 10 + GameData.CoachAdd[(int)this.playerType, 0] + starBonus;
                 }
-                return Instance<Court>.instance.teamUserData[0] + num;
+                return Instance<Court>.instance.teamUserData[0] + starBonus;
             }
-            else if (i == 3)
+            else if (points == 3)
             {
                 if (this.heightType == HeightType.SMALL)
                 {
-                    return Instance<Court>.instance.teamUserData[1] + 10 + GameData.CoachAdd[(int)this.playerType, 1] + num;
+                    return Instance<Court>.instance.teamUserData[1] + 10 + GameData.CoachAdd[(int)this.playerType, 1] + starBonus;
                 }
-                return Instance<Court>.instance.teamUserData[1] + num;
+                return Instance<Court>.instance.teamUserData[1] + starBonus;
             }
         }
         else
         {
-            if (i == 2 || i == 1)
+            if (points == 2 || points == 1)
             {
                 if (this.heightType == HeightType.NORMAL)
                 {
-                    return Instance<Court>.instance.teamComData[0] + 10 + num;
+                    return Instance<Court>.instance.teamComData[0] + 10 + starBonus;
                 }
-                return Instance<Court>.instance.teamComData[0] + num;
+                return Instance<Court>.instance.teamComData[0] + starBonus;
             }
-            else if (i == 3)
+            else if (points == 3)
             {
                 if (this.heightType == HeightType.SMALL)
                 {
-                    return Instance<Court>.instance.teamComData[1] + 10 + num;
+                    return Instance<Court>.instance.teamComData[1] + 10 + starBonus;
                 }
-                return Instance<Court>.instance.teamComData[1] + num;
+                return Instance<Court>.instance.teamComData[1] + starBonus;
             }
         }
         LogUtils.Error("shoot data not find");
@@ -769,56 +769,56 @@ public class Player : BaseObject
 
     public int getData_Steal()
     {
-        int num = 0;
+        int steal = 0;
         if (this.teamType == TeamType.USER)
         {
-            num = Instance<Court>.instance.teamUserData[5] + GameData.CoachAdd[(int)this.playerType, 5];
+            steal = Instance<Court>.instance.teamUserData[5] + GameData.CoachAdd[(int)this.playerType, 5];
         }
         else
         {
-            num = Instance<Court>.instance.teamComData[5];
+            steal = Instance<Court>.instance.teamComData[5];
         }
         if (this.heightType == HeightType.SMALL)
         {
-            num += 10;
+            steal += 10;
         }
-        return num;
+        return steal;
     }
 
     public int getData_Rebound()
     {
-        int num = 0;
+        int rebound = 0;
         if (this.teamType == TeamType.USER)
         {
-            num = Instance<Court>.instance.teamUserData[4] + GameData.CoachAdd[(int)this.playerType, 4];
+            rebound = Instance<Court>.instance.teamUserData[4] + GameData.CoachAdd[(int)this.playerType, 4];
         }
         else
         {
-            num = Instance<Court>.instance.teamComData[4];
+            rebound = Instance<Court>.instance.teamComData[4];
         }
         if (this.heightType == HeightType.BIG)
         {
-            num += 10;
+            rebound += 10;
         }
-        return num;
+        return rebound;
     }
 
     public int getData_Block()
     {
-        int num = 0;
+        int block = 0;
         if (this.teamType == TeamType.USER)
         {
-            num = Instance<Court>.instance.teamUserData[6] + GameData.CoachAdd[(int)this.playerType, 6];
+            block = Instance<Court>.instance.teamUserData[6] + GameData.CoachAdd[(int)this.playerType, 6];
         }
         else
         {
-            num = Instance<Court>.instance.teamComData[6];
+            block = Instance<Court>.instance.teamComData[6];
         }
         if (this.heightType == HeightType.BIG)
         {
-            num += 10;
+            block += 10;
         }
-        return num;
+        return block;
     }
 
     public int getData_Physical()
@@ -904,20 +904,20 @@ public class Player : BaseObject
 
     public float getMoveSpeed()
     {
-        float num = 0f;
+        float speed = 0f;
         if (this.heightType == HeightType.BIG)
         {
-            num = 4.3f + (this.getData_Speed() - 6f) * 0.4f;
+            speed = 4.3f + (this.getData_Speed() - 6f) * 0.4f;
         }
         else if (this.heightType == HeightType.SMALL)
         {
-            num = 4.7f + (this.getData_Speed() - 6f) * 0.4f;
+            speed = 4.7f + (this.getData_Speed() - 6f) * 0.4f;
         }
         else
         {
-            num = 4.5f + (this.getData_Speed() - 6f) * 0.4f;
+            speed = 4.5f + (this.getData_Speed() - 6f) * 0.4f;
         }
-        return num;
+        return speed;
     }
 
     public void getBallOutHand()
