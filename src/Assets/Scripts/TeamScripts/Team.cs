@@ -572,11 +572,11 @@ public class Team : MonoBehaviour{
 		}
 		else if(rnd >= percent_pass_to_closest && rnd <= percent_pass_to_random){
 			if(playerTarget == playerPass){
-				int num = Random.Range(0, PlayerCount);
-				while(getPlayer(num) == playerPass){
-					num = Random.Range(0, PlayerCount);
+				int index = Random.Range(0, PlayerCount);
+				while(getPlayer(index) == playerPass){
+					index = Random.Range(0, PlayerCount);
 				}
-				playerTarget = getPlayer(num);
+				playerTarget = getPlayer(index);
 			}
 		} 
 		else{
@@ -586,11 +586,11 @@ public class Team : MonoBehaviour{
 				}
 			}
 			if (playerTarget == playerPass) {
-				int num = Random.Range (0, PlayerCount);
-				while (getPlayer (num) == playerPass) {
-					num = Random.Range (0, PlayerCount);
+				int index = Random.Range (0, PlayerCount);
+				while (getPlayer (index) == playerPass) {
+					index = Random.Range (0, PlayerCount);
 				}
-				playerTarget = getPlayer (num);
+				playerTarget = getPlayer (index);
 			}
 			if(MathHelper.getSqrDistance(playerTarget.getPosition(), playerPass.getPosition()) > 324){
 				playerTarget = getPlayer_ClosestTeammate(playerPass);
@@ -618,17 +618,17 @@ public class Team : MonoBehaviour{
 	}
 
 	public virtual Player getPlayer_ClosestTeammate(Player owner){
-		int num = 0;
+		int indexClosest = 0;
 		float len = 20000;
 		for (int i = 0; i < PlayerCount; i++) {
 			if (owner != getPlayer (i)) {
 				if(len > MathHelper.getSqrDistance(getPlayer(i).getPosition(), owner.getPosition())){
 						len = MathHelper.getSqrDistance (getPlayer (i).getPosition (), owner.getPosition ());
-					num = i;
+					indexClosest = i;
 				}
 			}
 		}
-		return getPlayer (num);
+		return getPlayer (indexClosest);
 	}
 
 	public virtual Player getPlayer(int playerType){

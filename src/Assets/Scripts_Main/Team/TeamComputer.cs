@@ -34,30 +34,30 @@ public class TeamComputer : Team
 			}				
 		}		
 		
-		Player p3=getPlayer(PlayerType.CENTER);
-		Player p1 = getPlayer(PlayerType.POINTGUARD);
+		Player playerBaseLine=getPlayer(PlayerType.CENTER);
+		Player playerAcceptBaseLine = getPlayer(PlayerType.POINTGUARD);
 
 		if(playerTumble!=null)
 		{
-			if(p3==playerTumble)
-				p3=getPlayer(PlayerType.POWERFORWARD);
-			else if(p1 == playerTumble)
-				p1=getPlayer(PlayerType.SHOOTINGGUARD);
+			if(playerBaseLine==playerTumble)
+				playerBaseLine=getPlayer(PlayerType.POWERFORWARD);
+			else if(playerAcceptBaseLine == playerTumble)
+				playerAcceptBaseLine=getPlayer(PlayerType.SHOOTINGGUARD);
 		}
 		
-		p3.AI.do_baseline(targetPos);
-		p1.acceptbasslineball_targetPos=getAcceptBaseLineBallPos(targetPos);
-		p1.AI.do_acceptbaselineball();
+		playerBaseLine.AI.do_baseline(targetPos);
+		playerAcceptBaseLine.acceptbasslineball_targetPos=getAcceptBaseLineBallPos(targetPos);
+		playerAcceptBaseLine.AI.do_acceptbaselineball();
 
 		for (int i=0; i<Team.PlayerCount; i++) {
-			if (getPlayer(i) != p3 && getPlayer(i) != p1)
+			if (getPlayer(i) != playerBaseLine && getPlayer(i) != playerAcceptBaseLine)
 	        {
 	            if (getPlayer(i).AI.isInState(PlayerAIState_Tumble.getInstance()))
 	                continue;
 				getPlayer(i).AI.do_offense_findpos();
 			}
 		}
-		doSingleCrossover(p1);
+		doSingleCrossover(playerAcceptBaseLine);
 	}
 	
 	public override void OnParaBaseLine ()
@@ -104,42 +104,41 @@ public class TeamComputer : Team
 			getPlayer_ClosestToTarget(offenseDirection==OffenseDirection.LEFT?Global.posBallIn_Left_Ground:Global.posBallIn_Right_Ground).AI.do_offense_grabrebound();
 		}
 		
-		Vector3 team_pos = offenseDirection == OffenseDirection.RIGHT ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground;
-		Player p = getPlayer_ClosestToTarget(team_pos);
-		if (!p.isInState(PlayerStateBehavior_Shoot.getInstance()))
-		    p.AI.do_defense_defense();
+		Player playerDefense = getPlayer_ClosestToTarget(offenseDirection == OffenseDirection.RIGHT ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground);
+		if (!playerDefense.isInState(PlayerStateBehavior_Shoot.getInstance()))
+		    playerDefense.AI.do_defense_defense();
 	}
 	
 	public override void OnParaShoot ()
 	{
 		base.OnParaShoot ();		
 		bool isBlocked=false;
-		PlayerType tPlayerType = PlayerType.CENTER;
+		PlayerType blockerType = PlayerType.CENTER;
 		//防守的时候助攻封盖
 		for (int i=0; i<Team.PlayerCount; i++) {
 			if (getPlayer(i).IsCanBlock()) {
 				getPlayer(i).AI.do_defense_block ();
 				isBlocked=true;
-				tPlayerType = getPlayer(i).playerType;
+				blockerType = getPlayer(i).playerType;
 				break;
 			}			
 		}
 		
 		
 		//第一协防员 和 助理协防员抢篮板
-		Vector3 team_pos = offenseDirection==OffenseDirection.LEFT?Global.posBallIn_Right_Ground:Global.posBallIn_Left_Ground;
+		Vector3 basketPos = offenseDirection==OffenseDirection.LEFT?Global.posBallIn_Right_Ground:Global.posBallIn_Left_Ground;
 		if (!isBlocked) {
-			Player p3 = getPlayer_ClosestToTarget (team_pos);
-			p3.AI.do_defense_grabrebound ();
-			Player p4 = getPlayer_ClosestTeammate (p3);
-			p4.AI.do_defense_grabrebound ();
+			Player playerFirstRebound = getPlayer_ClosestToTarget (basketPos);
+			playerFirstRebound.AI.do_defense_grabrebound ();
+			Player playerSecondRebound = getPlayer_ClosestTeammate (playerFirstRebound);
+			playerSecondRebound.AI.do_defense_grabrebound ();
 		} else {
-			Player p3 = getPlayer_ClosestToTarget (team_pos);
-			if(p3.playerType != tPlayerType)
-				p3.AI.do_defense_grabrebound();
-			Player p4 = getPlayer_ClosestTeammate (p3);
-			if(p4.playerType != tPlayerType)
-				p4.AI.do_defense_grabrebound ();
+			Player playerFirstRebound = getPlayer_ClosestToTarget (basketPos);
+			if(playerFirstRebound.playerType != blockerType)
+				playerFirstRebound.AI.do_defense_grabrebound();
+			Player playerSecondRebound = getPlayer_ClosestTeammate (playerFirstRebound);
+			if(playerSecondRebound.playerType != blockerType)
+				playerSecondRebound.AI.do_defense_grabrebound ();
 		}
 	}	
 	

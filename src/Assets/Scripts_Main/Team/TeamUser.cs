@@ -293,7 +293,7 @@ public class TeamUser : Team {
 		}else{
 
 
-			Player p=player_control;
+			Player playerPrevious=player_control;
 			
 			setPlayer_ControlBall(getPlayer_Switch());		
 			player_control.do_idle();
@@ -303,8 +303,8 @@ public class TeamUser : Team {
 				player_control.AI.do_defense_freethrow();
 			}else
 			{
-				p.AI.time_Stop = 0;
-				p.AI.do_defense_defense ();
+				playerPrevious.AI.time_Stop = 0;
+				playerPrevious.AI.do_defense_defense ();
 			}
 		}
 		
@@ -372,20 +372,20 @@ public class TeamUser : Team {
 	public override void OnBaseLine (Vector3 targetPos)
 	{
 		base.OnBaseLine (targetPos);
-		Player p3=getPlayer(PlayerType.POINTGUARD);
-		if(p3==player_control)
-			p3=getPlayer(PlayerType.SHOOTINGGUARD);
+		Player playerAcceptBaseLine=getPlayer(PlayerType.POINTGUARD);
+		if(playerAcceptBaseLine==player_control)
+			playerAcceptBaseLine=getPlayer(PlayerType.SHOOTINGGUARD);
 			
-		Player p1=getPlayer(PlayerType.CENTER);
-		if(p1==player_control)
-			p1=getPlayer(PlayerType.POWERFORWARD);
+		Player playerBaseLine=getPlayer(PlayerType.CENTER);
+		if(playerBaseLine==player_control)
+			playerBaseLine=getPlayer(PlayerType.POWERFORWARD);
 		
-		p1.AI.do_baseline(targetPos);
-		p3.acceptbasslineball_targetPos=getAcceptBaseLineBallPos(targetPos);
-		p3.AI.do_acceptbaselineball();
+		playerBaseLine.AI.do_baseline(targetPos);
+		playerAcceptBaseLine.acceptbasslineball_targetPos=getAcceptBaseLineBallPos(targetPos);
+		playerAcceptBaseLine.AI.do_acceptbaselineball();
 	
 		for (int i=0; i<Team.PlayerCount; i++) {
-			if (getPlayer(i) != p3 && getPlayer(i) != p1)
+			if (getPlayer(i) != playerAcceptBaseLine && getPlayer(i) != playerBaseLine)
 	        {
 	            if (getPlayer(i) != player_control)
 	            {
@@ -496,23 +496,21 @@ public class TeamUser : Team {
 	{
 		base.OnShoot (player);
 		
-        Vector3 team_pos = Global.posBallIn_Right_Ground;
+        Vector3 basketPos = Global.posBallIn_Right_Ground;
         if (this.offenseDirection == OffenseDirection.LEFT)
-            team_pos = Global.posBallIn_Left_Ground;
-        Player p = getPlayer_ClosestToTarget(team_pos);
-        if (p != player_control)
+            basketPos = Global.posBallIn_Left_Ground;
+        Player playerRebound = getPlayer_ClosestToTarget(basketPos);
+        if (playerRebound != player_control)
         {
-		    p.AI.do_offense_grabrebound ();
+		    playerRebound.AI.do_offense_grabrebound ();
 		} else {
 			getPlayer_ClosestTeammate(player).AI.do_offense_grabrebound();
 		}
 		
-		Vector3 team_pos2 = offenseDirection == OffenseDirection.RIGHT ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground;
-		
-		Player p2 = getPlayer_ClosestToTarget(team_pos2);
-		if (p2 != player_control) {
-            p2.AI.time_Stop = 0;
-            p2.AI.do_defense_defense();
+		Player playerDefense = getPlayer_ClosestToTarget(offenseDirection == OffenseDirection.RIGHT ? Global.posBallIn_Left_Ground : Global.posBallIn_Right_Ground);
+		if (playerDefense != player_control) {
+            playerDefense.AI.time_Stop = 0;
+            playerDefense.AI.do_defense_defense();
 		}
 	}
 
@@ -520,30 +518,30 @@ public class TeamUser : Team {
 	{
 		base.OnParaShoot ();
         bool isBlocked = false;
-		PlayerType tPlayerType = PlayerType.CENTER;
+		PlayerType blockerType = PlayerType.CENTER;
 		//防守的时候助攻封盖
         for (int i = 0; i < Team.PlayerCount; i++)
         {
             if (getPlayer(i) != player_control && getPlayer(i).IsCanBlock()) {
 				getPlayer(i).AI.do_defense_block ();
                 isBlocked = true;
-				tPlayerType=getPlayer(i).playerType;
+				blockerType=getPlayer(i).playerType;
 				break;
 			}			
 		}
 		
 		
 		//第一协防员 和 助理协防员抢篮板
-        Vector3 team_pos = offenseDirection == OffenseDirection.LEFT ? Global.posBallIn_Right_Ground : Global.posBallIn_Left_Ground;
+        Vector3 basketPos = offenseDirection == OffenseDirection.LEFT ? Global.posBallIn_Right_Ground : Global.posBallIn_Left_Ground;
         if (!isBlocked) {
-			Player p3 = getPlayer_ClosestToTarget (team_pos);
-			if(p3!=player_control)
+			Player playerFirstRebound = getPlayer_ClosestToTarget (basketPos);
+			if(playerFirstRebound!=player_control)
 			{
-				p3.AI.do_defense_grabrebound ();			
-				Player p4 = getPlayer_ClosestTeammate (p3);
-				if(p4!=player_control)
+				playerFirstRebound.AI.do_defense_grabrebound ();			
+				Player playerSecondRebound = getPlayer_ClosestTeammate (playerFirstRebound);
+				if(playerSecondRebound!=player_control)
 				{
-				p4.AI.do_defense_grabrebound ();
+				playerSecondRebound.AI.do_defense_grabrebound ();
 				}
 				 else
 				{
@@ -556,12 +554,12 @@ public class TeamUser : Team {
 			}
 			
 		} else {
-			Player p3 = getPlayer_ClosestToTarget (team_pos);
-			if(p3.playerType != tPlayerType && p3 != player_control)
-				p3.AI.do_defense_grabrebound();
-			Player p4 = getPlayer_ClosestTeammate (p3);
-			if(p4!=player_control)
-			   p4.AI.do_defense_grabrebound ();
+			Player playerFirstRebound = getPlayer_ClosestToTarget (basketPos);
+			if(playerFirstRebound.playerType != blockerType && playerFirstRebound != player_control)
+				playerFirstRebound.AI.do_defense_grabrebound();
+			Player playerSecondRebound = getPlayer_ClosestTeammate (playerFirstRebound);
+			if(playerSecondRebound!=player_control)
+			   playerSecondRebound.AI.do_defense_grabrebound ();
 		}
 	
 	}
@@ -602,11 +600,11 @@ public class TeamUser : Team {
 				{
 					if(this.getPlayer(i).getPosition().z>Instance<Ball>.instance.getPosition().z)
 					{
-						float temp=MathHelper.getSqrDistance(this.getPlayer(i).getPosition(),Instance<Ball>.instance.getPosition());
-						if(temp<minLength)
+						float sqrDistance=MathHelper.getSqrDistance(this.getPlayer(i).getPosition(),Instance<Ball>.instance.getPosition());
+						if(sqrDistance<minLength)
 						{
 							playerTarget=this.getPlayer(i);
-							minLength=temp;
+							minLength=sqrDistance;
 						}
 					}
 						
@@ -617,11 +615,11 @@ public class TeamUser : Team {
 				{
 					if(this.getPlayer(i).getPosition().z<Instance<Ball>.instance.getPosition().z)
 					{
-						float temp=MathHelper.getSqrDistance(this.getPlayer(i).getPosition(),Instance<Ball>.instance.getPosition());
-						if(temp<minLength)
+						float sqrDistance=MathHelper.getSqrDistance(this.getPlayer(i).getPosition(),Instance<Ball>.instance.getPosition());
+						if(sqrDistance<minLength)
 						{
 							playerTarget=this.getPlayer(i);
-							minLength=temp;
+							minLength=sqrDistance;
 						}
 					}
 						
@@ -649,8 +647,8 @@ public class TeamUser : Team {
 		{
 			if(this.getPlayer(i)!=player_control)
 			{
-				Vector3 v3 =this.getPlayer(i).getPosition()-player_control.getPosition();
-				if(Vector3.Angle(v3,player_control.transform.forward)<50f&&Vector3.Angle(v3,player_control.transform.forward)>-50f)
+				Vector3 direction =this.getPlayer(i).getPosition()-player_control.getPosition();
+				if(Vector3.Angle(direction,player_control.transform.forward)<50f&&Vector3.Angle(direction,player_control.transform.forward)>-50f)
 				{
 					return this.getPlayer(i);
 				}
