@@ -118,7 +118,7 @@ public class PlayerAIState_Defense_GrabRebound : State<PlayerAI>
 {
     public static PlayerAIState_Defense_GrabRebound instance;
 
-    private Vector3 pos;
+    private Vector3 basketPos;
 
     private PlayerAIState_Defense_GrabRebound()
     {}
@@ -138,11 +138,11 @@ public class PlayerAIState_Defense_GrabRebound : State<PlayerAI>
 
         if (owner.player.getOffenseDirection() == OffenseDirection.RIGHT)
         {
-            pos = Global.posBallIn_Right_Ground;
+            basketPos = Global.posBallIn_Right_Ground;
         }
         else
         {
-            pos = Global.posBallIn_Left_Ground;
+            basketPos = Global.posBallIn_Left_Ground;
         }
 		owner.defense_rebound_is_toBall = false;
     }
@@ -192,8 +192,8 @@ public class PlayerAIState_Defense_GrabRebound : State<PlayerAI>
 		}
 		else
 		{
-			if (Vector3.SqrMagnitude(pos - Instance<Ball>.instance.getPosition().setY(0))
-			    < Vector3.SqrMagnitude(pos - owner.player.getPosition()))
+			if (Vector3.SqrMagnitude(basketPos - Instance<Ball>.instance.getPosition().setY(0))
+			    < Vector3.SqrMagnitude(basketPos - owner.player.getPosition()))
 			{
                 GameHelper.MoveTo(owner.player, Instance<Ball>.instance.getPosition().setY(0), owner.player.getMoveSpeed());
 				owner.player.do_run();
@@ -213,7 +213,7 @@ public class PlayerAIState_Defense_GrabRebound : State<PlayerAI>
 						owner.player.do_idle();
 						owner.time_Stop = 0.5f;
 					}
-					owner.player.LookAt(pos);
+					owner.player.LookAt(basketPos);
 				}
 			}
 		}

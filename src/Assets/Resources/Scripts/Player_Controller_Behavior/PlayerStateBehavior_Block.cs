@@ -174,15 +174,15 @@ public class PlayerStateBehavior_Block : AbstractPlayerStateBehavior
 						}
 
 						// defense chase 
-						Player tempPlayer = owner.paraPlayer;
-						if(tempPlayer == Instance<Ball>.instance.shoot_player)
+						Player playerChase = owner.paraPlayer;
+						if(playerChase == Instance<Ball>.instance.shoot_player)
 						{
-							tempPlayer = owner.getParaTeam().getPlayer_ClosestTeammate(owner.paraPlayer);
+							playerChase = owner.getParaTeam().getPlayer_ClosestTeammate(owner.paraPlayer);
 						}
-						tempPlayer.AI.do_chase_ball();
+						playerChase.AI.do_chase_ball();
 						for(int i = 0; i < Team.PlayerCount; i++)
 						{
-							if(owner.getParaTeam().getPlayer(i) != tempPlayer&&
+							if(owner.getParaTeam().getPlayer(i) != playerChase&&
 							   owner.getParaTeam().getPlayer(i) != Instance<Ball>.instance.shoot_player&&
 							   !owner.getParaTeam().getPlayer(i).isInState(PlayerStateBehavior_Rebound.getInstance()))
 							{

@@ -60,17 +60,17 @@ public class PlayerStateBehavior_Steal : AbstractPlayerStateBehavior
 				// user right hand
 				owner.isUserRightHand = false;
 
-				Player tempPlayer;				
+				Player playerTumble;				
 				if(owner.getParaTeam().IsAnyOneControlBall())
 				{
-					tempPlayer = owner.getParaTeam().getPlayer_ControlBall();
+					playerTumble = owner.getParaTeam().getPlayer_ControlBall();
 				}
 				else
 				{
-					tempPlayer = owner.getParaTeam().getPlayer_ClosestToTarget(owner.getPosition());
+					playerTumble = owner.getParaTeam().getPlayer_ClosestToTarget(owner.getPosition());
 				}
 				
-				tempPlayer.AI.do_tumble();
+				playerTumble.AI.do_tumble();
 				// 数据面板
 				Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.STEALS]++;
 				if(UnityEngine.Random.Range(0, 2)==0)
