@@ -101,14 +101,13 @@ public class Player : BaseObject
                     break;
                 }
             }
-            SkinnedMeshRenderer componentInChildren = base.GetComponentInChildren<SkinnedMeshRenderer>();
-            componentInChildren.materials = materials;
+            base.GetComponentInChildren<SkinnedMeshRenderer>().materials = materials;
         }
     }
 
     public void getEffect(bool isIce, bool IsFire, bool isLight)
     {
-        if (MyScreen.phoneType == PhoneType.LOW || MyScreen.phoneType == PhoneType.MIDDLE || Application.loadedLevel == 4)
+        if (MyScreen.phoneType == PhoneType.LOW || MyScreen.phoneType == PhoneType.MIDDLE || Application.loadedLevel == Global.sceneGame)
         {
             return;
         }
@@ -128,7 +127,7 @@ public class Player : BaseObject
         {
             if (this.ojEffect_Ice == null)
             {
-                this.ojEffect_Ice = (UnityEngine.Object.Instantiate(Resources.Load("Effect/2", typeof(GameObject)) as GameObject) as GameObject);
+                this.ojEffect_Ice = UnityEngine.Object.Instantiate(Resources.Load("Effect/2", typeof(GameObject))) as GameObject;
             }
             this.ojEffect_Ice.gameObject.SetActiveRecursively(true);
             this.ojEffect = this.ojEffect_Ice;
@@ -139,7 +138,7 @@ public class Player : BaseObject
         {
             if (this.ojEffect_Fire == null)
             {
-                this.ojEffect_Fire = (UnityEngine.Object.Instantiate(Resources.Load("Effect/1", typeof(GameObject)) as GameObject) as GameObject);
+                this.ojEffect_Fire = UnityEngine.Object.Instantiate(Resources.Load("Effect/1", typeof(GameObject))) as GameObject;
             }
             this.ojEffect_Fire.gameObject.SetActiveRecursively(true);
             this.ojEffect = this.ojEffect_Fire;
@@ -150,7 +149,7 @@ public class Player : BaseObject
         {
             if (this.ojEffect_Light == null)
             {
-                this.ojEffect_Light = (UnityEngine.Object.Instantiate(Resources.Load("Effect/0", typeof(GameObject)) as GameObject) as GameObject);
+                this.ojEffect_Light = UnityEngine.Object.Instantiate(Resources.Load("Effect/0", typeof(GameObject))) as GameObject;
             }
             this.ojEffect_Light.gameObject.SetActiveRecursively(true);
             this.ojEffect = this.ojEffect_Light;
@@ -239,9 +238,9 @@ public class Player : BaseObject
         }
     }
 
-    public void setHair(Transform _transform, Vector3 offest)
+    public void setHair(Transform _transform, Vector3 offset)
     {
-        _transform.position = MathHelper.setOffsetXYZ(this.getPosition(), offest.x, offest.y, offest.z);
+        _transform.position = MathHelper.setOffsetXYZ(this.getPosition(), offset.x, offset.y, offset.z);
         _transform.parent = this.trans_Head;
         this.trans_hair = _transform;
     }
@@ -522,8 +521,7 @@ public class Player : BaseObject
 
     public bool IsBeingDefense()
     {
-        Player closestToTarget = this.getParaTeam().getPlayer_ClosestToTarget(this.getPosition());
-        return DSS.IsBeingDefense(this, closestToTarget.getPosition());
+        return DSS.IsBeingDefense(this, this.getParaTeam().getPlayer_ClosestToTarget(this.getPosition()).getPosition());
     }
 
     public bool IsTeamCrossHalfCourt()
@@ -548,7 +546,7 @@ public class Player : BaseObject
         {
             if (this.getPosition().z < Global.posBallIn_Left_Ground.z)
             {
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < Team.PlayerCount; i++)
                 {
                     if (this.team.getPlayer(i).playerType != this.playerType)
                     {
@@ -566,7 +564,7 @@ public class Player : BaseObject
         }
         else if (this.getPosition().z > Global.posBallIn_Right_Ground.z)
         {
-            for (int j = 0; j < 5; j++)
+            for (int j = 0; j < Team.PlayerCount; j++)
             {
                 if (this.team.getPlayer(j).playerType != this.playerType)
                 {
@@ -704,65 +702,65 @@ public class Player : BaseObject
 
     public int getData_Pass()
     {
-        int num = 0;
+        int pass = 0;
         if (this.teamType == TeamType.USER)
         {
-            num = Instance<Court>.instance.teamUserData[2] + GameData.CoachAdd[(int)this.playerType, 2];
+            pass = Instance<Court>.instance.teamUserData[2] + GameData.CoachAdd[(int)this.playerType, 2];
         }
         else
         {
-            num = Instance<Court>.instance.teamComData[2];
+            pass = Instance<Court>.instance.teamComData[2];
         }
         if (this.heightType == HeightType.NORMAL)
         {
-            num += 10;
+            pass += 10;
         }
-        return num;
+        return pass;
     }
 
-    public int getData_Shoot(int i)
+    public int getData_Shoot(int points)
     {
-        int num = 0;
+        int starBonus = 0;
         if (this.team.indexInTeamData == 30 || this.team.indexInTeamData == 31 || this.playerType == (PlayerType)(this.team.data.data_star - 1))
         {
-            num = 15;
+            starBonus = 15;
         }
         if (this.teamType == TeamType.USER)
         {
-            if (i == 2 || i == 1)
+            if (points == 2 || points == 1)
             {
                 if (this.heightType == HeightType.NORMAL)
                 {
-                    return Instance<Court>.instance.teamUserData[0] + 10 + GameData.CoachAdd[(int)this.playerType, 0] + num;
+                    return Instance<Court>.instance.teamUserData[0] + 10 + GameData.CoachAdd[(int)this.playerType, 0] + starBonus;
                 }
-                return Instance<Court>.instance.teamUserData[0] + num;
+                return Instance<Court>.instance.teamUserData[0] + starBonus;
             }
-            else if (i == 3)
+            else if (points == 3)
             {
                 if (this.heightType == HeightType.SMALL)
                 {
-                    return Instance<Court>.instance.teamUserData[1] + 10 + GameData.CoachAdd[(int)this.playerType, 1] + num;
+                    return Instance<Court>.instance.teamUserData[1] + 10 + GameData.CoachAdd[(int)this.playerType, 1] + starBonus;
                 }
-                return Instance<Court>.instance.teamUserData[1] + num;
+                return Instance<Court>.instance.teamUserData[1] + starBonus;
             }
         }
         else
         {
-            if (i == 2 || i == 1)
+            if (points == 2 || points == 1)
             {
                 if (this.heightType == HeightType.NORMAL)
                 {
-                    return Instance<Court>.instance.teamComData[0] + 10 + num;
+                    return Instance<Court>.instance.teamComData[0] + 10 + starBonus;
                 }
-                return Instance<Court>.instance.teamComData[0] + num;
+                return Instance<Court>.instance.teamComData[0] + starBonus;
             }
-            else if (i == 3)
+            else if (points == 3)
             {
                 if (this.heightType == HeightType.SMALL)
                 {
-                    return Instance<Court>.instance.teamComData[1] + 10 + num;
+                    return Instance<Court>.instance.teamComData[1] + 10 + starBonus;
                 }
-                return Instance<Court>.instance.teamComData[1] + num;
+                return Instance<Court>.instance.teamComData[1] + starBonus;
             }
         }
         LogUtils.Error("shoot data not find");
@@ -771,56 +769,56 @@ public class Player : BaseObject
 
     public int getData_Steal()
     {
-        int num = 0;
+        int steal = 0;
         if (this.teamType == TeamType.USER)
         {
-            num = Instance<Court>.instance.teamUserData[5] + GameData.CoachAdd[(int)this.playerType, 5];
+            steal = Instance<Court>.instance.teamUserData[5] + GameData.CoachAdd[(int)this.playerType, 5];
         }
         else
         {
-            num = Instance<Court>.instance.teamComData[5];
+            steal = Instance<Court>.instance.teamComData[5];
         }
         if (this.heightType == HeightType.SMALL)
         {
-            num += 10;
+            steal += 10;
         }
-        return num;
+        return steal;
     }
 
     public int getData_Rebound()
     {
-        int num = 0;
+        int rebound = 0;
         if (this.teamType == TeamType.USER)
         {
-            num = Instance<Court>.instance.teamUserData[4] + GameData.CoachAdd[(int)this.playerType, 4];
+            rebound = Instance<Court>.instance.teamUserData[4] + GameData.CoachAdd[(int)this.playerType, 4];
         }
         else
         {
-            num = Instance<Court>.instance.teamComData[4];
+            rebound = Instance<Court>.instance.teamComData[4];
         }
         if (this.heightType == HeightType.BIG)
         {
-            num += 10;
+            rebound += 10;
         }
-        return num;
+        return rebound;
     }
 
     public int getData_Block()
     {
-        int num = 0;
+        int block = 0;
         if (this.teamType == TeamType.USER)
         {
-            num = Instance<Court>.instance.teamUserData[6] + GameData.CoachAdd[(int)this.playerType, 6];
+            block = Instance<Court>.instance.teamUserData[6] + GameData.CoachAdd[(int)this.playerType, 6];
         }
         else
         {
-            num = Instance<Court>.instance.teamComData[6];
+            block = Instance<Court>.instance.teamComData[6];
         }
         if (this.heightType == HeightType.BIG)
         {
-            num += 10;
+            block += 10;
         }
-        return num;
+        return block;
     }
 
     public int getData_Physical()
@@ -850,7 +848,7 @@ public class Player : BaseObject
         return UIChooseTeam.comLevel;
     }
 
-    public Vector3 getParaPlayerPositon()
+    public Vector3 getParaPlayerPosition()
     {
         return this.paraPlayer.getPosition();
     }
@@ -906,25 +904,25 @@ public class Player : BaseObject
 
     public float getMoveSpeed()
     {
-        float num = 0f;
+        float speed = 0f;
         if (this.heightType == HeightType.BIG)
         {
-            num = 4.3f + ((float)this.getData_Speed() - 6f) * 0.4f;
+            speed = 4.3f + (this.getData_Speed() - 6f) * 0.4f;
         }
         else if (this.heightType == HeightType.SMALL)
         {
-            num = 4.7f + ((float)this.getData_Speed() - 6f) * 0.4f;
+            speed = 4.7f + (this.getData_Speed() - 6f) * 0.4f;
         }
         else
         {
-            num = 4.5f + ((float)this.getData_Speed() - 6f) * 0.4f;
+            speed = 4.5f + (this.getData_Speed() - 6f) * 0.4f;
         }
-        return num;
+        return speed;
     }
 
     public void getBallOutHand()
     {
-        if (Application.loadedLevel != 4)
+        if (Application.loadedLevel != Global.sceneGame)
         {
             return;
         }

@@ -291,7 +291,7 @@ public class Team : MonoBehaviour{
 				durationWait += Time.deltaTime;
 			}
 			if(isOffense){
-				Player player = getPlayer (UnityEngine.Random.Range (0, 5));
+				Player player = getPlayer (UnityEngine.Random.Range (0, PlayerCount));
 				if(teamType != TeamType.USER || player != getPlayer_ControlBall()){
 					if(player.AI.isInState (PlayerAIState_Offense_GetLoose.getInstance ()) && !player.IsBeingDefense () && MathHelper.isInPercent (70)){
 						player.do_callball ();
@@ -536,7 +536,7 @@ public class Team : MonoBehaviour{
 	}
 
 	public virtual Player getPlayer_AcceptBaseLine(){
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < PlayerCount; i++) {
 			if(getPlayer(i).AI.isInState (PlayerAIState_AcceptBaseLineBall.getInstance ())){
 				return getPlayer(i);
 			}
@@ -572,11 +572,11 @@ public class Team : MonoBehaviour{
 		}
 		else if(rnd >= percent_pass_to_closest && rnd <= percent_pass_to_random){
 			if(playerTarget == playerPass){
-				int num = Random.Range(0, PlayerCount);
-				while(getPlayer(num) == playerPass){
-					num = Random.Range(0, PlayerCount);
+				int index = Random.Range(0, PlayerCount);
+				while(getPlayer(index) == playerPass){
+					index = Random.Range(0, PlayerCount);
 				}
-				playerTarget = getPlayer(num);
+				playerTarget = getPlayer(index);
 			}
 		} 
 		else{
@@ -586,11 +586,11 @@ public class Team : MonoBehaviour{
 				}
 			}
 			if (playerTarget == playerPass) {
-				int num = Random.Range (0, PlayerCount);
-				while (getPlayer (num) == playerPass) {
-					num = Random.Range (0, PlayerCount);
+				int index = Random.Range (0, PlayerCount);
+				while (getPlayer (index) == playerPass) {
+					index = Random.Range (0, PlayerCount);
 				}
-				playerTarget = getPlayer (num);
+				playerTarget = getPlayer (index);
 			}
 			if(MathHelper.getSqrDistance(playerTarget.getPosition(), playerPass.getPosition()) > 324){
 				playerTarget = getPlayer_ClosestTeammate(playerPass);
@@ -604,8 +604,7 @@ public class Team : MonoBehaviour{
 	}
 
 	public virtual Player getPlayer_MaxThreaten(){
-		float[] temp = new float[]{playerPG.getThreaten (), playerSG.getThreaten (), playerSF.getThreaten (), playerPF.getThreaten (), playerC.getThreaten ()};
-		return getPlayer (MathHelper.getMaxValueIndexInArray (temp));
+		return getPlayer (MathHelper.getMaxValueIndexInArray (new float[]{playerPG.getThreaten (), playerSG.getThreaten (), playerSF.getThreaten (), playerPF.getThreaten (), playerC.getThreaten ()}));
 	}
 
 	public virtual Player getPlayer_ClosestToTarget(Vector3 target){
@@ -619,17 +618,17 @@ public class Team : MonoBehaviour{
 	}
 
 	public virtual Player getPlayer_ClosestTeammate(Player owner){
-		int num = 0;
+		int indexClosest = 0;
 		float len = 20000;
 		for (int i = 0; i < PlayerCount; i++) {
 			if (owner != getPlayer (i)) {
 				if(len > MathHelper.getSqrDistance(getPlayer(i).getPosition(), owner.getPosition())){
 						len = MathHelper.getSqrDistance (getPlayer (i).getPosition (), owner.getPosition ());
-					num = i;
+					indexClosest = i;
 				}
 			}
 		}
-		return getPlayer (num);
+		return getPlayer (indexClosest);
 	}
 
 	public virtual Player getPlayer(int playerType){
@@ -699,7 +698,7 @@ public class Team : MonoBehaviour{
 	public virtual void setIsOffense(bool _isOffense){
 		isOffense = _isOffense;
 		if (isOffense) {
-			time_offense = 15f;
+			time_offense = Global.OffenseTime_Max;
 			StartCoroutine ("checkIsCanCallBall");
 		} else {
 			StopCoroutine("checkIsCanCallBall");
@@ -749,7 +748,7 @@ public class Team : MonoBehaviour{
 		return (int)listAvailableList [Random.Range (0, listAvailableList.Count)];
 	}
 
-	public Vector3 getAccetpBaseLineBallPos(Vector3 posBaseline){
+	public Vector3 getAcceptBaseLineBallPos(Vector3 posBaseline){
 		Vector3 posTarget = Vector3.zero;
 		if (Mathf.Abs (posBaseline.x) >= 7.5f) {
 			if(posBaseline.x > 0){
