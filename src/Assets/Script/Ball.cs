@@ -211,9 +211,9 @@ public class Ball : Instance<Ball>
 				if (GameHelper.IsInThreePointArea(pos_Shoot, isShootLeft)) {
 					Instance<Court>.instance.OnBallIn(isUserShoot, 3);
 					if (isUserShoot) {
-						Instance<Court>.instance.count_PauseData_User[2]+=1;
+						Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.THREEPOINTS]+=1;
 					} else {
-						Instance<Court>.instance.count_PauseData_Com[2]+=1;
+						Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.THREEPOINTS]+=1;
 					}
 				} else {
 					Instance<Court>.instance.OnBallIn(isUserShoot, 2);
@@ -223,9 +223,9 @@ public class Ball : Instance<Ball>
 				if (GameHelper.IsInThreePointArea(pos_Shoot, isShootLeft)) {
 					Instance<Court>.instance.OnBallIn(isUserShoot, 3);
 					if (isUserShoot) {
-						Instance<Court>.instance.count_PauseData_User[2]+=1;
+						Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.THREEPOINTS]+=1;
 					} else {
-						Instance<Court>.instance.count_PauseData_Com[2]+=1;
+						Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.THREEPOINTS]+=1;
 					}
 				} else {
 					Instance<Court>.instance.OnBallIn(isUserShoot, 2);
@@ -236,9 +236,9 @@ public class Ball : Instance<Ball>
 			}
 		}
 		if (isUserShoot) {
-			Instance<Court>.instance.count_PauseData_User[1]++;
+			Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.FIELDGOALS]++;
 		} else {
-			Instance<Court>.instance.count_PauseData_Com[1]++;
+			Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.FIELDGOALS]++;
 		}
 
 		if (shoot_player.getOffenseDirection() == OffenseDirection.LEFT) {

@@ -677,16 +677,16 @@ public class Court : Instance<Court>
 	public string ui_getPauseData(PauseDataType pauseDataType,bool isUser){
 		if(pauseDataType == PauseDataType.FIELDGOALS){
 			if(isUser){
-				if(count_PauseData_User[0] == 0){
+				if(count_PauseData_User[(int)PauseDataType.SHOOTATTEMPTS] == 0){
 					return "0%";
 				}else{
-					return (int)(((float)count_PauseData_User[(int)pauseDataType]/count_PauseData_User[0])*100)+"%";
+					return (int)(((float)count_PauseData_User[(int)pauseDataType]/count_PauseData_User[(int)PauseDataType.SHOOTATTEMPTS])*100)+"%";
 				}
 			}else{
-				if(count_PauseData_Com[0] == 0){
+				if(count_PauseData_Com[(int)PauseDataType.SHOOTATTEMPTS] == 0){
 					return "0%";
 				}else{
-					return (int)(((float)count_PauseData_Com[(int)pauseDataType]/count_PauseData_Com[0])*100)+"%";
+					return (int)(((float)count_PauseData_Com[(int)pauseDataType]/count_PauseData_Com[(int)PauseDataType.SHOOTATTEMPTS])*100)+"%";
 				}
 			}
 		}else if(pauseDataType == PauseDataType.PASSES){

@@ -70,9 +70,9 @@ public class BallState_Pass : AbstractBallState {
 						if(!owner.isCatchedPass){
 							owner.isCatchedPass = true;
 							if(owner.pass_player_catch_ball.teamType == TeamType.USER)
-								Instance<Court>.instance.count_PauseData_User[4]++;
+								Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.PASSES]++;
 							else
-								Instance<Court>.instance.count_PauseData_Com[4]++;
+								Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.PASSES]++;
 						}
 					}
 				}

@@ -58,9 +58,9 @@ public class BallState_Shoot : AbstractBallState {
 				owner.OnBallIn();
 				owner.rigidbody.velocity = Vector3.down * 3;
 				if(owner.shoot_player.teamType == TeamType.USER)
-					Instance<Court>.instance.count_PauseData_User[3]++;
+					Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.SLAMDUNKS]++;
 				else
-					Instance<Court>.instance.count_PauseData_Com[3]++;
+					Instance<Court>.instance.count_PauseData_Com[(int)PauseDataType.SLAMDUNKS]++;
 				Instance<AudioController>.instance.play(AudioType.Sound_dunk);
 			}
 			else{

@@ -281,11 +281,11 @@ public class UIGame : Instance<UIGame>
         if (Court.isUserWin)
             GameData.Achieve_Win++;
         GameData.Achieve_Score += Instance<Court>.instance.teamUser.Score;
-        GameData.Achieve_3Point += Instance<Court>.instance.count_PauseData_User[2];
-        GameData.Achieve_Dunk += Instance<Court>.instance.count_PauseData_User[3];
-        GameData.Achieve_Pass += Instance<Court>.instance.count_PauseData_User[4];
-        GameData.Achieve_Steal += Instance<Court>.instance.count_PauseData_User[5];
-        GameData.Achieve_Block += Instance<Court>.instance.count_PauseData_User[6];
+        GameData.Achieve_3Point += Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.THREEPOINTS];
+        GameData.Achieve_Dunk += Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.SLAMDUNKS];
+        GameData.Achieve_Pass += Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.PASSES];
+        GameData.Achieve_Steal += Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.STEALS];
+        GameData.Achieve_Block += Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.BLOCKS];
 
         if (UIChooseMode.gameMode == GameMode.QUICKPLAY)
         {
@@ -1531,7 +1531,7 @@ public class UIGame : Instance<UIGame>
                 }
             case MissionType.DUNK:
                 {
-                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[3]))
+                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.SLAMDUNKS]))
                     {
                         return true;
                     }
@@ -1539,7 +1539,7 @@ public class UIGame : Instance<UIGame>
                 }
             case MissionType.THREE:
                 {
-                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[2]))
+                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.THREEPOINTS]))
                     {
                         return true;
                     }
@@ -1547,7 +1547,7 @@ public class UIGame : Instance<UIGame>
                 }
             case MissionType.PASS:
                 {
-                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[4]))
+                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.PASSES]))
                     {
                         return true;
                     }
@@ -1555,7 +1555,7 @@ public class UIGame : Instance<UIGame>
                 }
             case MissionType.STEAL:
                 {
-                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[5]))
+                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.STEALS]))
                     {
                         return true;
                     }
@@ -1563,7 +1563,7 @@ public class UIGame : Instance<UIGame>
                 }
             case MissionType.BLOCK:
                 {
-                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[6]))
+                    if (mission.IsFinishMission(Instance<Court>.instance.count_PauseData_User[(int)PauseDataType.BLOCKS]))
                     {
                         return true;
                     }
