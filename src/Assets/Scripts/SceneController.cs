@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SceneController
 {
-		public static int nextLevel = 1;
+		public static int nextLevel = Global.sceneMainmenu;
 		public static int preLevel = -1;
 
 		public SceneController ()
